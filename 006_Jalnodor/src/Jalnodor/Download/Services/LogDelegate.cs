@@ -1,0 +1,7 @@
+namespace Jalnodor.Download.Services
+{
+	/// <summary>
+	/// Same shape as the LogDelegate types in other namespaces, but a distinct type.
+	/// </summary>
+	public delegate void LogDelegate(string message);
+}

@@ -1,0 +1,23 @@
+namespace Jalnodor.Squash.Game
+{
+	internal enum FacebookEvents
+	{
+		FACEBOOK_INITIALIZE_COMPLETE,
+
+		ADD_FRIENDS,
+		ADD_FRIENDS_COMPLETE,
+		/// <summary>
+		/// ANALYSE_FRIENDS pairs with ANALYZE_FRIENDS_COMPLETE; search for both spellings.
+		/// </summary>
+		ANALYSE_FRIENDS,
+		ANALYZE_FRIENDS_COMPLETE,
+
+		GET_FACEBOOK_INFO,
+		GET_FACEBOOK_INFO_COMPLETE,
+
+		GET_FACEBOOK_ALL_DATA,
+		GET_FACEBOOK_ALL_DATA_COMPLETE,
+
+		CONNECT_TO_FACEBOOK
+	}
+}

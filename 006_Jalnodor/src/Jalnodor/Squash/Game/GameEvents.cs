@@ -1,0 +1,32 @@
+namespace Jalnodor.Squash.Game
+{
+	internal enum GameEvents
+	{
+		/// <summary>
+		/// Internal. Values follow declaration order, so inserting an event shifts every later
+		/// value by one.
+		/// </summary>
+		PREPARE_MATCH,
+		PREPARE_MATCHES_COMPLETE,
+
+		REQUEST_MATCHES,
+		REQUEST_MATCHES_COMPLETE,
+
+		REQUEST_MATCH_DETAILS,
+		REQUEST_MATCH_DETAILS_COMPLETE,
+
+		MATCH_DETAILS_LOADED,
+
+		AWARD_END_OF_GAME_REWARDS,
+
+		CACHE_MATCH_FOR_ALL_CONFIGS,
+		CACHE_MATCH_STARTED,
+		CACHE_MATCH_COMPLETE,
+		AWARD_REWARD_ITEMS,
+
+		STORE_ENTER_DELAY_COMPLETE, 
+		RETURN_TO_MAIN_MENU_OR_TOURNAMENT_SCREEN,
+
+		SEND_CHALLENGE_TO_FRIENDS
+	}
+}

@@ -1,0 +1,25 @@
+using Jalnodor;
+using Jalnodor.Configurations.ID;
+using Jalnodor.EventSystem;
+using Jalnodor.Squash.Game;
+using Jalnodor.Squash.GameInfrastructure;
+using Jalnodor.Squash.Services.ViewManager;
+using ViewId = Jalnodor.Squash.Configurations.ID.ID<Jalnodor.Squash.Services.ViewManager.View, string>;
+using AppHub = Jalnodor.Squash.GameInfrastructure.AppHub;
+
+namespace Jalnodor.Squash.Game
+{
+    public class ShowProfileActionCommand : MutuallyExclusiveAction
+    {
+        public ShowProfileActionCommand() : base(){}
+
+        /// <summary>
+        /// Opens the profile as a returnable view, so closing it goes back to the screen that was
+        /// showing before.
+        /// </summary>
+        protected override void PerformAction(object param)
+        {
+            AppHub.viewManager.AddReturnableView(View.ProfileView);
+        }
+    }
+}

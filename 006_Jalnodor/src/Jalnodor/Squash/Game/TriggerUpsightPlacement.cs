@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+
+using Jalnodor;
+using Jalnodor.Configurations.ID;
+using Jalnodor.EventSystem;
+using Jalnodor.Squash.GameInfrastructure;
+using Jalnodor.Squash.Game;
+using Jalnodor.Squash.Services.ViewManager;
+using ViewId = Jalnodor.Squash.Configurations.ID.ID<Jalnodor.Squash.Services.ViewManager.View, string>;
+using AppHub = Jalnodor.Squash.GameInfrastructure.AppHub;
+
+namespace Jalnodor.Squash.Game
+{
+    public class TriggerUpsightPlacement : Command
+    {
+        public TriggerUpsightPlacement() : base()
+        {
+        }
+
+        /// <summary>
+        /// Fires the placement named under "placement". A missing or empty value does nothing.
+        /// </summary>
+        private static string _placementKey = "placement";
+        public override void Execute(object param)
+        {
+            // The param must be a dictionary; anything else throws when the key is looked up.
+            Dictionary<string, object> localParam = param as Dictionary<string, object>;
+
+            if (localParam.ContainsKey(_placementKey))
+            {
+                string placement = localParam[_placementKey] as string;
+                if (!string.IsNullOrEmpty(placement))
+                {
+                    AppHub.upsightWrapper.TriggerPlacement(placement);
+                }
+            }
+        }
+    }
+}

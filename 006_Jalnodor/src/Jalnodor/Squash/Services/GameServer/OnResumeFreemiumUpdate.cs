@@ -1,0 +1,23 @@
+using System;
+using Jalnodor.EventSystem;
+using Jalnodor.Factories;
+using Jalnodor.Libraries.Magic;
+using Jalnodor.Libraries.StoreFront;
+using Jalnodor.Networking;
+using Jalnodor.Squash.Factories;
+using Jalnodor.Squash.Networking;
+using Jalnodor.GameServer.Services;
+
+namespace Jalnodor.Squash.Services.GameServer
+{
+    public class OnResumeFreemiumUpdate : Command
+    {
+        /// <summary>
+        /// Runs a refill check on resume, so time spent in the background is credited.
+        /// </summary>
+        public override void Execute(Object param)
+        {
+            AppHub.freemiumModel.UpdateRefill();
+        }
+    }
+}
