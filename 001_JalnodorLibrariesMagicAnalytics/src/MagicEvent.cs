@@ -18,7 +18,7 @@ namespace Jalnodor.Libraries.Magic.Analytics
 
     public enum MagicEventType
     {
-        ANALYTIC = 0,
+        ANALYTICS_EVENT = 0,
         CONNECTION_STATUS = 1,
         BREAK_MARKER = 2,
         FREEZE_MARKER = 3
@@ -43,7 +43,7 @@ namespace Jalnodor.Libraries.Magic.Analytics
 
         public static MagicEvent CreateAnalyticsEvent(string url, EventProperties props, EventFlags flags = EventFlags.NORMAL)
         {
-            return new MagicEvent(MagicEventType.ANALYTIC, url, props, flags);
+            return new MagicEvent(MagicEventType.ANALYTICS_EVENT, url, props, flags);
         }
 
         public static MagicEvent CreateFreezeMarker()
@@ -63,7 +63,7 @@ namespace Jalnodor.Libraries.Magic.Analytics
 
         /// <summary>
         /// Public parameterless constructor leaves every field at its default, including type
-        /// ANALYTIC and flags NORMAL.
+        /// ANALYTICS_EVENT and flags NORMAL.
         /// </summary>
         public MagicEvent()
         {

@@ -77,5 +77,15 @@ namespace Jalnodor.Libraries.Magic
 			_prodToken = prodToken;
 			initialized = true;
 		}
+
+		/// <summary>
+		/// Hands the Jalnodor ID to the native side, so native services (push) report under the same ID.
+		/// </summary>
+		public static void Bridge()
+		{
+			if(!string.IsNullOrEmpty(jalnodorID)) {
+				NativeUtilities.SaveJalnodorID(jalnodorID);
+			}
+		}
 	}
 }

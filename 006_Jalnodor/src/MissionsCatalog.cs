@@ -1,5 +1,4 @@
 using BELTEZA;
-using BELTEZA.Bundling;
 using BELTEZA.Catalogs;
 using UnityEngine;
 

@@ -231,7 +231,7 @@ namespace BELTEZA.AssetBundles
         private string ParseWWWForManifestHash(WWW www)
         {
             StringReader sr = new StringReader(www.text);
-            EventReader er = new EventReader(new Parser(sr));
+            Parser er = new Parser(sr);
             // Third argument set true so manifest keys the YAML classes do not declare are ignored
             // instead of failing the parse.
             Deserializer deserializer = new Deserializer(null, null, true);

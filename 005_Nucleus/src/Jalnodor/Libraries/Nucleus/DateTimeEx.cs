@@ -5,14 +5,14 @@ namespace Jalnodor.Libraries.Nucleus
     /// <summary>
     /// Static class that provides extended functionality for <see cref="DateTime"/> objects
     /// </summary>
-    public class DateTimeEx
+    public static class DateTimeEx
     {
         /// <summary>
         /// Converts a <see cref="DateTime"/> object into its corresponding UTC Unix Timestamp (epoch time) 
         /// </summary>
         /// <param name="dateTime"></param>
         /// <returns></returns>
-        public static long ToUTCUnixTimestamp(DateTime dateTime)
+        public static long ToUTCUnixTimestamp(this DateTime dateTime)
         {
             // Subtracting ticks ignores Kind, so a local-time value is treated as if it were UTC;
             // fractions of a second are truncated toward zero.

@@ -1,0 +1,37 @@
+// Stand-in for UnityEngine.iOS's notification services, the plain device stand-in: it records the
+// registrations and notifications that the game asks for; the device token is what a test or host
+// sets, as the device would hand it over.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.iOS
+{
+    [Flags]
+    public enum NotificationType { None = 0, Badge = 1, Sound = 2, Alert = 4 }
+
+    public class LocalNotification
+    {
+        public DateTime fireDate { get; set; }
+        public string alertBody { get; set; }
+        public string alertAction { get; set; }
+        public int applicationIconBadgeNumber { get; set; }
+        public Dictionary<string, object> userInfo { get; set; } = new Dictionary<string, object>();
+    }
+
+    public static class NotificationServices
+    {
+        /// <summary>Each registration asked for, with whether remote (push) notifications were included.</summary>
+        public static readonly List<(NotificationType types, bool remote)> Registrations = new List<(NotificationType, bool)>();
+        public static readonly List<LocalNotification> ScheduledLocalNotifications = new List<LocalNotification>();
+
+        public static byte[] deviceToken { get; set; }
+        public static string registrationError { get; set; }
+
+        public static void RegisterForNotifications(NotificationType notificationTypes) { RegisterForNotifications(notificationTypes, true); }
+        public static void RegisterForNotifications(NotificationType notificationTypes, bool registerForRemote) { Registrations.Add((notificationTypes, registerForRemote)); }
+        public static void ScheduleLocalNotification(LocalNotification notification) { ScheduledLocalNotifications.Add(notification); }
+        public static void CancelLocalNotification(LocalNotification notification) { ScheduledLocalNotifications.Remove(notification); }
+        public static void CancelAllLocalNotifications() { ScheduledLocalNotifications.Clear(); }
+        public static LocalNotification[] scheduledLocalNotifications { get { return ScheduledLocalNotifications.ToArray(); } }
+    }
+}

@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in is one process-wide player loop, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Jalnodor.Tests
+{
+    /// <summary>Gives each test a new device: empty PlayerPrefs and data folder, no scene objects, no library singletons.</summary>
+    public static class TestDevice
+    {
+        public static void Reset()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "jalnodor-tests", Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(dir, "persistent"));
+            Environment.SetEnvironmentVariable("UNITY_TEMPORARY_CACHE_PATH", Path.Combine(dir, "cache"));
+            PlayerPrefs.Reload();
+            EngineLoop.Reset();
+            EngineLoop.FixedFrameTime = 0.1f;
+            ClearStatic(typeof(Jalnodor.Libraries.Magic.Manifest), "_instance");
+            ClearStatic(typeof(Jalnodor.Libraries.Magic.Analytics.AnalyticsAPI), "_instance");
+            ClearStatic(typeof(Jalnodor.Libraries.Magic.Magic), "_jalnodorID");
+            ClearStatic(typeof(Jalnodor.Libraries.Magic.Magic), "_checkedCachedMID");
+            Jalnodor.Libraries.Magic.Magic.analytics = null;
+            Nucleus.DependencyQueue.BaseQueue.queues.Clear();
+            Nucleus.Hive.HiveManager.m_Instance = null;
+        }
+
+        /// <summary>Sets a private static back to its default, as a new process would have it.</summary>
+        public static void ClearStatic(Type type, string field)
+        {
+            FieldInfo f = type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+            f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+        }
+
+        /// <summary>Starts coroutines on a scene object, as the host hands its StartCoroutine to the libraries.</summary>
+        public static Func<System.Collections.IEnumerator, Coroutine> CoroutineRunner()
+        {
+            return new GameObject("Host").AddComponent<MonoBehaviour>().StartCoroutine;
+        }
+
+        /// <summary>Loads the test Hive, which Magic reads the game version from.</summary>
+        public static Nucleus.Hive.HiveManager LoadHive()
+        {
+            ((System.Collections.IDictionary)typeof(Resources).GetField("s_Loaded", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
+            return Resources.Load<Nucleus.Hive.HiveManager>("Test/Hive");
+        }
+    }
+}
