@@ -2,12 +2,10 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using Jalnodor;
-using Jalnodor.AssetTranslator;
 using BELTEZA.Catalogs;
 using Jalnodor.Download.Responses;
 using Jalnodor.Download.Services;
 using Jalnodor.Player;
-using Jalnodor.Services.Database;
 
 using TMPro;
 
@@ -351,7 +349,7 @@ using Jalnodor.Services.Localization;
                     if(addGuestPrefix)
                     {
                         // Localize
-                        string guestName = LocalizationManager.GetStringForKey(SquashManifest.Instance.gameSettings.guestNameLocalizationID.ConvertStringToEnum());
+                        string guestName = LocalizationManager.GetStringForKey(ConvertEnum.ConvertStringToEnum(SquashManifest.Instance.gameSettings.guestNameLocalizationID));
                         // The localized guest string is a format with the player name as argument
                         // {0}.
                         guestName = string.Format(guestName, playerName);

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using Jalnodor;
-using Jalnodor.Libraries.Magic.UserInfoService;
 
 using DG.Tweening;
 

@@ -7,7 +7,6 @@ namespace Jalnodor
 {
 	using Sound;
 	using ViewManagerSystem;
-	using AppServices;
 	using Libraries.StoreFront;
 	using Squash.Game;
 	using Squash.Services.TextFiltering;

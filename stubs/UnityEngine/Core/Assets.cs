@@ -232,6 +232,7 @@ namespace UnityEngine
         public void SetFloat(string name, float value) { m_Values[name] = value; }
         public float GetFloat(string name) { return m_Values.TryGetValue(name, out object v) ? (float)v : 0f; }
         public void SetTexture(string name, Texture value) { m_Values[name] = value; }
+        public void SetVector(string name, Vector4 value) { m_Values[name] = value; }
         public bool HasProperty(string name) { return true; }
     }
 

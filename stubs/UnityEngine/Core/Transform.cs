@@ -81,6 +81,7 @@ namespace UnityEngine
         public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
         public void LookAt(Transform target) { }
         public Vector3 TransformPoint(Vector3 p) { return position + p; }
+        public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
         public Vector3 InverseTransformPoint(Vector3 p) { return p - position; }
         public Vector3 TransformDirection(Vector3 d) { return d; }
 

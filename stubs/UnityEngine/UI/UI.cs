@@ -2,6 +2,7 @@
 // project (or a test acting as a tap) calls them; nothing is drawn.
 using System;
 using UnityEngine.Events;
+using UnityEngine.EventSystems;
 
 namespace UnityEngine
 {
@@ -35,11 +36,6 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
-    public class UIBehaviour : MonoBehaviour
-    {
-        public virtual bool IsActive() { return isActiveAndEnabled; }
-    }
-
     public class CanvasScaler : UIBehaviour
     {
         public enum ScaleMode { ConstantPixelSize, ScaleWithScreenSize, ConstantPhysicalSize }
@@ -116,7 +112,7 @@ namespace UnityEngine.UI
         public static ColorBlock defaultColorBlock { get { return new ColorBlock { normalColor = Color.white, highlightedColor = Color.white, pressedColor = Color.grey, disabledColor = Color.grey, colorMultiplier = 1f, fadeDuration = 0.1f }; } }
     }
 
-    public class Selectable : UIBehaviour
+    public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerExitHandler
     {
         public enum Transition { None, ColorTint, SpriteSwap, Animation }
         [SerializeField] private Graphic m_TargetGraphic;
@@ -129,5 +125,12 @@ namespace UnityEngine.UI
         public Image image { get { return m_TargetGraphic as Image; } set { m_TargetGraphic = value; } }
         public virtual bool IsInteractable() { return m_Interactable && enabled; }
         public virtual void Select() { }
+
+        // There is no visual state to clear; a disabled selectable clears it, as in Unity.
+        protected override void OnDisable() { InstantClearState(); base.OnDisable(); }
+        protected virtual void InstantClearState() { }
+        public virtual void OnPointerDown(PointerEventData eventData) { }
+        public virtual void OnPointerUp(PointerEventData eventData) { }
+        public virtual void OnPointerExit(PointerEventData eventData) { }
     }
 }

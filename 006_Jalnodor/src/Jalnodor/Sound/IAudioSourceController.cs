@@ -14,7 +14,7 @@ namespace Jalnodor.Sound
 		void SetVolume(float volume);
 		void SetLoop(bool loop);
 		void SetMute(bool mute);
-		void Play(bool loop);
+		void Play(bool loop = false);
 		void Stop();
 		void Pause();
 		void Resume();

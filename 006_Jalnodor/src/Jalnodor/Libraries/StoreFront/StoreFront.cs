@@ -4,8 +4,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Jalnodor.Libraries.Magic;
-using Jalnodor.Libraries.BELTEZA;
-using MagicJSON;
 using TinyJSON;
 using Chronos;
 using Magic = Jalnodor.Libraries.Magic.Magic;

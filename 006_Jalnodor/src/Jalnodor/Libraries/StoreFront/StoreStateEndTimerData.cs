@@ -3,11 +3,9 @@ using System.Linq;
 using UnityEngine;
 using System.Collections.Generic;
 using Jalnodor.Libraries.Magic;
-using MagicJSON;
 using TinyJSON;
 using Chronos;
 using DG.Tweening;
-using Jalnodor.Libraries.BELTEZA;
 
 namespace Jalnodor.Libraries.StoreFront
 {

@@ -5,14 +5,14 @@ namespace Jalnodor.Squash.Configurations
 	public class BackgroundConfig
 	{
 		/// <summary>
-		/// The first background in manifest order whose lock is ACTIVE wins; returns null when none
-		/// is active.
+		/// The first background in manifest order whose lock is STATE_AVAILABLE wins; returns null
+		/// when none is.
 		/// </summary>
 		public static BackgroundConfig GetActiveBackground()
 		{
 			foreach (BackgroundConfig bg in SquashManifest.Instance.background)
 			{
-				if (bg.lockBackground.GetLockState() == LockState.ACTIVE)
+				if (bg.lockBackground.GetLockState() == LockState.STATE_AVAILABLE)
 				{
 					return bg;
 				}

@@ -7,14 +7,14 @@ namespace Jalnodor.Squash.Configurations
 	public class NECConfig
 	{
 		/// <summary>
-		/// Returns the first entry in manifest order whose lock is ACTIVE, or null if none is;
-		/// later active entries are ignored.
+		/// Returns the first entry in manifest order whose lock is STATE_AVAILABLE, or null if none
+		/// is; later available entries are ignored.
 		/// </summary>
 		public static NECConfig GetActiveNEC()
 		{
 			foreach (NECConfig nec in 	SquashManifest.Instance.nec)
 			{
-				if (nec.lockNEC.GetLockState() == LockState.ACTIVE)
+				if (nec.lockNEC.GetLockState() == LockState.STATE_AVAILABLE)
 				{
 					return nec;
 				}

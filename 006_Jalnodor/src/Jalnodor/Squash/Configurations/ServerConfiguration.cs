@@ -134,7 +134,7 @@ namespace Jalnodor.Squash.Configurations
 		/// With folder "game", suffix "/img.png" gives base + "/game/img.png", and suffix "img.png"
 		/// gives the same.
 		/// </summary>
-		public static string PrependCDNUrl(string urlSuffix, bool includeS3FolderName)
+		public static string PrependCDNUrl(string urlSuffix, bool includeS3FolderName = false)
 		{
 			return GetCDNUrl(includeS3FolderName) + RemoveFirstSlash(urlSuffix);
 		}

@@ -14,7 +14,7 @@ namespace Jalnodor.Squash.Extensions
         /// Accepts "#RRGGBB" or the short form "#RGB", and gives white for any other length or when
         /// the first character is not '#'.
         /// </summary>
-        public static Color StringToColor(string data)
+        public static Color StringToColor(this string data)
         {
             Color newColor;
 

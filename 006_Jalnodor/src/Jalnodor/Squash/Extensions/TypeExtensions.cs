@@ -9,7 +9,7 @@ namespace Jalnodor.Squash.Extensions
         /// Tries Type.GetType first, then every loaded assembly in load order, so the first
         /// assembly defining the name wins; returns null when none does.
         /// </summary>
-        public static Type GetTypeFromAssemblies(string typeName)
+        public static Type GetTypeFromAssemblies(this string typeName)
         {
             Type typeFromName = Type.GetType(typeName);
             if (typeFromName != null)

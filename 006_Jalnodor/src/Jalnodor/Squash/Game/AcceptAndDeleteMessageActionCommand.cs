@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Jalnodor.Http.Utils;
 using Jalnodor.EventSystem;
 using Jalnodor.Services.Localization;
-using uMessages = Jalnodor.Squash.Game.UnityMessages;
 
 namespace Jalnodor.Squash.Game
 {

@@ -1,19 +1,14 @@
 using UnityEngine;
 using DG.Tweening;
-using Jalnodor.Squash.Services.Preloader;
 using Jalnodor.Squash.Services.ViewManager;
 using Jalnodor.EventSystem;
 using Jalnodor.Squash.Configurations;
-using Jalnodor.General;
 using Jalnodor.Squash.Services.Widgets;
 using TMPro;
-using Jalnodor.Services.Preloader;
 using Jalnodor.Accordian;
 using UnityEngine.UI;
-using Jalnodor.Authentication;
 using Jalnodor.Squash.Services.GameServer;
 using Jalnodor.Player;
-using Jalnodor.Game;
 
 namespace Jalnodor.Squash.Game
 { 

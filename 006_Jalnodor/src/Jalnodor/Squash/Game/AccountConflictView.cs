@@ -1,10 +1,8 @@
 using DG.Tweening;
 using Jalnodor.Squash.Services;
 using Jalnodor.Squash.Services.ViewManager;
-using JalnodorSDK.Nucleus;
 using System;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 
 namespace Jalnodor.Squash.Game
 {

@@ -6,7 +6,6 @@ using TMPro;
 
 using Jalnodor;
 using Jalnodor.Squash.Configurations;
-using Jalnodor.Squash.GameInfrastructure;
 
 namespace Jalnodor.Squash.Game
 {

@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using MarsupialUI.Adapters;
 using BELTEZA;
 using Jalnodor.Squash.Services.ViewManager;
 using DG.Tweening;

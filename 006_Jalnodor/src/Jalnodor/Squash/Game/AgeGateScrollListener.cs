@@ -1,6 +1,5 @@
 using UnityEngine;
 using BELTEZA;
-using MarsupialUI.Adapters;
 using UnityEngine.UI;
 
 /// <summary>

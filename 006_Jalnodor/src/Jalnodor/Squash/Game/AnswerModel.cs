@@ -4,7 +4,6 @@ using Jalnodor.Services.Localization;
 using Jalnodor.GameServer.Services;
 using Jalnodor.Squash.Services.GameServer;
 using Jalnodor.Squash.Services;
-using Jalnodor.Logger;
 using System;
 
 namespace Jalnodor.Squash.Game

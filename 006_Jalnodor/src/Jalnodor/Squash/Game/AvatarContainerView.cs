@@ -1,7 +1,6 @@
 using Jalnodor.Download.Responses;
 using Jalnodor.Download.Services;
 using Jalnodor.Services;
-using Jalnodor.Squash.Services.Localization;
 using Jalnodor.Squash.Util;
 using BELTEZA.Catalogs;
 using TMPro;

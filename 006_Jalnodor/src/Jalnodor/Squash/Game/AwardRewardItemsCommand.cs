@@ -6,7 +6,6 @@ using Jalnodor.Libraries.StoreFront;
 using Jalnodor.Squash.Configurations;
 using System.Collections.Generic;
 using Jalnodor.Squash.Services.Analytics;
-using Jalnodor.Squash.Services.PlayerStorage;
 using Jalnodor.Squash.Services.ViewManager;
 
 namespace Jalnodor.Squash.Game

@@ -1,13 +1,10 @@
 using UnityEngine;
-using UnityEngine.Rendering;
 using UnityEngine.UI;
 using Jalnodor.EventSystem;
 using Jalnodor.Squash.Services.ViewManager;
 using BELTEZA.Catalogs;
 using Jalnodor.Squash.Configurations;
-using Jalnodor.Services.Database;
 using Jalnodor.Squash.Extensions;
-using Jalnodor.Squash.Customization.Store;
 using DG.Tweening;
 
 namespace Jalnodor.Squash.Game

@@ -1,8 +1,6 @@
 using Jalnodor.Libraries.Magic.MoreFunAdAPI;
 using Jalnodor.Services.Localization;
-using Jalnodor.Squash.Common;
 using Jalnodor.Squash.Configurations;
-using Jalnodor.Squash.Services.Localization;
 using Jalnodor.Squash.Services.ViewManager;
 using System.Collections;
 using DG.Tweening;
@@ -17,6 +15,8 @@ namespace Jalnodor.Squash.Game
     /// </summary>
     public class BonusRoundView : SquashView, IMoreFunAdAPIListener
     {
+        private const float ANIM_LENGTH = 0.4f;
+
         [SerializeField] private GameObject adText;
         [SerializeField] private GameObject adLogo;
         [SerializeField] private GameObject playLogo;

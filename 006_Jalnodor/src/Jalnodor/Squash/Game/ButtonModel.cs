@@ -113,5 +113,13 @@ namespace Jalnodor.Squash.Game
         {
             return lockButton.GetLockState();
         }
+
+        //------------------------------------------------------------
+        // A member-wise copy: the lock data, cost, reward and action objects stay shared with
+        // this one, so a caller that changes one of them on the copy assigns a new one.
+        public T Copy<T>() where T : ButtonModel
+        {
+            return (T)MemberwiseClone();
+        }
     }
 }

@@ -144,7 +144,7 @@ namespace Jalnodor.Squash.Game
             EnableLayoutAndScrolling(true);
 
             int maxNumberOfFriendsToShow = SquashManifest.Instance.challengeConfig.numOfFriendsInChallengeMenu;
-            GetFriends(maxNumberOfFriendsToShow);
+            GetFriends(maxNumberOfFriendsToShow, true);
 
             _sortedVisibleList.Clear();
 

@@ -5,9 +5,7 @@ using DG.Tweening;
 using Jalnodor.EventSystem;
 using Jalnodor.Services.Localization;
 using Jalnodor.Squash.Services;
-using Jalnodor.Squash.Services.AnalyticsManager;
 using Jalnodor.Squash.Services.GameServer;
-using Jalnodor.Squash.Services.UserInfo;
 using Jalnodor.Squash.Services.ViewManager;
 using UnityEngine;
 
@@ -21,6 +19,8 @@ namespace Jalnodor.Squash.Game
     /// </summary>
     public class ChallengeSentView : SquashView
     {
+        private const float TRANSITION_TIME = 0.4f;
+
         #region Public Fields
 
         public TMPro.TextMeshProUGUI friendText = null;

@@ -1,7 +1,6 @@
 using Jalnodor.Libraries.StoreFront;
 using Jalnodor.Squash.Configurations;
 using Jalnodor.Squash.Services.Analytics;
-using Jalnodor.Squash.Services.PlayerStorage;
 using Jalnodor.Squash.Services.ViewManager;
 using Facebook.Unity;
 using Jalnodor;

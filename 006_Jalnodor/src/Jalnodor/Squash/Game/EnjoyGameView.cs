@@ -5,7 +5,6 @@ using Jalnodor.EventSystem;
 using Jalnodor.Squash.Configurations;
 using Jalnodor.Squash.Extensions;
 using Jalnodor.Squash.Services.ViewManager;
-using Jalnodor.Config;
 
 namespace Jalnodor.Squash.Game
 {

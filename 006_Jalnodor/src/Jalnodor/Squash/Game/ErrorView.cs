@@ -4,7 +4,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
-using Jalnodor.GameServer.Utilities;
 using Jalnodor.Squash.Services.ViewManager;
 using MagicCore;
 using Jalnodor.Squash.Configurations;

@@ -1,7 +1,5 @@
 using DG.Tweening;
 using Jalnodor;
-using Jalnodor.Configurations;
-using Jalnodor.Social;
 using Jalnodor.Squash.Configurations;
 using Jalnodor.UnfuddleSystem.Commands;
 using System;

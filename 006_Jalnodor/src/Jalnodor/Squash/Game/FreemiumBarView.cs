@@ -2,7 +2,6 @@ using System;
 using Jalnodor.EventSystem;
 using Jalnodor.IAP;
 using Jalnodor.Libraries.StoreFront;
-using Jalnodor.Logging;
 using Jalnodor.Player;
 using Jalnodor.Squash.Configurations;
 using Jalnodor.Squash.Services.ViewManager;

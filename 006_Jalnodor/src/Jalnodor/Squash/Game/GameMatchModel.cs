@@ -1,6 +1,5 @@
 namespace Jalnodor.Squash.Game
 {
-    using UnityServices.Analytics;
     
     
 	/// <summary>

@@ -1,11 +1,9 @@
 using DG.Tweening;
-using Jalnodor.AdsAttribution;
 using BELTEZA.Catalogs;
 using Jalnodor.Services.Localization;
 using Jalnodor.Squash.Extensions;
 using Jalnodor.Squash.Flow;
 using Jalnodor.Squash.Services.ViewManager;
-using Jalnodor.Squash.Sound;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -48,8 +46,8 @@ namespace Jalnodor.Squash.Game
             // The view data must be a boxed int; any other type throws here.
             matchIndex = (int)data;
             _matchConfig = MatchManager.Instance.GetGameConfigForMatchIndex(matchIndex);
-            gameModeDescription.stringKey = _matchConfig.gameTypeConfig.gameModeDescription.ConvertStringToEnum();
-            titleLabel.stringKey = _matchConfig.gameTypeConfig.gameModeDescriptionTitle.ConvertStringToEnum();
+            gameModeDescription.stringKey = ConvertEnum.ConvertStringToEnum(_matchConfig.gameTypeConfig.gameModeDescription);
+            titleLabel.stringKey = ConvertEnum.ConvertStringToEnum(_matchConfig.gameTypeConfig.gameModeDescriptionTitle);
             gameModeIcon.sprite = CatalogUtility.GetResourceByName(_matchConfig.gameTypeConfig.gameModeDescriptionImage);
             gameModeIcon.preserveAspect = true;
 

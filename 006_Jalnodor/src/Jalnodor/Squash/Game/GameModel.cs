@@ -8,18 +8,17 @@ using UnityEngine;
 using EventDispatcher = Jalnodor.EventSystem.EventDispatcher;
 using ActionData = Jalnodor.EventSystem.ActionData;
 using ActionConstructor = Jalnodor.EventSystem.ActionConstructor;
-using CoroutineRunner = Jalnodor.Utils.CoroutineRunner;
+using CoroutineRunner = Jalnodor.Http.Utils.CoroutineRunner;
 using MoreFunAdAPI = Jalnodor.Libraries.Magic.MoreFunAdAPI.MoreFunAdAPI;
 using UserDataModel = Jalnodor.Player.UserDataModel;
 
 using Jalnodor.Squash.Services.ViewManager;
-using ExperienceType = Jalnodor.Squash.Configurations.ExperienceType;
+using ExperienceType = Jalnodor.Squash.Game.ExperienceType;
 using SquashAnalytics = Jalnodor.Squash.Services.Analytics.SquashAnalytics;
 
 using GameServerService = Jalnodor.GameServer.Services.GameServerService;
 using GetScoreResponse = Jalnodor.Squash.Services.GameServer.GetScoreResponse;
 using SendMessageResponse = Jalnodor.GameServer.Responses.SendMessageResponse;
-using PostRecordingRequest = Jalnodor.Squash.Services.GameServer.PostRecordingRequest;
 using PostRecordingResponse = Jalnodor.Squash.Services.GameServer.PostRecordingResponse;
 using AbstractGameServerResponse = Jalnodor.GameServer.Responses.AbstractGameServerResponse;
 using MatchMakingCommandError = Jalnodor.Squash.Services.GameServer.MatchMakingCommandError;
@@ -104,7 +103,7 @@ namespace Jalnodor.Squash.Game
 
             setPowerupsForRound();
 
-            if (_gameConfigurationData.matchDetails.properties.bonusRoundTrigger != (int)BonusRoundConfiguration.NONE)
+            if (_gameConfigurationData.matchDetails.properties.bonusRoundTrigger != (int)BonusRoundConfiguration.NEVER)
             {
                 // A bonus round needs at least one round entry beyond numberOfRounds. For example,
                 // with numberOfRounds 3 there must be 4 or more rounds.
@@ -835,14 +834,14 @@ namespace Jalnodor.Squash.Game
                 return false;
             }
 
-            if (_gameConfigurationData.matchDetails.properties.bonusRoundTrigger == (int)BonusRoundConfiguration.NONE)
+            if (_gameConfigurationData.matchDetails.properties.bonusRoundTrigger == (int)BonusRoundConfiguration.NEVER)
             {
                 return false;
             }
 
-            // A TIED trigger offers a bonus round only when the local player tied in the round
+            // A TIE trigger offers a bonus round only when the local player tied in the round
             // just scored.
-            if (_gameConfigurationData.matchDetails.properties.bonusRoundTrigger == (int)BonusRoundConfiguration.TIED &&
+            if (_gameConfigurationData.matchDetails.properties.bonusRoundTrigger == (int)BonusRoundConfiguration.TIE &&
                 !_gameAnswers.DidMainPlayerTieThisRound(numberOfCompletedRounds, _gameConfigurationData.opponentRecordings[_localPlayerIndex].userID))
             {
                 return false;
@@ -852,7 +851,7 @@ namespace Jalnodor.Squash.Game
             // round number has been set to something other than none
             if (numberOfCompletedRounds == _gameConfigurationData.matchDetails.properties.numberOfRounds)
             {
-                if (_gameConfigurationData.matchDetails.properties.bonusRoundTrigger == (int)BonusRoundConfiguration.CHALLENGE)
+                if (_gameConfigurationData.matchDetails.properties.bonusRoundTrigger == (int)BonusRoundConfiguration.AD)
                 {
                     if (PlayerPrefs.GetInt(PlayerPrefKeys.AGE_CHECK_KEY, 0) == 0)
                     {
@@ -889,7 +888,7 @@ namespace Jalnodor.Squash.Game
             }
 
             if (roundNumber == (_gameConfigurationData.matchDetails.properties.numberOfRounds + 1) &&
-                _gameConfigurationData.matchDetails.properties.bonusRoundTrigger != (int)BonusRoundConfiguration.NONE)
+                _gameConfigurationData.matchDetails.properties.bonusRoundTrigger != (int)BonusRoundConfiguration.NEVER)
             {
                 return true;
             }
@@ -1495,7 +1494,7 @@ namespace Jalnodor.Squash.Game
         public void SendRoundCompleteAnalyticEvent(string reasonForComplete)
         {
             int answerLimit = MatchManager.Instance.currentGameConfiguration.gameTypeConfig.endConditions.answerLimit;
-            if (_gameConfigurationData.matchDetails.properties.bonusRoundTrigger != (int)BonusRoundConfiguration.NONE)
+            if (_gameConfigurationData.matchDetails.properties.bonusRoundTrigger != (int)BonusRoundConfiguration.NEVER)
             {
                 // The bonus answer limit applies when the round that just ended is the bonus
                 // round, meaning completed rounds equals numberOfRounds.
@@ -1510,7 +1509,7 @@ namespace Jalnodor.Squash.Game
         public void SendGameCompleteAnalyticEvent(string reasonForComplete, bool sendPositionOfPlayer = false)
         {
             int answerLimit = MatchManager.Instance.currentGameConfiguration.gameTypeConfig.endConditions.answerLimit * _gameConfigurationData.matchDetails.properties.numberOfRounds;
-            if (_gameConfigurationData.matchDetails.properties.bonusRoundTrigger != (int)BonusRoundConfiguration.NONE)
+            if (_gameConfigurationData.matchDetails.properties.bonusRoundTrigger != (int)BonusRoundConfiguration.NEVER)
             {
                 answerLimit += MatchManager.Instance.currentGameConfiguration.gameTypeConfig.endConditionsBonusRound.answerLimit;
             }

@@ -60,7 +60,7 @@ namespace Jalnodor.Squash.Game
 
         public void SpawnAvatar(string userID)
         {
-            MagicCore.AppHub.eventDispatcher.Dispatch(SetPlayerPortrait.SET, new SetPlayerPortraitSpriteData(userID, avatar));
+            AppHub.eventDispatcher.Dispatch(SetPlayerPortrait.SET, new SetPlayerPortraitSpriteData(userID, avatar));
         }
 
         public void HideAvatar()
@@ -72,7 +72,7 @@ namespace Jalnodor.Squash.Game
         {
             // Removed here as well as in DisputeComplete, so a destroyed row never receives a
             // dispute result it was still waiting for.
-            MagicCore.AppHub.eventDispatcher.RemoveListener(ResultsEvents.DISPUTE_COMPLETE, DisputeComplete);
+            AppHub.eventDispatcher.RemoveListener(ResultsEvents.DISPUTE_COMPLETE, DisputeComplete);
         }
 
         /// <summary>
@@ -365,7 +365,7 @@ namespace Jalnodor.Squash.Game
         /// <summary>
         /// A null score maps to COMMON and a duplicate to NOT_UNIQUE. Otherwise the rarity name
         /// from the server must exactly match a StringEnums member name. If it matches none,
-        /// __NO_KEY is returned.
+        /// Undefined is returned.
         /// </summary>
         private StringEnums GetRarityStringKey()
         {
@@ -384,7 +384,7 @@ namespace Jalnodor.Squash.Game
             StringEnums[] values = System.Enum.GetValues(typeof(StringEnums)) as StringEnums[];
             int index = System.Array.FindIndex(names, (string s) => { return s.Equals(_scoreInfo.rarityValue.rarity); });
 
-            return index < 0 ? StringEnums.__NO_KEY : values[index];
+            return index < 0 ? StringEnums.Undefined : values[index];
         }
 
         /// <summary>
@@ -432,10 +432,10 @@ namespace Jalnodor.Squash.Game
 
         public void DisputeButtonPressed()
         {
-            MagicCore.AppHub.eventDispatcher.Dispatch(ResultsEvents.SHOW_DISPUTE_DIALOG, disputeInformation);
+            AppHub.eventDispatcher.Dispatch(ResultsEvents.SHOW_DISPUTE_DIALOG, disputeInformation);
             // The listener is added on each press. DisputeComplete removes it, and so does
             // OnDestroy.
-            MagicCore.AppHub.eventDispatcher.AddListener(ResultsEvents.DISPUTE_COMPLETE, DisputeComplete);
+            AppHub.eventDispatcher.AddListener(ResultsEvents.DISPUTE_COMPLETE, DisputeComplete);
         }
 
         public void ShareButtonPressed()
@@ -453,7 +453,7 @@ namespace Jalnodor.Squash.Game
             share_data["category"] = disputeInformation.categoryTitle;
             share_data["fb:explicitly_shared"] = "true";
 
-            Jalnodor.MagicCore.AppHub.eventDispatcher.Dispatch(SquashFacebookEvents.LOGIN_AND_SHARE, new FacebookShareData("/me/scattergories:found", 
+            Jalnodor.AppHub.eventDispatcher.Dispatch(SquashFacebookEvents.LOGIN_AND_SHARE, new FacebookShareData("/me/scattergories:found", 
                                                                            share_data, 
                                                                            ShareButtonCallback, 
                                                                            "rare_answer"));
@@ -482,7 +482,7 @@ namespace Jalnodor.Squash.Game
                 SpawnButton(disputeSubmittedButtonPrefab, _willSpawnShare);
             }
 
-            MagicCore.AppHub.eventDispatcher.RemoveListener(ResultsEvents.DISPUTE_COMPLETE, DisputeComplete);
+            AppHub.eventDispatcher.RemoveListener(ResultsEvents.DISPUTE_COMPLETE, DisputeComplete);
         }
 
         public void PerformAnimation()
@@ -504,8 +504,8 @@ namespace Jalnodor.Squash.Game
             }
 
             // COMMON rarity plays the normal sound; every other key, including NOT_UNIQUE and
-            // __NO_KEY, plays the rare one.
-            Sound sfx = MagicCore.AppHub.soundManager.CreateSound(raritystring == StringEnums.RARITY_COMMON ? Sounds.ScoreShown : Sounds.ScoreShownRare, true);
+            // Undefined, plays the rare one.
+            Sound.IAudioSourceController sfx = AppHub.soundManager.CreateSound(raritystring == StringEnums.RARITY_COMMON ? Sounds.ScoreShown : Sounds.ScoreShownRare, true);
             sfx.Play(false);
 
             StartCoroutine(DelayABitThenSpawnBubble());

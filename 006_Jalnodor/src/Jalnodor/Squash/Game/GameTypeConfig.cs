@@ -144,6 +144,15 @@ namespace Jalnodor.Squash.Game
 		public Dictionary<string, int> listIDWeights = new Dictionary<string, int>();
 		public Dictionary<string, int> letterListWeights = new Dictionary<string, int>();
 		public Dictionary<string, int> opponentIDWeights = new Dictionary<string, int>();
+
+		/// <summary>
+		/// A member-wise copy: lists, dictionaries and the skill filter stay shared with this one,
+		/// so a caller that needs its own list assigns a new one to the copy.
+		/// </summary>
+		public MatchFilters Copy()
+		{
+			return (MatchFilters)MemberwiseClone();
+		}
 	}
 
 	public class FlowData

@@ -1,7 +1,6 @@
 using TinyJSON;
 using UnityEngine;
 
-using Jalnodor.Unity.UI;
 using Jalnodor.Squash.Extensions;
 
 namespace Jalnodor.Squash.Game

@@ -8,15 +8,13 @@ namespace Jalnodor.Squash.Game
 {
     public class InGameSettingsView : ModalView
     {
-        override protected void OnDestroy()
+        protected void OnDestroy()
         {
-            base.OnDestroy();
-            AppHub.eventManager.RemoveListener("AndroidBackButton", this.AndroidBackButtonPressed);
+            AppHub.eventDispatcher.RemoveListener("AndroidBackButton", this.AndroidBackButtonPressed);
         }
 
-        protected new void Start()
+        protected void Start()
         {
-            base.Start();
             if (backgroundImage != null)
             {
                 // The inspector alpha is on a 0–255 scale, so the default 190 becomes about 0.75;
@@ -26,7 +24,7 @@ namespace Jalnodor.Squash.Game
 
             // Paired with the removal in OnDestroy so a destroyed view is never called back by the
             // back button.
-            AppHub.eventManager.AddListener("AndroidBackButton", this.AndroidBackButtonPressed);
+            AppHub.eventDispatcher.AddListener("AndroidBackButton", this.AndroidBackButtonPressed);
         }
 
 

@@ -7,7 +7,6 @@ using Nucleus;
 using UnityEngine;
 using DG.Tweening;
 using System.Collections.Generic;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 namespace Jalnodor.Squash.Game {
@@ -75,11 +74,11 @@ namespace Jalnodor.Squash.Game {
 
             // It counts as a bonus round only when all regular rounds are done and the bonus
             // trigger is not off.
-            bool isBonusRound = _gameModel.numberOfCompletedRounds == _gameModel._gameConfigurationData.matchDetails.properties.numberOfRounds && _gameModel._gameConfigurationData.matchDetails.properties.bonusRoundTrigger != (int)BonusRoundConfiguration.BONUS_OFF;
+            bool isBonusRound = _gameModel.numberOfCompletedRounds == _gameModel._gameConfigurationData.matchDetails.properties.numberOfRounds && _gameModel._gameConfigurationData.matchDetails.properties.bonusRoundTrigger != (int)BonusRoundConfiguration.NEVER;
 
             // The reported round total includes one extra round whenever a bonus round is set up.
             int round = _gameModel._gameConfigurationData.matchDetails.rounds.Count;
-            if(_gameModel._gameConfigurationData.matchDetails.properties.bonusRoundTrigger != (int)BonusRoundConfiguration.BONUS_OFF){
+            if(_gameModel._gameConfigurationData.matchDetails.properties.bonusRoundTrigger != (int)BonusRoundConfiguration.NEVER){
                 round += 1;
             }
             if (!string.IsNullOrEmpty(MatchManager.Instance.currentGameConfiguration.gameTypeConfig.gameType))

@@ -10,9 +10,7 @@ using Jalnodor.Libraries.StoreFront;
 
 using Jalnodor.Squash;
 using Jalnodor.Squash.Configurations;
-using Jalnodor.Squash.Events;
 using Jalnodor.Squash.Services;
-using Jalnodor.Squash.Services.AnalyticsManager;
 using Jalnodor.Squash.Services.ViewManager;
 
 using Jalnodor.Squash.Services.GameServer;
@@ -640,7 +638,7 @@ namespace Jalnodor.Squash.Game
         {
             for (int i = 0; i < rewardConfig.items.Count; i++)
             {
-                RewardItem reward = rewardConfig.items[i];
+                Libraries.StoreFront.RewardItem reward = rewardConfig.items[i];
                 if (SquashManifest.Instance.rewardAssets["inventory"].ContainsKey(reward.rewardType))
                 {
                     InventoryType type = InventoryType.StringToType(reward.rewardType);

@@ -1,12 +1,9 @@
 using DG.Tweening;
-using I2.Loc;
 using Jalnodor.Services.Localization;
 using Jalnodor.Squash.Configurations;
 using Jalnodor.Squash.Services;
 using Jalnodor.Squash.Services.GameServer;
 using Jalnodor.Squash.Services.ViewManager;
-using JalnodorSDK.Nucleus;
-using JalnodorSDK.TinyJSON;
 using System;
 using System.Collections.Generic;
 using TMPro;

@@ -1,7 +1,5 @@
 using Jalnodor.EventSystem;
 using Jalnodor.Squash.Services;
-using Jalnodor.Squash.TinyLand;
-using JalnodorSDK.Nucleus;
 
 namespace Jalnodor.Squash.Game
 {

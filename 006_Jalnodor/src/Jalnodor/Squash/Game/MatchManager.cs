@@ -9,7 +9,6 @@ using UnityEngine;
 using Jalnodor.Squash.Util;
 using Jalnodor.Services.Localization;
 using Jalnodor.Squash.Services.ViewManager;
-using Jalnodor.Analytics;
 using Jalnodor.EventSystem;
 using Jalnodor.UnfuddleSystem.Commands;
 
@@ -410,7 +409,7 @@ namespace Jalnodor.Squash.Game
 
                 // The tournament screen is skipped when it is already the middle-layer view, so
                 // re-entering from that screen moves on to the next page.
-                if(!string.IsNullOrEmpty(matchConfig.gameTypeConfig.tournamentId) && AppHub.viewManager.GetViewOnLayer(ViewManager.ViewLayer.LAYER_MIDDLE) != View.TournamentView)
+                if(!string.IsNullOrEmpty(matchConfig.gameTypeConfig.tournamentId) && AppHub.viewManager.GetViewOnLayer(Layer.Main) != View.TournamentView)
                 {
                     ShowTournamentScreen(matchDetailsModel.matchIndex);
                 }
@@ -770,7 +769,7 @@ namespace Jalnodor.Squash.Game
             {
                 // This shuffles the friends list owned by userInfoManager itself, not a copy.
                 List<string> shuffledList = AppHub.userInfoManager.friends;
-                shuffledList.Shuffle();
+                UtilFunctions.Shuffle(shuffledList);
                 for(int ii = 0, added = 0;ii < shuffledList.Count && added < friendsToAdd;ii++)
                 {
                     GameMatchModel gameMatchModel = GetMatchWithUser(shuffledList[ii], matchConfigKey);

@@ -1,6 +1,7 @@
 using UnityEngine;
 using Jalnodor;
 using Jalnodor.Libraries.StoreFront;
+using Jalnodor.Squash.Configurations;
 using Jalnodor.Squash.Services.ViewManager;
 
 namespace Jalnodor.Squash.Game

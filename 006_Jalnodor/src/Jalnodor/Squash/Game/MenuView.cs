@@ -7,8 +7,6 @@ using Jalnodor.EventSystem;
 using Jalnodor.GameServer.Responses;
 using Jalnodor.Libraries.Magic;
 using Jalnodor.Libraries.Magic.MoreFunAdAPI;
-using Jalnodor.Libraries.Magic.ThePlatform.ServerTime;
-using Jalnodor.Libraries.TheParser.Models;
 using Jalnodor.Squash.Configurations;
 using Jalnodor.Squash.Services.GameServer;
 using Jalnodor.Squash.Services.ViewManager;

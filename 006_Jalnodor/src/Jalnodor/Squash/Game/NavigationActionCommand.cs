@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System;
 using UnityEngine;
 using Jalnodor.EventSystem;
-using Jalnodor.Extensions;
 using Jalnodor.Squash.Services.ViewManager;
 
 
@@ -30,7 +29,7 @@ namespace Jalnodor.Squash.Game
 					}
 					else
 					{
-						View view = viewToGo.StringToEnum<View>();
+						View view = (View)Enum.Parse(typeof(View), viewToGo);
 						AppHub.viewManager.AddView(view);
 					}
 				}

@@ -7,7 +7,6 @@ using DG.Tweening;
 
 using TMPro;
 using Squash;
-using Squash.Game;
 using Squash.Services.IAP;
 using Jalnodor.EventSystem;
 using Jalnodor.Services.Localization;
@@ -176,7 +175,7 @@ namespace Jalnodor.Squash.Game
 
 		private void SetupStoreButton(NECConfig nec)
 		{
-			_storeButton.SetupButton(nec.nec_coin_pack.buttonData, SquashManifest.Instance.buttonDictionary[nec.nec_coin_pack.buttonData], OnBuyCoinsButtonPressed);
+			_storeButton.SetupButton(nec.nec_coin_pack.buttonData, SquashManifest.Instance.buttonDictionary[nec.nec_coin_pack.buttonData], OnBuyCoinsButtonPressed, 0);
 			_storeButton.SetupStoreValues(nec.nec_coin_pack);
 		}
 

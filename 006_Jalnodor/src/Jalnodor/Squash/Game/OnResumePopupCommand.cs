@@ -1,7 +1,5 @@
 using Jalnodor.EventSystem;
 using Jalnodor.Squash.Extensions;
-using Jalnodor.Squash.Notification;
-using MoreFun.AdAPI;
 
 namespace Jalnodor.Squash.Game
 {

@@ -1,4 +1,3 @@
-using Jalnodor.Squash.Services.Configuration;
 
 //Jalnodor/Downloads/PlayerStorageModel.cs
 namespace Jalnodor.Squash.Game

@@ -335,7 +335,7 @@ namespace Jalnodor.Squash.Game
 
 				if (playerIndex != 0) {
 					// Analytics receives a 1-based player number.
-					AppHub.analyticsManager.OpponentAnswered(playerIndex + 1, answeredQuestions);
+					AppHub.analyticsManager.OpponentAnswered(playerIndex + 1, answeredQuestions, AppHub.userInfoManager.IsUserAFriend(MatchManager.Instance.currentGameModel.GetPlayerUserIDByIndex(playerIndex)));
 				}
 
 				_statusObjects[playerIndex].questionsAnsweredLabel.text = string.Empty + answeredQuestions;

@@ -71,7 +71,7 @@ namespace Jalnodor.Squash.Game
             {
                 // The skip and count rules here must mirror IsDataRequired, or the expected totals
                 // will not match the replies.
-                if (matchConfig.Value.menuButtonVisuals.lockButton.GetLockState() != LockState.UNLOCKED)
+                if (matchConfig.Value.menuButtonVisuals.lockButton.GetLockState() != LockState.STATE_AVAILABLE)
                 {
                     continue;
                 }
@@ -220,7 +220,7 @@ namespace Jalnodor.Squash.Game
             bool requiresData = false;
             foreach (KeyValuePair<string, RegularMatchConfig> matchConfig in SquashManifest.Instance.regularMatchDictionary)
             {
-                if (matchConfig.Value.menuButtonVisuals.lockButton.GetLockState() != LockState.UNLOCKED)
+                if (matchConfig.Value.menuButtonVisuals.lockButton.GetLockState() != LockState.STATE_AVAILABLE)
                 {
                     continue;
                 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Jalnodor.EventSystem;
-using Jalnodor.General;
 using Jalnodor.Download.Services;
 using Jalnodor.Player;
 using Jalnodor.Services.Localization;

@@ -1,6 +1,5 @@
 using System;
 using DG.Tweening;
-using Jalnodor.Squash.Data;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;

@@ -26,6 +26,8 @@ namespace Jalnodor.Squash.Game
 	public class ResultsView : SquashView
 	{
 		#region variables
+		private const float VIEW_TRANSITION_TIME = 0.4f;
+
 		/// <summary>
 		/// The accordian with the content blocks
 		/// </summary>

@@ -3,8 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using Squash;
-using Squash.Game;
-using MG;
 using Jalnodor.Facebook;
 using Jalnodor.Squash.Services.ViewManager;
 using Jalnodor.Squash.Configurations;
@@ -109,7 +107,7 @@ namespace Jalnodor.Squash.Game {
 						if (kvp.Value.ContainsKey(items[i].rewardType))
 						{
 							var info = kvp.Value[items[i].rewardType];
-							var rewardItem = newObj.GetComponent<RewardItem>();
+							var rewardItem = newObj.GetComponent<RewardItemView>();
 							rewardItem.Init(info.title, items[i].amount, info.image);
 							break;
 						}

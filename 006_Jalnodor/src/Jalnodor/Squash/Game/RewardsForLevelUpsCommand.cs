@@ -1,5 +1,4 @@
 using Jalnodor.Squash.Configurations;
-using Jalnodor.Squash.Services.Analytics.Command;
 
 //Jalnodor/Downloads/RewardsForLevelUpsCommand.cs
 namespace Jalnodor.Squash.Game

@@ -1,4 +1,3 @@
-using Jalnodor.Squash.Data;
 using UnityEngine;
 using TMPro;
 

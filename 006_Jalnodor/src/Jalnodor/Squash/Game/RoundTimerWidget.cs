@@ -6,8 +6,6 @@ using DG.Tweening;
 
 using Jalnodor.Squash;
 using Jalnodor.Squash.Game;
-using Jalnodor.Squash.Definitions.Particle;
-using Jalnodor.Squash.Game.Powerups;
 
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,7 +2,6 @@ using Jalnodor.EventSystem;
 using Jalnodor.Http.Utils;
 using Jalnodor.Squash.Configurations;
 using Jalnodor.Squash.Services.Analytics;
-using Jalnodor.Squash.Services.GameServer.MessageCommands;
 using Jalnodor.Squash.Services.ViewManager;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Jalnodor.EventSystem;
 using Jalnodor.Squash.Configurations;
-using Jalnodor.Squash.Data;
 
 
 namespace Jalnodor.Squash.Game{

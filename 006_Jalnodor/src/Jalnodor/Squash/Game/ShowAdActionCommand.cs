@@ -6,7 +6,6 @@ using Jalnodor.Libraries.Magic.MoreFunAdAPI;
 using Jalnodor.Squash.Configurations;
 using Jalnodor.Squash.Services.ViewManager;
 using Jalnodor.Http.Utils;
-using Jalnodor.Extensions;
 
 namespace Jalnodor.Squash.Game
 {

@@ -2,16 +2,12 @@ using UnityEngine;
 
 
 using Jalnodor;
-using Jalnodor.Configurations.ID;
 using Jalnodor.Squash.Configurations;
 using Jalnodor.Squash.Game;
-using Jalnodor.Squash.GameInfrastructure;
 using Jalnodor.Squash.Services.Analytics;
 using Jalnodor.Squash.Services.GameServer;
 using Jalnodor.Squash.Services.ViewManager;
-using ViewId = Jalnodor.Squash.Configurations.ID.ID<Jalnodor.Squash.Services.ViewManager.View, string>;
-using AppHub = Jalnodor.Squash.GameInfrastructure.AppHub;
-using ScreenSpace = Jalnodor.C2DScreenSpace.ScreenSpace;
+using AppHub = Jalnodor.AppHub;
 using Jalnodor.Squash;
 
 namespace Jalnodor.Squash.Game

@@ -1,11 +1,8 @@
 using Jalnodor;
-using Jalnodor.Configurations.ID;
 using Jalnodor.EventSystem;
 using Jalnodor.Squash.Game;
-using Jalnodor.Squash.GameInfrastructure;
 using Jalnodor.Squash.Services.ViewManager;
-using ViewId = Jalnodor.Squash.Configurations.ID.ID<Jalnodor.Squash.Services.ViewManager.View, string>;
-using AppHub = Jalnodor.Squash.GameInfrastructure.AppHub;
+using AppHub = Jalnodor.AppHub;
 
 namespace Jalnodor.Squash.Game
 {

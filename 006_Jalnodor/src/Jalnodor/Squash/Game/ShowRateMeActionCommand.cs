@@ -1,17 +1,13 @@
 using UnityEngine;
 
 using Jalnodor;
-using Jalnodor.Configurations.ID;
-using Jalnodor.MVC;
 using Jalnodor.Squash.Configurations;
 using Jalnodor.Squash.Game;
-using Jalnodor.Squash.GameInfrastructure;
 using Jalnodor.Squash.Services.Analytics;
 using Jalnodor.Squash.Services.GameServer;
 using Jalnodor.Squash.Services.ViewManager;
 using Jalnodor.Squash.Util;
-using ViewId = Jalnodor.Squash.Configurations.ID.ID<Jalnodor.Squash.Services.ViewManager.View, string>;
-using AppHub = Jalnodor.Squash.GameInfrastructure.AppHub;
+using AppHub = Jalnodor.AppHub;
 
 namespace Jalnodor.Squash.Game
 {

@@ -3,18 +3,13 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using Jalnodor;
-using Jalnodor.Configurations.ID;
 using Jalnodor.EventSystem;
-using Jalnodor.Libraries.Loot;
-using Jalnodor.Squash.GameInfrastructure;
 using Jalnodor.Squash.Configurations;
 using Jalnodor.Squash.Game;
 using Jalnodor.Squash.Services.Analytics;
 using Jalnodor.Squash.Services.GameServer;
 using Jalnodor.Squash.Services.ViewManager;
-using ViewId = Jalnodor.Squash.Configurations.ID.ID<Jalnodor.Squash.Services.ViewManager.View, string>;
-using AppHub = Jalnodor.Squash.GameInfrastructure.AppHub;
-using ItemProgress = System.Collections.Generic.KeyValuePair<Jalnodor.Squash.Configurations.SquashRewardConfig, float>;
+using AppHub = Jalnodor.AppHub;
 using Jalnodor.Squash;
 
 namespace Jalnodor.Squash.Game

@@ -3,15 +3,11 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using Jalnodor;
-using Jalnodor.Configurations.ID;
 using Jalnodor.Squash.Configurations;
 using Jalnodor.Squash.Game;
-using Jalnodor.Squash.GameInfrastructure;
-using Jalnodor.Squash.Http;
 using Jalnodor.Squash.Services.GameServer;
 using Jalnodor.Squash.Services.ViewManager;
-using ViewId = Jalnodor.Squash.Configurations.ID.ID<Jalnodor.Squash.Services.ViewManager.View, string>;
-using AppHub = Jalnodor.Squash.GameInfrastructure.AppHub;
+using AppHub = Jalnodor.AppHub;
 using Jalnodor.Http.Utils;
 
 namespace Jalnodor.Squash.Game

@@ -3,9 +3,9 @@ namespace Jalnodor.Squash.Game
 	public enum SocialSetupEvents
 	{
 		/// <summary>
-		/// NONE is 0, so a default value names no setup event.
+		/// NULL_PROVIDER is 0, so a default value names no setup event.
 		/// </summary>
-		NONE,
+		NULL_PROVIDER,
 		FACEBOOK_SETUP_EVENT,
 		FACEBOOK_STATE_CHANGE
 	}

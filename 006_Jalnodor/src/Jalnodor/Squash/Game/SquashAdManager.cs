@@ -2,22 +2,14 @@ using UnityEngine;
 
 
 using Jalnodor;
-using Jalnodor.Configurations.ID;
 using Jalnodor.EventSystem;
 using Jalnodor.Player;
-using Jalnodor.Squash.Animations;
 using Jalnodor.Squash.Configurations;
-using Jalnodor.Squash.GameInfrastructure;
 using Jalnodor.Squash.Services.Analytics;
 using Jalnodor.Squash.Services.GameServer;
 using Jalnodor.Squash.Services.ViewManager;
 using Jalnodor.Squash.Util;
-using Jalnodor.Store;
-using Jalnodor.Threading;
-using Jalnodor.Threading.Tasks;
-using SimpleJSON;
-using ViewId = Jalnodor.Squash.Configurations.ID.ID<Jalnodor.Squash.Services.ViewManager.View, string>;
-using AppHub = Jalnodor.Squash.GameInfrastructure.AppHub;
+using AppHub = Jalnodor.AppHub;
 
 namespace Jalnodor.Squash.Game
 {

@@ -4,15 +4,12 @@ using System;
 using System.Collections.Generic;
 
 using Jalnodor;
-using Jalnodor.Configurations.ID;
 using Jalnodor.Squash.Configurations;
 using Jalnodor.Squash.Game;
-using Jalnodor.Squash.GameInfrastructure;
 using Jalnodor.Squash.Services.Analytics;
 using Jalnodor.Squash.Services.GameServer;
 using Jalnodor.Squash.Services.ViewManager;
-using ViewId = Jalnodor.Squash.Configurations.ID.ID<Jalnodor.Squash.Services.ViewManager.View, string>;
-using AppHub = Jalnodor.Squash.GameInfrastructure.AppHub;
+using AppHub = Jalnodor.AppHub;
 using GameServerService = Jalnodor.GameServer.Services.GameServerService;
 using Jalnodor.Squash;
 

@@ -6,7 +6,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Squash.Services.IAP;
 using Jalnodor.IAP;
-using Jalnodor.LevelManager;
 using Jalnodor.Libraries.StoreFront;
 using Jalnodor.Services.Localization;
 using Jalnodor.Squash.Configurations;
@@ -292,14 +291,14 @@ namespace Jalnodor.Squash.Game
 
                 if(saleActive)
                 {
-                    AppHub.analyticsManager.DynamicStoreButtonSeen(_buttonId, ViewManager.View.Store, unTriggerCondition, _visualIndex, bonusText, buttonModel.startColour + " / " + buttonModel.endColour,
+                    AppHub.analyticsManager.DynamicStoreButtonSeen(_buttonId, View.Store, unTriggerCondition, _visualIndex, bonusText, buttonModel.startColour + " / " + buttonModel.endColour,
                         saleRef.rewardItems[0].rewardType, _SaleBaseQuantity.text, _SaleQuantity.text, buttonModel.mainIcon, item.bannerText, _SalePriceRef.text, _SalePriceSale.text);
                 }
                 else
                 {
                     // With no sale active, the base value is sent in both the reference and sale
                     // slots.
-                    AppHub.analyticsManager.DynamicStoreButtonSeen(_buttonId, ViewManager.View.Store, unTriggerCondition, _visualIndex, bonusText, buttonModel.startColour + " / " + buttonModel.endColour,
+                    AppHub.analyticsManager.DynamicStoreButtonSeen(_buttonId, View.Store, unTriggerCondition, _visualIndex, bonusText, buttonModel.startColour + " / " + buttonModel.endColour,
                         productRef.rewardItems[0].rewardType, _BaseQuantity.text, _BaseQuantity.text, buttonModel.mainIcon, item.bannerText, _BasePrice.text, _BasePrice.text);
                 }
 

@@ -4,7 +4,6 @@ using Jalnodor.EventSystem;
 using Jalnodor.Services;
 using Jalnodor.Squash.Services.ViewManager;
 using Jalnodor.Utilities;
-using Jalnodor.Squash.Services.Localization;
 using Jalnodor.Services.Localization;
 
 namespace Jalnodor.Squash.Game

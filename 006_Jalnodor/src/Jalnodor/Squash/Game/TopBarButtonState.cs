@@ -11,5 +11,7 @@ namespace Jalnodor.Squash.Game
 	    FORWARD,      //Button is right arrow.
 		HAMBURGER,    //Button is hamburger icon.
 		CLOSE,        //Button is an X Icon
+		OFF_SCREEN = OFF,
+		HIDDEN = OFF,
 	}
 }

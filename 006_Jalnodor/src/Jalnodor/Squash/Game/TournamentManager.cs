@@ -1,16 +1,10 @@
-using Jalnodor.Auth.Services;
 using Jalnodor.GameServer.Services;
 using Jalnodor.Player;
 using Jalnodor.Squash.Services.GameServer;
-using Jalnodor.Squash.Services.GameServer.DataModels;
-using Newtonsoft.Json;
 using System.Collections.Generic;
 using Jalnodor.Squash.Configurations;
 using Jalnodor.GameServer.Requests;
-using Jalnodor.GameServer.Exception;
 using System;
-using Jalnodor.Core;
-using Jalnodor.Analytics;
 
 namespace Jalnodor.Squash.Game
 {

@@ -1,22 +1,14 @@
-using DarkTonic.MasterAudio;
 using Jalnodor.Libraries.Magic.MoreFunAdAPI;
-using Jalnodor.Logic;
-using Jalnodor.Logic.Achievements;
 using Jalnodor.Player;
-using Jalnodor.Services.Analytics;
-using Jalnodor.Squash.Achievements;
 using Jalnodor.Squash.Configurations;
 using Jalnodor.Utilities;
 using System;
 using System.Collections.Generic;
-using Stores;
-using Stores.Requests;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using DG.Tweening;
 using BELTEZA;
 using Jalnodor.EventSystem;
-using Jalnodor.Socket;
 using System.Linq;
 
 namespace Jalnodor.Squash.Game

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System;
 using Jalnodor.Squash.Services.ViewManager;
 using Jalnodor.EventSystem;
-using Jalnodor.Squash.Services.Store;
 using UnityEngine.Events;
 using Jalnodor.Libraries.Magic.MoreFunAdAPI;
 using Jalnodor.Squash.Configurations;

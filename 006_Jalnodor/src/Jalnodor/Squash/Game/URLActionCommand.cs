@@ -7,10 +7,9 @@ using Jalnodor.EventSystem;
 using Jalnodor.GameServer.Services;
 using Jalnodor.Libraries.Magic;
 using Jalnodor.Player;
-using Jalnodor.Squash.GameInfrastructure;
 using Jalnodor.Squash.Services.GameServer;
 using Jalnodor.Squash.Services.ViewManager;
-using AppHub = Jalnodor.Squash.GameInfrastructure.AppHub;
+using AppHub = Jalnodor.AppHub;
 using Jalnodor.Squash;
 
 namespace Jalnodor.Squash.Game

@@ -39,8 +39,8 @@ namespace Jalnodor.Squash.Game
         protected override void OnTransitionInComplete()
         {
             base.OnTransitionInComplete();
-            AppHub.viewManager.RemoveView(ViewManager.View.FreemiumBar);
-            BELTEZAHub.bundleLoader.UnloadUnusedBundles();
+            AppHub.viewManager.RemoveView(View.FreemiumBar);
+            BELTEZAHub.bundleLoader.UnloadUnusedBundles(false);
             AppHub.eventDispatcher.Dispatch(BaseEvents.FORCE_SESSION_TIMEOUT);
         }
     }

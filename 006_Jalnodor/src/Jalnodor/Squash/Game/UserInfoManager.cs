@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Jalnodor.GameServer.Responses;
 using Jalnodor.GameServer.Services;
 using Jalnodor.Player;
-using Jalnodor.Social;
 
 namespace Jalnodor.Squash.Game
 {

@@ -568,7 +568,7 @@ namespace Jalnodor.Squash.Game
 
     }
 
-    class RewardItem : MonoBehaviour
+    class RewardItemView : MonoBehaviour
     {
         [SerializeField]            TextMeshProUGUI _rewardTitle;
         [SerializeField]            TextMeshProUGUI _rewardQuantity;
@@ -618,9 +618,9 @@ namespace Jalnodor.Squash.Game
             var titleKeyEnum = ConvertEnum.ConvertStringToEnum(titleKey);
             string titleString=string.Empty;
 
-            // The EMPTY key leaves the title as an empty string rather than asking for a
+            // An Undefined key leaves the title as an empty string rather than asking for a
             // localization.
-            if(titleKeyEnum != StringEnums.EMPTY)
+            if(titleKeyEnum != StringEnums.Undefined)
             {
                  titleString = LocalizationManager.GetStringForKey(titleKeyEnum);
             }

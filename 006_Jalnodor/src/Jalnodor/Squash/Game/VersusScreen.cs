@@ -9,6 +9,7 @@ using Jalnodor.UnfuddleSystem.Commands;
 using Jalnodor.Squash.Extensions;
 using Jalnodor.Squash.Services.ViewManager;
 using Jalnodor.Services.Localization;
+using Jalnodor.Player;
 using TMPro;
 
 namespace Jalnodor.Squash.Game

@@ -18,11 +18,11 @@ namespace Jalnodor.UnfuddleSystem.Commands
         }
 
         /// <summary>
-        /// The status is compared against COMPLETE, but nothing happens on either outcome.
+        /// The status is compared against SUCCESS, but nothing happens on either outcome.
         /// </summary>
         private void OnDeleteAll(InboxModel.Status status)
         {
-            if (status == Jalnodor.Squash.Game.InboxModel.Status.COMPLETE)
+            if (status == Jalnodor.Squash.Game.InboxModel.Status.SUCCESS)
             {
             }
         }

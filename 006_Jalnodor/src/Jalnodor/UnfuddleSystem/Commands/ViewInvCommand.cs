@@ -1,4 +1,3 @@
-using Jalnodor.Squash.Services.Analytics.UserSegments;
 using UnityEngine;
 using Jalnodor.Squash.Configurations;
 

@@ -1,6 +1,5 @@
 using Jalnodor.Libraries.Magic.Analytics;
 using Jalnodor.Squash.Game;
-using Jalnodor.Squash.Services.Store;
 using Jalnodor.Squash.Services.ViewManager;
 using System.Collections.Generic;
 using UnityEngine;
@@ -85,7 +84,7 @@ namespace Jalnodor.Squash.Services.Analytics
                 return;
             }
 
-            AnalyticsAPI.Instance.SendAnalyticsEvent("rate", selectedOption);
+            AnalyticsAPI.Instance.SendAnalyticsEvent("rate", selectedOption, null, null, null);
             FacebookEvent("rate_me");
         }
 
@@ -96,7 +95,7 @@ namespace Jalnodor.Squash.Services.Analytics
                 return;
             }
 
-            AnalyticsAPI.Instance.SendAnalyticsEvent("usvo", source);
+            AnalyticsAPI.Instance.SendAnalyticsEvent("usvo", source, null, null, null);
             FacebookEvent("user_voice_opened", null, new Dictionary<string, object> { { "source", source } });
         }
 
@@ -792,7 +791,7 @@ namespace Jalnodor.Squash.Services.Analytics
                 return;
             }
 
-            AnalyticsAPI.Instance.SendAnalyticsEvent("ffm", userID, configurationID);
+            AnalyticsAPI.Instance.SendAnalyticsEvent("ffm", userID, configurationID, null, null);
             FacebookEvent("find_match_failed", null, new Dictionary<string, object> {
                 { "configuration_id", configurationID }
             });
@@ -805,7 +804,7 @@ namespace Jalnodor.Squash.Services.Analytics
                 return;
             }
 
-            AnalyticsAPI.Instance.SendAnalyticsEvent("fgm", userID, configurationID, matchID);
+            AnalyticsAPI.Instance.SendAnalyticsEvent("fgm", userID, configurationID, matchID, null);
             FacebookEvent("get_match_failed", null, new Dictionary<string, object> {
                 { "match_id", matchID },
                 { "configuration_id", configurationID }
@@ -945,7 +944,7 @@ namespace Jalnodor.Squash.Services.Analytics
                 return;
             }
 
-            AnalyticsAPI.Instance.SendAnalyticsEvent("err_brgb");
+            AnalyticsAPI.Instance.SendAnalyticsEvent("err_brgb", null, null, null, null);
             FacebookEvent("bonus_round_error");
         }
 
@@ -985,7 +984,7 @@ namespace Jalnodor.Squash.Services.Analytics
                 return;
             }
 
-            AnalyticsAPI.Instance.SendAnalyticsEvent("share", shareReason);
+            AnalyticsAPI.Instance.SendAnalyticsEvent("share", shareReason, null, null, null);
             FacebookEvent("share", null, new Dictionary<string, object> {
                     { "share_reason", shareReason },
                 }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Jalnodor.GameServer.Responses;
 using TinyJSON;
-using Jalnodor.Nucleus;
 
 namespace Jalnodor.Squash.Services.GameServer
 {

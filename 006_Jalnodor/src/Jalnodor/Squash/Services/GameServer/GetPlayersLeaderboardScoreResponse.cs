@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Jalnodor.GameServer.Responses;
 using Jalnodor.Squash.Game;
-using Jalnodor.Nucleus;
 
 namespace Jalnodor.Squash.Services.GameServer
 {

@@ -1,7 +1,6 @@
 using Jalnodor.GameServer.Responses;
 using System.Collections.Generic;
 using Jalnodor.Squash.Game;
-using Jalnodor.Nucleus;
 
 namespace Jalnodor.Squash.Services.GameServer
 {

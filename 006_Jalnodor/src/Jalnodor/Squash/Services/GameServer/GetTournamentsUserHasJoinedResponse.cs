@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Jalnodor.GameServer.Responses;
-using Jalnodor.Nucleus;
 using Jalnodor.Squash.Game;
 
 namespace Jalnodor.Squash.Services.GameServer

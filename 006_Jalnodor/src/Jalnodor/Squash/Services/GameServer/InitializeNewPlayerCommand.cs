@@ -7,10 +7,8 @@ using Jalnodor.Player;
 using Jalnodor.Squash.Configurations;
 using Jalnodor.Squash.Game;
 using Jalnodor.Squash.Services.GameServer.Requests;
-using Jalnodor.Squash.Services.GameServer.Responses;
 
 using Nucleus;
-using Nucleus.Models;
 
 using System.Collections.Generic;
 

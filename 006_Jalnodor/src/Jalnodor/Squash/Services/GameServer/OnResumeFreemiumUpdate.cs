@@ -1,11 +1,7 @@
 using System;
 using Jalnodor.EventSystem;
-using Jalnodor.Factories;
 using Jalnodor.Libraries.Magic;
 using Jalnodor.Libraries.StoreFront;
-using Jalnodor.Networking;
-using Jalnodor.Squash.Factories;
-using Jalnodor.Squash.Networking;
 using Jalnodor.GameServer.Services;
 
 namespace Jalnodor.Squash.Services.GameServer

@@ -2,7 +2,6 @@ using System;
 using Jalnodor.GameServer.Responses;
 using System.Collections.Generic;
 using Jalnodor.Squash.Game;
-using Jalnodor.Nucleus;
 
 namespace Jalnodor.Squash.Services.GameServer
 {

@@ -6,10 +6,8 @@ using Jalnodor.GameServer.Responses;
 using Jalnodor.GameServer.Services;
 using Jalnodor.Squash.Game;
 using Jalnodor.Squash.Services.GameServer.Requests;
-using Jalnodor.Squash.Services.GameServer.Responses;
 
 using Nucleus;
-using Nucleus.Models;
 
 using System.Collections.Generic;
 

@@ -1,5 +1,3 @@
-using Jalnodor.Libraries.MagicAnalytics;
-using Jalnodor.Squash.Analytics;
 using Jalnodor.Squash.Config;
 using Jalnodor.Squash.Game;
 using Jalnodor.ViewManagerSystem;

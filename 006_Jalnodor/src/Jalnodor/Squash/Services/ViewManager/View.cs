@@ -40,6 +40,10 @@ namespace Jalnodor.Squash.Services.ViewManager
 		ChallengeFriendsView,
 		TournamentView,
 		UnloadingScreen,
-		ReturnTestView
+		ReturnTestView,
+		/// <summary>
+		/// No view: what the view manager reports for a layer that shows nothing.
+		/// </summary>
+		None
 	}
 }

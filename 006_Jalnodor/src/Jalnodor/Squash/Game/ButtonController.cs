@@ -1,0 +1,102 @@
+using UnityEngine;
+using UnityEngine.Events;
+using Jalnodor.EventSystem;
+using Jalnodor.Services.Localization;
+using Jalnodor.Squash.Services.ViewManager;
+
+namespace Jalnodor.Squash.Game
+{
+    /// <summary>
+    /// A menu button set up from a ButtonModel: it shows the model's title, keeps its lock state
+    /// and hands the model's action to the delegate it was given when pressed.
+    /// </summary>
+    public class ButtonController : ButtonControllerBase
+    {
+        [SerializeField]
+        protected LocalizedTextMeshProUGUI _TitleText;
+
+        protected string _buttonId = string.Empty;
+        protected int _visualIndex;
+        protected ButtonModel buttonModel;
+        protected LockState lockState = LockState.STATE_AVAILABLE;
+        protected ActionData _actionData;
+
+        private PerformActionDelegate _actionDelegate;
+
+        public void Awake()
+        {
+            button.onClick.AddListener(GUI_OnButtonPressed);
+        }
+
+        /// <summary>
+        /// The title is a localization key. The default analytic reports the button as seen;
+        /// subclasses that send their own pass false.
+        /// </summary>
+        public virtual void SetupButton(string buttonId, ButtonModel info, PerformActionDelegate actionDelegate, int visualIndexOfButton = 0, bool sendDefaultAnalytic = true)
+        {
+            _buttonId = buttonId;
+            buttonModel = info;
+            _actionDelegate = actionDelegate;
+            _visualIndex = visualIndexOfButton;
+            _actionData = info.buttonAction;
+
+            if (_TitleText != null && !string.IsNullOrEmpty(info.title))
+            {
+                _TitleText.stringKey = ConvertEnum.ConvertStringToEnum(info.title);
+                _TitleText.ForceUpdateText();
+            }
+
+            SetupLockState(info);
+
+            if (sendDefaultAnalytic)
+            {
+                SendButtonSeenAnalytic(info);
+            }
+        }
+
+        protected virtual void SetupLockState(ButtonModel info)
+        {
+            lockState = info.lockButton.GetLockState();
+        }
+
+        /// <summary>
+        /// Adds a call made on every press, besides the action.
+        /// </summary>
+        public void AddListener(UnityAction call)
+        {
+            button.onClick.AddListener(call);
+        }
+
+        public void SetActionDataBodyItem(string key, object value)
+        {
+            _actionData.body[key] = value;
+        }
+
+        public void GUI_OnButtonPressed()
+        {
+            AppHub.analyticsManager.DynamicButtonPressed(_buttonId);
+            _actionDelegate(_actionData);
+        }
+
+        private void SendButtonSeenAnalytic(ButtonModel info)
+        {
+            string status = "visible";
+            if (lockState == LockState.STATE_INVISIBLE)
+            {
+                status = "invisible";
+            }
+            else if (lockState == LockState.STATE_LOCKED)
+            {
+                status = "locked";
+            }
+
+            ItemInfo currentCost = info.saleCostValue != null && info.saleCostValue.quantity > 0 ? info.saleCostValue : info.costValue;
+            string action = _actionData != null ? _actionData.actionName : string.Empty;
+            string gameId = _actionData != null && _actionData.body.ContainsKey("matchIndex") ? _actionData.body["matchIndex"].ToString() : string.Empty;
+
+            AppHub.analyticsManager.DynamicButtonSeen(_buttonId, AppHub.viewManager.GetViewOnLayer(Layer.Main), info.saleBannerText, currentCost.quantity.ToString(), info.title,
+                info.startColour + " / " + info.endColour, info.rewardValue.quantity.ToString(), action, info.lockButton.timer, info.mainIcon, status, _visualIndex,
+                currentCost.type, info.costValue.quantity.ToString(), currentCost.quantity.ToString(), info.rewardValue.type, info.rewardValue.quantity.ToString(), gameId, info.title);
+        }
+    }
+}
