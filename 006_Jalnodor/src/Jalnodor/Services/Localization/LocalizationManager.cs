@@ -111,6 +111,7 @@ namespace Jalnodor.Services.Localization
 		{
 			_LANGUAGE_DOWNLOADER.OnLanguageDownloadComplete -= OnLanguageLoaded;
 			_LANGUAGE_DOWNLOADER.OnLanguageDownloadFailed -= OnLanguageLoadFail;
+			_currentlyDownloading = false;
 			// Resetting this lets ChangeLanguage accept a retry of the language that failed.
 			_CURRENT_LANGUAGE = SystemLanguage.Unknown;
 			SystemLanguage defaultLanguage = _SERVER_DATA.GetDefaultLanguage();
@@ -132,8 +133,6 @@ namespace Jalnodor.Services.Localization
 					OnLanguageUpdateEnd();
 				}
 			}
-
-			_currentlyDownloading = false;
 		}
 
 		public static string GetStringForKey (StringEnums key)
