@@ -32,6 +32,9 @@ namespace StandIn.Servers
         public AnalyticsService Analytics { get; }
         public GameServer Game { get; }
 
+        /// <summary>Where each request served is written (method, path, status); null writes nothing.</summary>
+        public System.IO.TextWriter RequestLog { get; set; }
+
         /// <summary>Raw bodies of the analytics batches received, in order.</summary>
         public IReadOnlyList<string> AnalyticsBatches => Analytics.Batches;
 
@@ -121,6 +124,7 @@ namespace StandIn.Servers
             {
                 reply = Reply.Error(500, ex.GetType().Name + ": " + ex.Message);
             }
+            RequestLog?.WriteLine("[Server] " + context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + " -> " + reply.Status);
             try
             {
                 var response = context.Response;

@@ -34,6 +34,13 @@ namespace Jalnodor.Squash
         public SquashInitializer()
         {
         }
+
+        // Awake runs before the Hive initialises, so the manifest check that ManifestNode starts
+        // then already sends this game's token.
+        void Awake () {
+            Jalnodor.Libraries.Magic.Magic.InitializeMagic(MAGIC_GAME_ID, MAGIC_DEV_TOKEN, MAGIC_PROD_TOKEN);
+        }
+
         /// <summary>
         /// Static, so the held-key state is shared across instances. It lets one press fire one
         /// event, however many frames the key stays down.

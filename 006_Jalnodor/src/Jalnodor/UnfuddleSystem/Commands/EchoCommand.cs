@@ -3,7 +3,7 @@ using UnityEngine;
 namespace Jalnodor.UnfuddleSystem.Commands
 {
     /// <summary>
-    /// Typed as "Echo", and Execute does nothing here, so no arguments are echoed.
+    /// Typed as "Echo"; logs its arguments, separated by spaces.
     /// </summary>
     class EchoCommand : UnfuddleCommand
     {
@@ -12,6 +12,7 @@ namespace Jalnodor.UnfuddleSystem.Commands
 
         public override void Execute(string[] args)
         {
+            Unfuddle.LogNote(string.Join(" ", args));
         }
 
         public override string HelpInfo()

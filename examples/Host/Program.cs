@@ -1,0 +1,76 @@
+// The host example: it does what Unity's player and the game's scene do before the game's own code
+// runs. It starts the stand-in servers, points the hosts the game names at them, preloads the Hive
+// (a preloaded asset in Unity), creates the scene objects the start looks up ("Managers", the view
+// Canvas and the object carrying SquashInitializer), runs the after-scene-load initializers and then
+// the player loop at about 60 frames a second. Each line typed on standard input goes to the debug
+// console's command handler; what the game logs is printed.
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using Jalnodor.Squash;
+using Jalnodor.UnfuddleSystem;
+using StandIn.Servers;
+using UnityEngine;
+
+namespace Jalnodor.Host
+{
+    public static class Program
+    {
+        public static void Main()
+        {
+            // The stand-in servers start empty, so by default each run is a new device as well.
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH")))
+            {
+                string device = Path.Combine(Path.GetTempPath(), "jalnodor-host", Guid.NewGuid().ToString("N"));
+                Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(device, "persistent"));
+                Environment.SetEnvironmentVariable("UNITY_TEMPORARY_CACHE_PATH", Path.Combine(device, "cache"));
+            }
+
+            StandInServers servers = StandInServers.Start();
+            servers.RequestLog = Console.Out;
+            HostMap.Set("*", servers.BaseUrl);
+            Console.WriteLine("Stand-in servers at " + servers.BaseUrl + "; type debug console commands (e.g. echo.hello).");
+
+            SetUpScene();
+
+            var typed = new ConcurrentQueue<string>();
+            new Thread(() =>
+            {
+                string line;
+                while ((line = Console.ReadLine()) != null) typed.Enqueue(line);
+            }) { IsBackground = true }.Start();
+
+            var frame = Stopwatch.StartNew();
+            while (true)
+            {
+                while (typed.TryDequeue(out string line))
+                    if (line.Trim().Length > 0) Unfuddle.CommandHandler(line.Trim());
+                EngineLoop.Step();
+                int wait = 16 - (int)frame.ElapsedMilliseconds;
+                if (wait > 0) Thread.Sleep(wait);
+                frame.Restart();
+            }
+        }
+
+        /// <summary>The scene: what Unity loads and wakes before the first frame.</summary>
+        private static void SetUpScene()
+        {
+            Resources.Load<Nucleus.Hive.HiveManager>("Hive");
+
+            new GameObject("Managers");
+            Canvas canvas = new GameObject("Canvas").AddComponent<Canvas>();
+
+            // Inactive until its serialized field is set, so Awake sees the field as it would in a scene.
+            var initializerObject = new GameObject("SquashInitializer");
+            initializerObject.SetActive(false);
+            SquashInitializer initializer = initializerObject.AddComponent<SquashInitializer>();
+            typeof(SquashInitializer).GetField("_viewCanvas", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(initializer, canvas);
+            initializerObject.SetActive(true);
+
+            EngineLoop.RunRuntimeInitializers();
+        }
+    }
+}
