@@ -34,11 +34,6 @@ namespace Jalnodor.Tests
             TestDevice.ClearStatic(typeof(MatchManager), "_instance");
             TestDevice.ClearStatic(typeof(UserDataModel), "_instance");
             TestDevice.ClearStatic(typeof(StoreFront), "m_Instance");
-            GameServerService.RequireReinitialize();
-            foreach (string field in new[] { "_SESSION", "_currentRequest", "_SERVER_TIME", "_DEVICE_TIME" })
-                TestDevice.ClearStatic(typeof(GameServerService), field);
-            typeof(GameServerService).GetField("_NONCE", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, string.Empty);
-            ((Queue<Jalnodor.Http.Requests.AbstractHttpRequest>)typeof(GameServerService).GetField("httpRequestQueue", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
 
             _servers = StandInServers.Start();
             HostMap.Set("*", _servers.BaseUrl);

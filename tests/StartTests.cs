@@ -32,11 +32,6 @@ namespace Jalnodor.Tests
             TestDevice.ClearStatic(typeof(SquashManifest), "HasSquashManifestBeenMade");
             TestDevice.ClearStatic(typeof(SquashManifest), "onManifestInstanceUpdate");
             TestDevice.ClearStatic(typeof(Manifest), "_instance");
-            GameServerService.RequireReinitialize();
-            foreach (string field in new[] { "_SESSION", "_currentRequest", "_SERVER_TIME", "_DEVICE_TIME" })
-                TestDevice.ClearStatic(typeof(GameServerService), field);
-            typeof(GameServerService).GetField("_NONCE", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, string.Empty);
-            ((Queue<Jalnodor.Http.Requests.AbstractHttpRequest>)typeof(GameServerService).GetField("httpRequestQueue", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
 
             using StandInServers servers = StandInServers.Start();
             HostMap.Set("*", servers.BaseUrl);

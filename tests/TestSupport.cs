@@ -27,6 +27,13 @@ namespace Jalnodor.Tests
             Jalnodor.Libraries.Magic.Magic.analytics = null;
             Nucleus.DependencyQueue.BaseQueue.queues.Clear();
             Nucleus.Hive.HiveManager.m_Instance = null;
+            // The game server client: no session, nothing queued or in flight from an earlier test.
+            Jalnodor.GameServer.Services.GameServerService.RequireReinitialize();
+            foreach (string field in new[] { "_SESSION", "_currentRequest", "_REQUEST_IN_PROGRESS", "_SERVER_TIME", "_DEVICE_TIME" })
+                ClearStatic(typeof(Jalnodor.GameServer.Services.GameServerService), field);
+            typeof(Jalnodor.GameServer.Services.GameServerService).GetField("_NONCE", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, string.Empty);
+            ((System.Collections.Generic.Queue<Jalnodor.Http.Requests.AbstractHttpRequest>)typeof(Jalnodor.GameServer.Services.GameServerService)
+                .GetField("httpRequestQueue", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
         }
 
         /// <summary>Sets a private static back to its default, as a new process would have it.</summary>
