@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using Jalnodor.GameServer.Services;
 using Jalnodor.Libraries.Magic;
 using Jalnodor.Libraries.StoreFront;
@@ -22,7 +21,7 @@ namespace Jalnodor.Tests
         public void TheStartLogsInANewPlayerAndReachesTheMainMenuOnceTheAgeGateIsAnswered()
         {
             TestDevice.Reset();
-            ((System.Collections.IDictionary)typeof(Resources).GetField("s_Loaded", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
+            TestDevice.ForgetLoadedAssets();
             TestDevice.ClearStatic(typeof(MatchManager), "_instance");
             TestDevice.ClearStatic(typeof(UserDataModel), "_instance");
             TestDevice.ClearStatic(typeof(StoreFront), "m_Instance");
@@ -36,16 +35,7 @@ namespace Jalnodor.Tests
             using StandInServers servers = StandInServers.Start();
             HostMap.Set("*", servers.BaseUrl);
 
-            // The scene, as the host example sets it up.
-            Resources.Load<Nucleus.Hive.HiveManager>("Hive");
-            new GameObject("Managers");
-            Canvas canvas = new GameObject("Canvas").AddComponent<Canvas>();
-            var initializerObject = new GameObject("SquashInitializer");
-            initializerObject.SetActive(false);
-            SquashInitializer initializer = initializerObject.AddComponent<SquashInitializer>();
-            typeof(SquashInitializer).GetField("_viewCanvas", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(initializer, canvas);
-            initializerObject.SetActive(true);
-            EngineLoop.RunRuntimeInitializers();
+            Jalnodor.Host.Program.SetUpScene();
 
             Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<AgeGateScreen>() != null && !Object.FindObjectOfType<AgeGateScreen>().IsTransitioning(), 60f));
 

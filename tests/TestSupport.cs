@@ -49,10 +49,16 @@ namespace Jalnodor.Tests
             return new GameObject("Host").AddComponent<MonoBehaviour>().StartCoroutine;
         }
 
+        /// <summary>Drops the assets Resources has loaded, so that the next load reads them anew, as in a new process.</summary>
+        public static void ForgetLoadedAssets()
+        {
+            ((System.Collections.IDictionary)typeof(Resources).GetField("s_Loaded", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
+        }
+
         /// <summary>Loads the test Hive, which Magic reads the game version from.</summary>
         public static Nucleus.Hive.HiveManager LoadHive()
         {
-            ((System.Collections.IDictionary)typeof(Resources).GetField("s_Loaded", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
+            ForgetLoadedAssets();
             return Resources.Load<Nucleus.Hive.HiveManager>("Test/Hive");
         }
     }

@@ -56,7 +56,7 @@ namespace Jalnodor.Host
         }
 
         /// <summary>The scene: what Unity loads and wakes before the first frame.</summary>
-        private static void SetUpScene()
+        public static void SetUpScene()
         {
             Resources.Load<Nucleus.Hive.HiveManager>("Hive");
 
