@@ -15,7 +15,6 @@ namespace UnityEngine
         internal static bool s_CreatingAssets;
         private static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
         private static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
-        private static readonly List<Coroutine> s_EndOfFrame = new List<Coroutine>();
         private static readonly List<(Object obj, float time)> s_PendingDestroy = new List<(Object, float)>();
         private static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
         private static readonly Dictionary<(Type, string, int), MethodInfo> s_Methods = new Dictionary<(Type, string, int), MethodInfo>();
@@ -51,7 +50,7 @@ namespace UnityEngine
             double now = s_Clock.Elapsed.TotalSeconds;
             float dt = FixedFrameTime ?? (float)Math.Min(now - s_LastRealTime, 0.25);
             s_LastRealTime = now;
-            Time.Advance(dt, (float)now);
+            Time.Advance(dt);
 
             foreach (MonoBehaviour mb in s_Behaviours.ToArray()) RunStart(mb);
             foreach (MonoBehaviour mb in s_Behaviours.ToArray()) if (Live(mb)) Send(mb, "Update", null);
@@ -89,7 +88,7 @@ namespace UnityEngine
         {
             foreach (GameObject go in GameObject.s_Scene.ToArray()) if (go.transform.parent == null && Object.IsAlive(go)) go.DestroyNow();
             GameObject.s_Scene.Clear();
-            s_Behaviours.Clear(); s_Coroutines.Clear(); s_EndOfFrame.Clear(); s_PendingDestroy.Clear(); s_Invokes.Clear();
+            s_Behaviours.Clear(); s_Coroutines.Clear(); s_PendingDestroy.Clear(); s_Invokes.Clear();
             s_RuntimeInitialized = false;
         }
 
@@ -276,8 +275,6 @@ namespace UnityEngine
             m_Stack.Push(routine);
         }
 
-        internal bool IsDone { get { return m_Done; } }
-
         internal void Stop()
         {
             m_Done = true;
@@ -402,7 +399,7 @@ namespace UnityEngine
         public static float realtimeSinceStartup { get { return (float)s_Start.Elapsed.TotalSeconds; } }
         private static readonly Stopwatch s_Start = Stopwatch.StartNew();
 
-        internal static void Advance(float dt, float real)
+        internal static void Advance(float dt)
         {
             frameCount++;
             unscaledDeltaTime = dt;
