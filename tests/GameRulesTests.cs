@@ -31,9 +31,6 @@ namespace Jalnodor.Tests
             Magic.InitializeMagic("game", "dev-token", "prod-token");
             foreach (string field in new[] { "_viewManager", "_storeFront", "_freemiumModel" })
                 TestDevice.ClearStatic(typeof(AppHub), field);
-            TestDevice.ClearStatic(typeof(MatchManager), "_instance");
-            TestDevice.ClearStatic(typeof(UserDataModel), "_instance");
-            TestDevice.ClearStatic(typeof(StoreFront), "m_Instance");
 
             _servers = StandInServers.Start();
             HostMap.Set("*", _servers.BaseUrl);

@@ -1,14 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Specialized;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Http;
-using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
-using System.Threading.Tasks;
 using Jalnodor.EventSystem;
 using Jalnodor.GameServer.Responses;
 using Jalnodor.GameServer.Services;
@@ -73,46 +67,6 @@ namespace Jalnodor.Tests
             Assert.Equal(1, completed);
         }
 
-        /// <summary>Passes each request on to the stand-in servers and keeps its headers and body as they arrived.</summary>
-        private sealed class RecordingProxy : IDisposable
-        {
-            private static readonly HttpClient Client = new HttpClient();
-            private readonly HttpListener _listener = new HttpListener();
-            public readonly List<(NameValueCollection Headers, string Body)> Requests = new List<(NameValueCollection, string)>();
-            public string BaseUrl { get; }
-
-            public RecordingProxy(string target)
-            {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                BaseUrl = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                _listener.Prefixes.Add(BaseUrl + "/");
-                _listener.Start();
-                Task.Run(async () =>
-                {
-                    while (_listener.IsListening)
-                    {
-                        HttpListenerContext c;
-                        try { c = await _listener.GetContextAsync(); } catch (Exception) { return; }
-                        string body = new StreamReader(c.Request.InputStream).ReadToEnd();
-                        lock (Requests) Requests.Add((c.Request.Headers, body));
-                        var forward = new HttpRequestMessage(new HttpMethod(c.Request.HttpMethod), target + c.Request.RawUrl);
-                        if (c.Request.HttpMethod == "POST") forward.Content = new StringContent(body);
-                        foreach (string name in c.Request.Headers.AllKeys.Where(n => n.StartsWith("MCS-"))) forward.Headers.TryAddWithoutValidation(name, c.Request.Headers[name]);
-                        using HttpResponseMessage answer = await Client.SendAsync(forward);
-                        c.Response.StatusCode = (int)answer.StatusCode;
-                        foreach (var h in answer.Headers.Where(h => h.Key.StartsWith("MCS-"))) c.Response.Headers[h.Key] = string.Join(",", h.Value);
-                        byte[] bytes = await answer.Content.ReadAsByteArrayAsync();
-                        c.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                        c.Response.Close();
-                    }
-                });
-            }
-
-            public void Dispose() { _listener.Close(); }
-        }
-
         private static string Hmac(string message)
         {
             using var hmac = new HMACSHA256(Encoding.ASCII.GetBytes("standin-secret"));
@@ -123,10 +77,11 @@ namespace Jalnodor.Tests
         public void GameServerRequestsAreSignedAndParsedAndA404ReachesTheCommandsEventAsAFailure()
         {
             using StandInServers servers = StandInServers.Start();
-            using var proxy = new RecordingProxy(servers.BaseUrl);
-            // What WaitForManifestCommand builds from the manifest's active gameServerConfig, its base URL on the recorder.
+            var received = new List<Request>();
+            servers.Served += (request, status) => { lock (received) received.Add(request); };
+            // What WaitForManifestCommand builds from the manifest's active gameServerConfig.
             GameServerService.RequireReinitialize();
-            GameServerService.Initialize(new GameServerConfig(proxy.BaseUrl, "standin-key", "standin-secret", 3, 15f, "0", "standin"));
+            GameServerService.Initialize(new GameServerConfig(servers.BaseUrl, "standin-key", "standin-secret", 3, 15f, "0", "standin"));
 
             LoginResponse login = null;
             GameServerService.RegisterGuest(r => login = r);
@@ -134,9 +89,9 @@ namespace Jalnodor.Tests
 
             Assert.True(login.success);
             Assert.True(GameServerService.IsLoggedIn());
-            (NameValueCollection sent, string body) = proxy.Requests[0];
-            Assert.Equal("standin-key", sent["MCS-KEY"]);
-            Assert.Equal(Hmac(sent["MCS-TIMESTAMP"] + sent["MCS-NONCE"] + body), sent["MCS-SIGNATURE"]);
+            Request sent = received[0];
+            Assert.Equal("standin-key", sent.Header("MCS-KEY"));
+            Assert.Equal(Hmac(sent.Header("MCS-TIMESTAMP") + sent.Header("MCS-NONCE") + sent.Body), sent.Header("MCS-SIGNATURE"));
             Assert.StartsWith("u", login.userId);
             Assert.False(string.IsNullOrEmpty(login.userToken));
             Assert.False(string.IsNullOrEmpty(login.installId));
@@ -151,8 +106,8 @@ namespace Jalnodor.Tests
 
             Assert.False(profile.success);
             Assert.Equal(404, profile.httpErrorCode);
-            NameValueCollection get = proxy.Requests.Last().Headers;
-            Assert.Equal(Hmac(get["MCS-TIMESTAMP"]), get["MCS-SIGNATURE"]);
+            Request get = received.Last();
+            Assert.Equal(Hmac(get.Header("MCS-TIMESTAMP")), get.Header("MCS-SIGNATURE"));
         }
 
         [Fact]

@@ -22,9 +22,6 @@ namespace Jalnodor.Tests
         {
             TestDevice.Reset();
             TestDevice.ForgetLoadedAssets();
-            TestDevice.ClearStatic(typeof(MatchManager), "_instance");
-            TestDevice.ClearStatic(typeof(UserDataModel), "_instance");
-            TestDevice.ClearStatic(typeof(StoreFront), "m_Instance");
             TestDevice.ClearStatic(typeof(Chronos.ChronosManager), "_instance");
             // The squash manifest's statics are set back with a manifest instance present, as its type initializer reads it.
             new Manifest().PreInitialize();

@@ -27,6 +27,9 @@ namespace Jalnodor.Tests
             Jalnodor.Libraries.Magic.Magic.analytics = null;
             Nucleus.DependencyQueue.BaseQueue.queues.Clear();
             Nucleus.Hive.HiveManager.m_Instance = null;
+            ClearStatic(typeof(Jalnodor.Squash.Game.MatchManager), "_instance");
+            ClearStatic(typeof(Jalnodor.Player.UserDataModel), "_instance");
+            ClearStatic(typeof(Jalnodor.Libraries.StoreFront.StoreFront), "m_Instance");
             // The game server client: no session, nothing queued or in flight from an earlier test.
             Jalnodor.GameServer.Services.GameServerService.RequireReinitialize();
             foreach (string field in new[] { "_SESSION", "_currentRequest", "_REQUEST_IN_PROGRESS", "_SERVER_TIME", "_DEVICE_TIME" })

@@ -30,7 +30,7 @@ namespace Jalnodor.Host
             }
 
             StandInServers servers = StandInServers.Start();
-            servers.RequestLog = Console.Out;
+            servers.Served += (request, status) => Console.WriteLine("[Server] " + request.Method + " " + request.Path + " -> " + status);
             HostMap.Set("*", servers.BaseUrl);
             Console.WriteLine("Stand-in servers at " + servers.BaseUrl + "; type debug console commands (e.g. echo.hello).");
 

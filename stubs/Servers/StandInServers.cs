@@ -32,8 +32,8 @@ namespace StandIn.Servers
         public AnalyticsService Analytics { get; }
         public GameServer Game { get; }
 
-        /// <summary>Where each request served is written (method, path, status); null writes nothing.</summary>
-        public System.IO.TextWriter RequestLog { get; set; }
+        /// <summary>Raised for each request answered, with the status it got (called on the listener's thread).</summary>
+        public event Action<Request, int> Served;
 
         /// <summary>Raw bodies of the analytics batches received, in order.</summary>
         public IReadOnlyList<string> AnalyticsBatches => Analytics.Batches;
@@ -115,16 +115,17 @@ namespace StandIn.Servers
         private void Handle(HttpListenerContext context)
         {
             Reply reply;
+            Request request = null;
             try
             {
-                var request = new Request(context.Request);
+                request = new Request(context.Request);
                 reply = Route(request);
             }
             catch (Exception ex)
             {
                 reply = Reply.Error(500, ex.GetType().Name + ": " + ex.Message);
             }
-            RequestLog?.WriteLine("[Server] " + context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + " -> " + reply.Status);
+            if (request != null) Served?.Invoke(request, reply.Status);
             try
             {
                 var response = context.Response;
