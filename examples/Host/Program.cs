@@ -2,8 +2,9 @@
 // runs. It starts the stand-in servers, points the hosts the game names at them, preloads the Hive
 // (a preloaded asset in Unity), creates the scene objects the start looks up ("Managers", the view
 // Canvas and the object carrying SquashInitializer), runs the after-scene-load initializers and then
-// the player loop at about 60 frames a second. Each line typed on standard input goes to the debug
-// console's command handler; what the game logs is printed.
+// the player loop at about 60 frames a second. A line typed on standard input taps or types as the
+// player (`tap`, `tap PATH`, `type TEXT`) or goes to the debug console's command handler; what the
+// game logs is printed.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -32,7 +33,7 @@ namespace Jalnodor.Host
             StandInServers servers = StandInServers.Start();
             servers.Served += (request, status) => Console.WriteLine("[Server] " + request.Method + " " + request.Path + " -> " + status);
             HostMap.Set("*", servers.BaseUrl);
-            Console.WriteLine("Stand-in servers at " + servers.BaseUrl + "; type debug console commands (e.g. echo.hello).");
+            Console.WriteLine("Stand-in servers at " + servers.BaseUrl + "; type `tap`, `tap PATH`, `type TEXT` or debug console commands (e.g. echo.hello).");
 
             SetUpScene();
 
@@ -47,12 +48,21 @@ namespace Jalnodor.Host
             while (true)
             {
                 while (typed.TryDequeue(out string line))
-                    if (line.Trim().Length > 0) Unfuddle.CommandHandler(line.Trim());
+                    Handle(line.Trim());
                 EngineLoop.Step();
                 int wait = 16 - (int)frame.ElapsedMilliseconds;
                 if (wait > 0) Thread.Sleep(wait);
                 frame.Restart();
             }
+        }
+
+        /// <summary>`tap` lists the buttons on screen, `tap PATH` taps one, `type TEXT` types; the rest goes to the debug console.</summary>
+        private static void Handle(string line)
+        {
+            if (line == "tap") Console.WriteLine("[Host] on screen:\n  " + string.Join("\n  ", Player.Buttons()));
+            else if (line.StartsWith("tap ")) Console.WriteLine(Player.Tap(line.Substring(4).Trim()) ? "[Host] tapped " + line.Substring(4).Trim() : "[Host] no button on screen ends in " + line.Substring(4).Trim());
+            else if (line.StartsWith("type ")) Console.WriteLine(Player.Type(line.Substring(5)) ? "[Host] typed " + line.Substring(5) : "[Host] no field has focus and a key is missing for " + line.Substring(5));
+            else if (line.Length > 0) Unfuddle.CommandHandler(line);
         }
 
         /// <summary>The scene: what Unity loads and wakes before the first frame.</summary>
