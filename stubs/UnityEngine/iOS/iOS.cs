@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.iOS's notification services, the plain device stand-in: it records the
-// registrations and notifications that the game asks for; the device token is what a test or host
-// sets, as the device would hand it over.
+// registrations and notifications that the game asks for. A registration that includes remote (push)
+// notifications gets a device token handed back, 32 random bytes as an APNs token is; a test may set its own.
 using System;
 using System.Collections.Generic;
 
@@ -28,7 +28,11 @@ namespace UnityEngine.iOS
         public static string registrationError { get; set; }
 
         public static void RegisterForNotifications(NotificationType notificationTypes) { RegisterForNotifications(notificationTypes, true); }
-        public static void RegisterForNotifications(NotificationType notificationTypes, bool registerForRemote) { Registrations.Add((notificationTypes, registerForRemote)); }
+        public static void RegisterForNotifications(NotificationType notificationTypes, bool registerForRemote)
+        {
+            Registrations.Add((notificationTypes, registerForRemote));
+            if (registerForRemote && deviceToken == null) deviceToken = System.Security.Cryptography.RandomNumberGenerator.GetBytes(32);
+        }
         public static void ScheduleLocalNotification(LocalNotification notification) { ScheduledLocalNotifications.Add(notification); }
         public static void CancelLocalNotification(LocalNotification notification) { ScheduledLocalNotifications.Remove(notification); }
         public static void CancelAllLocalNotifications() { ScheduledLocalNotifications.Clear(); }
