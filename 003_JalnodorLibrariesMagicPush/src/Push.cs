@@ -116,13 +116,6 @@ namespace Jalnodor.Libraries.Magic.Push
 
 			}
 			
-#if UNITY_IOS
-            if (Application.platform == RuntimePlatform.IPhonePlayer)
-            {
-                _MagicPush_DeregisterLocalNotification(id);
-            }
-#endif
-
 			if(VERBOSE) {
 				Log(string.Format("Attempting to remove a notification of id type {0}", id));
 			}
