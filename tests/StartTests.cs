@@ -9,7 +9,6 @@ using Jalnodor.Squash.Game;
 using Jalnodor.Squash.Services.ViewManager;
 using StandIn.Servers;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 namespace Jalnodor.Tests
@@ -36,15 +35,11 @@ namespace Jalnodor.Tests
 
             Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<AgeGateScreen>() != null && !Object.FindObjectOfType<AgeGateScreen>().IsTransitioning(), 60f));
 
-            // A tap on January, on the year thirty years back, then on continue.
-            AgeGateFrameView ageGate = Object.FindObjectOfType<AgeGateFrameView>();
-            Transform months = ageGate.transform.Find("MonthList/Content"), years = ageGate.transform.Find("YearList/Content");
-            months.GetChild(0).GetComponent<Button>().onClick.Invoke();
-            years.GetChild(30).GetComponent<Button>().onClick.Invoke();
-            ageGate.OnConfirmDate();
-
+            // The player's taps on January, on an adult's year, then on continue, then on the guest login.
+            foreach (string tap in new[] { "Month", "01", "Year", "1990", "Continue" })
+                Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap(tap), 5f));
             Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LoginView>() != null && !Object.FindObjectOfType<LoginView>().IsTransitioning(), 30f));
-            Object.FindObjectOfType<LoginView>().OnGuestButtonClicked();
+            Assert.True(Jalnodor.Host.Player.Tap("GuestButton"));
 
             Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Layer.Main) == View.MainMenu && !Object.FindObjectOfType<MenuView>().IsTransitioning(), 60f));
             Assert.True(GameServerService.IsLoggedIn());
