@@ -1,5 +1,7 @@
 // Stand-in for Unity's animation components (Animator, the legacy Animation, AnimationClip): there
-// are no clips or controllers, so nothing moves; what the game asks for is recorded for tests.
+// are no clips or controllers, so nothing moves; what the game asks for is recorded for tests. The
+// animation events that the art's clips would hold are written on the Animator in the asset form.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -16,20 +18,43 @@ namespace UnityEngine
         public float normalizedTime { get { return 0f; } }
     }
 
+    /// <summary>
+    /// An animation event of a clip: when the Animator enters <see cref="state"/> (its entry state "" when
+    /// it is enabled, or a trigger set, a state played or a bool set true), <see cref="function"/> is sent
+    /// with <see cref="argument"/> to the scripts on its object <see cref="time"/> seconds later.
+    /// </summary>
+    [Serializable]
+    public class AnimatorEvent
+    {
+        public string state = "";
+        public float time;
+        public string function;
+        public string argument;
+    }
+
     public class Animator : Behaviour
     {
         private readonly Dictionary<string, bool> m_Bools = new Dictionary<string, bool>();
+        public List<AnimatorEvent> events = new List<AnimatorEvent>();
 
         /// <summary>Triggers set and not reset (no transition consumes them), in the order set.</summary>
         public readonly List<string> Triggers = new List<string>();
         /// <summary>The state last asked for with Play.</summary>
         public string PlayedState { get; private set; }
 
-        public void SetTrigger(string name) { if (!Triggers.Contains(name)) Triggers.Add(name); }
+        public void SetTrigger(string name) { if (!Triggers.Contains(name)) Triggers.Add(name); Enter(name); }
         public void ResetTrigger(string name) { Triggers.Remove(name); }
-        public void SetBool(string name, bool value) { m_Bools[name] = value; }
+        public void SetBool(string name, bool value) { m_Bools[name] = value; if (value) Enter(name); }
         public bool GetBool(string name) { return m_Bools.TryGetValue(name, out bool v) && v; }
-        public void Play(string stateName) { PlayedState = stateName; }
+        public void Play(string stateName) { PlayedState = stateName; Enter(stateName); }
+
+        /// <summary>Schedules the events of the state entered.</summary>
+        internal void Enter(string state)
+        {
+            foreach (AnimatorEvent e in events)
+                if (e.state == state)
+                    EngineLoop.After(e.time, () => { if (IsAlive(this) && isActiveAndEnabled) gameObject.SendMessage(e.function, e.argument); });
+        }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
     }
 

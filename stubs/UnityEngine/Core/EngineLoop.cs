@@ -17,6 +17,7 @@ namespace UnityEngine
         private static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
         private static readonly List<(Object obj, float time)> s_PendingDestroy = new List<(Object, float)>();
         private static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
+        private static readonly List<(float time, Action action)> s_Delayed = new List<(float, Action)>();
         private static readonly Dictionary<(Type, string, int), MethodInfo> s_Methods = new Dictionary<(Type, string, int), MethodInfo>();
         private static readonly Stopwatch s_Clock = Stopwatch.StartNew();
         private static double s_LastRealTime;
@@ -88,7 +89,7 @@ namespace UnityEngine
         {
             foreach (GameObject go in GameObject.s_Scene.ToArray()) if (go.transform.parent == null && Object.IsAlive(go)) go.DestroyNow();
             GameObject.s_Scene.Clear();
-            s_Behaviours.Clear(); s_Coroutines.Clear(); s_PendingDestroy.Clear(); s_Invokes.Clear();
+            s_Behaviours.Clear(); s_Coroutines.Clear(); s_PendingDestroy.Clear(); s_Invokes.Clear(); s_Delayed.Clear();
             s_RuntimeInitialized = false;
         }
 
@@ -255,7 +256,12 @@ namespace UnityEngine
                 if (e.repeat > 0f) e.time += e.repeat; else s_Invokes.Remove(e);
                 if (Live(e.target)) Send(e.target, e.method, null);
             }
+            foreach (var d in s_Delayed.ToArray())
+                if (d.time <= Time.time) { s_Delayed.Remove(d); d.action(); }
         }
+
+        /// <summary>Runs the action once game time has advanced by the delay (an Animator's clip events).</summary>
+        internal static void After(float delay, Action action) { s_Delayed.Add((Time.time + delay, action)); }
     }
 
     /// <summary>A running coroutine: its stack of nested enumerators and what it waits on.</summary>

@@ -284,6 +284,7 @@ namespace UnityEngine
                 if (m_Enabled == value) return;
                 m_Enabled = value;
                 if (this is MonoBehaviour mb && gameObject != null && !gameObject.m_IsAsset) EngineLoop.EnabledChanged(mb, value);
+                if (value && this is Animator animator && gameObject != null && !gameObject.m_IsAsset) animator.Enter("");
             }
         }
         public bool isActiveAndEnabled { get { return m_Enabled && gameObject != null && gameObject.activeInHierarchy; } }

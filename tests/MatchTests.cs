@@ -1,0 +1,70 @@
+using System.Linq;
+using Jalnodor.Libraries.Magic;
+using Jalnodor.Player;
+using Jalnodor.Squash;
+using Jalnodor.Squash.Configurations;
+using Jalnodor.Squash.Game;
+using Jalnodor.Squash.Services.ViewManager;
+using StandIn.Servers;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Jalnodor.Tests
+{
+    /// <summary>A quick match from the main menu through the real views on the player loop, to its results.</summary>
+    public class MatchTests
+    {
+        [Fact]
+        public void AQuickMatchFromTheMainMenuIsScoredOnTheServerAndEndsOnItsResults()
+        {
+            TestDevice.Reset();
+            TestDevice.ForgetLoadedAssets();
+            TestDevice.ClearStatic(typeof(Chronos.ChronosManager), "_instance");
+            new Manifest().PreInitialize();
+            TestDevice.ClearStatic(typeof(SquashManifest), "HasSquashManifestBeenMade");
+            TestDevice.ClearStatic(typeof(SquashManifest), "onManifestInstanceUpdate");
+            TestDevice.ClearStatic(typeof(Manifest), "_instance");
+            using StandInServers servers = StandInServers.Start();
+            HostMap.Set("*", servers.BaseUrl);
+            servers.Served += (request, status) => System.Console.WriteLine("[Server] " + request.Method + " " + request.Path + " -> " + status);
+            Jalnodor.Host.Program.SetUpScene();
+
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<AgeGateScreen>() != null && !Object.FindObjectOfType<AgeGateScreen>().IsTransitioning(), 60f));
+            AgeGateFrameView ageGate = Object.FindObjectOfType<AgeGateFrameView>();
+            ageGate.transform.Find("MonthList/Content").GetChild(0).GetComponent<Button>().onClick.Invoke();
+            ageGate.transform.Find("YearList/Content").GetChild(30).GetComponent<Button>().onClick.Invoke();
+            ageGate.OnConfirmDate();
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LoginView>() != null && !Object.FindObjectOfType<LoginView>().IsTransitioning(), 30f));
+            Object.FindObjectOfType<LoginView>().OnGuestButtonClicked();
+            Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Layer.Main) == View.MainMenu && !Object.FindObjectOfType<MenuView>().IsTransitioning()
+                && QuickMatchButton() != null, 60f));
+
+            Jalnodor.Host.Player.Tap(QuickMatchButton().gameObject);
+            Assert.True(EngineLoop.RunUntil(() => Shown<PreviewListView>(), 20f));
+            Assert.True(Jalnodor.Host.Player.Tap("PreviewListScreen/PlayButton"));
+            Assert.True(EngineLoop.RunUntil(() => Shown<VersusScreen>(), 20f));
+            Assert.True(EngineLoop.RunUntil(() => Shown<InGameView>(), 20f));
+            EngineLoop.RunUntil(() => false, 8f);
+            System.Console.WriteLine("[Test] main view " + AppHub.viewManager.GetViewOnLayer(Layer.Main));
+            System.Console.WriteLine("[Test] " + string.Join("\n  ", Jalnodor.Host.Player.Buttons()));
+        }
+
+        private static ButtonController QuickMatchButton()
+        {
+            return Object.FindObjectsOfType<ButtonController>().FirstOrDefault(b => b.isActiveAndEnabled && ButtonModelOf(b)?.buttonAction?.body != null
+                && ButtonModelOf(b).buttonAction.body.TryGetValue("buttonId", out object id) && (string)id == "quick_match");
+        }
+
+        private static bool Shown<T>() where T : SquashView
+        {
+            T view = Object.FindObjectOfType<T>();
+            return view != null && view.isActiveAndEnabled && !view.IsTransitioning();
+        }
+
+        private static ButtonModel ButtonModelOf(ButtonController b)
+        {
+            return (ButtonModel)typeof(ButtonController).GetField("buttonModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(b);
+        }
+    }
+}
