@@ -45,6 +45,13 @@ namespace Jalnodor.Tests
             Assert.True(Jalnodor.Host.Player.Tap("PreviewListScreen/PlayButton"));
             Assert.True(EngineLoop.RunUntil(() => Shown<VersusScreen>(), 20f));
             Assert.True(EngineLoop.RunUntil(() => Shown<InGameView>(), 20f));
+            GameModel game = MatchManager.Instance.currentGameModel;
+            // A right answer, one typed after a hint, then one that does not fit.
+            Answer(game.GetCurrentCategory().powerupAnswers[0]);
+            Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap("PowerUp_Hint(Clone)") && game.powerUps[PowerUpEnum.HINT].state == PowerUpStateEnum.USED, 20f));
+            string hinted = game.GetCurrentCategory().powerupAnswers[0];
+            Answer(hinted.Substring(3), hinted.Substring(0, 3));
+            Answer(game.GetEnabledLetters()[0] + "QQQ");
             EngineLoop.RunUntil(() => false, 8f);
             System.Console.WriteLine("[Test] main view " + AppHub.viewManager.GetViewOnLayer(Layer.Main));
             System.Console.WriteLine("[Test] " + string.Join("\n  ", Jalnodor.Host.Player.Buttons()));
@@ -54,6 +61,17 @@ namespace Jalnodor.Tests
         {
             return Object.FindObjectsOfType<ButtonController>().FirstOrDefault(b => b.isActiveAndEnabled && ButtonModelOf(b)?.buttonAction?.body != null
                 && ButtonModelOf(b).buttonAction.body.TryGetValue("buttonId", out object id) && (string)id == "quick_match");
+        }
+
+        /// <summary>Types the word on the on-screen keyboard once the question is up (after what a hint typed), then submits it.</summary>
+        private static void Answer(string word, string typed = "")
+        {
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<QuestionsPanel>() is QuestionsPanel panel && panel.skipButton.interactable
+                && Object.FindObjectOfType<AnswerField>().GetComponentInChildren<InputField>().text == typed.ToUpperInvariant(), 20f));
+            Assert.True(Jalnodor.Host.Player.Type(word));
+            System.Console.WriteLine("[Test] typed " + Object.FindObjectOfType<AnswerField>().GetComponentInChildren<InputField>().text + " for " + MatchManager.Instance.currentGameModel.GetCurrentCategory().title);
+            Assert.True(Jalnodor.Host.Player.Tap("Key GO"));
+            System.Console.WriteLine("[Test] answers " + MatchManager.Instance.currentGameModel.GetNumberOfRecordedAnswersForCurrentRound());
         }
 
         private static bool Shown<T>() where T : SquashView

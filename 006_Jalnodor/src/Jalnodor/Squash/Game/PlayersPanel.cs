@@ -334,8 +334,8 @@ namespace Jalnodor.Squash.Game
 				}
 
 				if (playerIndex != 0) {
-					// Analytics receives a 1-based player number.
-					AppHub.analyticsManager.OpponentAnswered(playerIndex + 1, answeredQuestions, AppHub.userInfoManager.IsUserAFriend(MatchManager.Instance.currentGameModel.GetPlayerUserIDByIndex(playerIndex)));
+					// The player index is the opponent's index in opponentRecordings, whose index 0 is the local player.
+					AppHub.analyticsManager.OpponentAnswered(playerIndex, answeredQuestions, AppHub.userInfoManager.IsUserAFriend(MatchManager.Instance.currentGameModel.GetPlayerUserIDByIndex(playerIndex)));
 				}
 
 				_statusObjects[playerIndex].questionsAnsweredLabel.text = string.Empty + answeredQuestions;
