@@ -29,6 +29,8 @@ namespace Jalnodor.Tests
             HostMap.Set("*", servers.BaseUrl);
             servers.Served += (request, status) => System.Console.WriteLine("[Server] " + request.Method + " " + request.Path + " -> " + status);
             Jalnodor.Host.Program.SetUpScene();
+            int shown = 0;
+            Application.logMessageReceived += (t, st, type) => { if (type == LogType.Exception && shown++ < 2) System.Console.WriteLine("[Trace] " + st); };
 
             Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<AgeGateScreen>() != null && !Object.FindObjectOfType<AgeGateScreen>().IsTransitioning(), 60f));
             AgeGateFrameView ageGate = Object.FindObjectOfType<AgeGateFrameView>();
@@ -52,7 +54,8 @@ namespace Jalnodor.Tests
             string hinted = game.GetCurrentCategory().powerupAnswers[0];
             Answer(hinted.Substring(3), hinted.Substring(0, 3));
             Answer(game.GetEnabledLetters()[0] + "QQQ");
-            EngineLoop.RunUntil(() => false, 8f);
+            Assert.True(EngineLoop.RunUntil(() => Shown<ResultsView>(), 20f));
+            EngineLoop.RunUntil(() => false, 5f);
             System.Console.WriteLine("[Test] main view " + AppHub.viewManager.GetViewOnLayer(Layer.Main));
             System.Console.WriteLine("[Test] " + string.Join("\n  ", Jalnodor.Host.Player.Buttons()));
         }
