@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json.Nodes;
 using Jalnodor.Libraries.Magic;
 using Jalnodor.Player;
 using Jalnodor.Squash;
@@ -48,22 +50,48 @@ namespace Jalnodor.Tests
             Assert.True(EngineLoop.RunUntil(() => Shown<VersusScreen>(), 20f));
             Assert.True(EngineLoop.RunUntil(() => Shown<InGameView>(), 20f));
             GameModel game = MatchManager.Instance.currentGameModel;
-            // A right answer, one typed after a hint, then one that does not fit.
-            Answer(game.GetCurrentCategory().powerupAnswers[0]);
+            // A right answer no opponent gave, one typed after a hint (a repeat if an opponent gave it too), then one that does not fit.
+            string right = game.GetCurrentCategory().powerupAnswers.First(a => !OpponentAnswers(game).Contains(a.ToUpperInvariant()));
+            Answer(right);
             Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap("PowerUp_Hint(Clone)") && game.powerUps[PowerUpEnum.HINT].state == PowerUpStateEnum.USED, 20f));
             string hinted = game.GetCurrentCategory().powerupAnswers[0];
+            bool hintedRepeats = OpponentAnswers(game).Contains(hinted.ToUpperInvariant());
             Answer(hinted.Substring(3), hinted.Substring(0, 3));
-            Answer(game.GetEnabledLetters()[0] + "QQQ");
-            Assert.True(EngineLoop.RunUntil(() => Shown<ResultsView>(), 20f));
-            EngineLoop.RunUntil(() => false, 5f);
-            System.Console.WriteLine("[Test] main view " + AppHub.viewManager.GetViewOnLayer(Layer.Main));
-            System.Console.WriteLine("[Test] " + string.Join("\n  ", Jalnodor.Host.Player.Buttons()));
+            string wrong = game.GetEnabledLetters()[0] + "QQQ";
+            Answer(wrong);
+            Assert.True(EngineLoop.RunUntil(() => Shown<ResultsView>(), 30f));
+
+            // The scores on the results rows: the right answer scores, the wrong one and a repeat do not, and they add up to the player's total.
+            int Scored(string answer) => int.Parse(Object.FindObjectsOfType<GameResultsAnswerElement>().First(e => e.answerLabel.text == answer.ToUpperInvariant())
+                .GetComponentInChildren<GameResultsScoreBubble>().scoreLabel.text);
+            Assert.True(Scored(right) > 0);
+            Assert.Equal(0, Scored(wrong));
+            Assert.Equal(hintedRepeats, Scored(hinted) == 0);
+            int total = Scored(right) + Scored(hinted);
+            Assert.Equal(total, game.GetPlayerScores(0)[0]);
+            Assert.Equal(total.ToString(), GameObject.Find("VersusScoreBubble_0").GetComponentInChildren<TMPro.TextMeshProUGUI>().text);
+
+            // The recording posted holds what was typed; the XP earned is saved on the server.
+            var client = new System.Net.Http.HttpClient();
+            string me = UserDataModel.instance.userId;
+            JsonNode match = JsonNode.Parse(client.GetStringAsync(servers.BaseUrl + "/custom/standin-key/match?id=" + game.matchID + "&opponentIds=" + me).Result);
+            var recorded = match["opponentRecordings"][0]["roundRecordings"][0]["answerData"].AsObject().SelectMany(q => q.Value.AsArray()).Select(a => (string)a["answer"]);
+            Assert.Equal(new[] { right, hinted, wrong }.Select(a => a.ToUpperInvariant()), recorded);
+            int xp = SquashManifest.Instance.regularMatchDictionary["quick_match"].gameTypeConfig.multiplayerRankXp[game.GetPlayerRanksForAllCompletedRounds().FindIndex(r => r.playerID == me)];
+            Assert.True(EngineLoop.RunUntil(() => (string)JsonNode.Parse(client.GetStringAsync(servers.BaseUrl + "/users/" + me + "/xp").Result)["xp"]["xp"] == xp.ToString(), 10f));
         }
 
         private static ButtonController QuickMatchButton()
         {
             return Object.FindObjectsOfType<ButtonController>().FirstOrDefault(b => b.isActiveAndEnabled && ButtonModelOf(b)?.buttonAction?.body != null
                 && ButtonModelOf(b).buttonAction.body.TryGetValue("buttonId", out object id) && (string)id == "quick_match");
+        }
+
+        private static HashSet<string> OpponentAnswers(GameModel game)
+        {
+            string question = game.GetCurrentCategory().questionID;
+            return new HashSet<string>(game._gameConfigurationData.opponentRecordings.Skip(1).SelectMany(r => r.roundRecordings[game.numberOfCompletedRounds].answerData
+                .TryGetValue(question, out var answers) ? answers.Select(a => a.answer.ToUpperInvariant()) : Enumerable.Empty<string>()));
         }
 
         /// <summary>Types the word on the on-screen keyboard once the question is up (after what a hint typed), then submits it.</summary>
