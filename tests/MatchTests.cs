@@ -29,10 +29,7 @@ namespace Jalnodor.Tests
             TestDevice.ClearStatic(typeof(Manifest), "_instance");
             using StandInServers servers = StandInServers.Start();
             HostMap.Set("*", servers.BaseUrl);
-            servers.Served += (request, status) => System.Console.WriteLine("[Server] " + request.Method + " " + request.Path + " -> " + status);
             Jalnodor.Host.Program.SetUpScene();
-            int shown = 0;
-            Application.logMessageReceived += (t, st, type) => { if (type == LogType.Exception && shown++ < 2) System.Console.WriteLine("[Trace] " + st); };
 
             Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<AgeGateScreen>() != null && !Object.FindObjectOfType<AgeGateScreen>().IsTransitioning(), 60f));
             AgeGateFrameView ageGate = Object.FindObjectOfType<AgeGateFrameView>();
@@ -44,6 +41,7 @@ namespace Jalnodor.Tests
             Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Layer.Main) == View.MainMenu && !Object.FindObjectOfType<MenuView>().IsTransitioning()
                 && QuickMatchButton() != null, 60f));
 
+            // The quick match's button, then play on the category preview; the versus screen leads into the round.
             Jalnodor.Host.Player.Tap(QuickMatchButton().gameObject);
             Assert.True(EngineLoop.RunUntil(() => Shown<PreviewListView>(), 20f));
             Assert.True(Jalnodor.Host.Player.Tap("PreviewListScreen/PlayButton"));
@@ -71,14 +69,22 @@ namespace Jalnodor.Tests
             Assert.Equal(total, game.GetPlayerScores(0)[0]);
             Assert.Equal(total.ToString(), GameObject.Find("VersusScoreBubble_0").GetComponentInChildren<TMPro.TextMeshProUGUI>().text);
 
-            // The recording posted holds what was typed; the XP earned is saved on the server.
+            // The recording posted holds what was typed; the XP earned, the entry paid, the hint charge spent and the place's reward are saved on the server.
             var client = new System.Net.Http.HttpClient();
             string me = UserDataModel.instance.userId;
             JsonNode match = JsonNode.Parse(client.GetStringAsync(servers.BaseUrl + "/custom/standin-key/match?id=" + game.matchID + "&opponentIds=" + me).Result);
             var recorded = match["opponentRecordings"][0]["roundRecordings"][0]["answerData"].AsObject().SelectMany(q => q.Value.AsArray()).Select(a => (string)a["answer"]);
             Assert.Equal(new[] { right, hinted, wrong }.Select(a => a.ToUpperInvariant()), recorded);
-            int xp = SquashManifest.Instance.regularMatchDictionary["quick_match"].gameTypeConfig.multiplayerRankXp[game.GetPlayerRanksForAllCompletedRounds().FindIndex(r => r.playerID == me)];
+            RegularMatchConfig quickMatch = SquashManifest.Instance.regularMatchDictionary["quick_match"];
+            int rank = game.GetPlayerRanksForAllCompletedRounds().FindIndex(r => r.playerID == me);
+            int xp = quickMatch.gameTypeConfig.multiplayerRankXp[rank];
             Assert.True(EngineLoop.RunUntil(() => (string)JsonNode.Parse(client.GetStringAsync(servers.BaseUrl + "/users/" + me + "/xp").Result)["xp"]["xp"] == xp.ToString(), 10f));
+            GameSettingsConfig settings = SquashManifest.Instance.gameSettings;
+            long coins = settings.newUserCoins - quickMatch.costToEnter.standard[0].quantity + quickMatch.rewardsForPosition[rank].items.Where(i => i.rewardType == "coins").Sum(i => i.amount);
+            JsonNode Bank() => JsonNode.Parse(client.GetStringAsync(servers.BaseUrl + "/users/" + me + "/bank/").Result)["bank"];
+            Assert.True(EngineLoop.RunUntil(() => (string)Bank()["coins"] == coins.ToString(), 10f));
+            JsonNode bank = Bank();
+            Assert.Equal((settings.newUserHintCharges - 1).ToString(), (string)bank["power_hint_charges"]);
         }
 
         private static ButtonController QuickMatchButton()
@@ -100,9 +106,7 @@ namespace Jalnodor.Tests
             Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<QuestionsPanel>() is QuestionsPanel panel && panel.skipButton.interactable
                 && Object.FindObjectOfType<AnswerField>().GetComponentInChildren<InputField>().text == typed.ToUpperInvariant(), 20f));
             Assert.True(Jalnodor.Host.Player.Type(word));
-            System.Console.WriteLine("[Test] typed " + Object.FindObjectOfType<AnswerField>().GetComponentInChildren<InputField>().text + " for " + MatchManager.Instance.currentGameModel.GetCurrentCategory().title);
             Assert.True(Jalnodor.Host.Player.Tap("Key GO"));
-            System.Console.WriteLine("[Test] answers " + MatchManager.Instance.currentGameModel.GetNumberOfRecordedAnswersForCurrentRound());
         }
 
         private static bool Shown<T>() where T : SquashView
