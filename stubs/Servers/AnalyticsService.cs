@@ -8,7 +8,7 @@ using System.Text.Json.Nodes;
 
 namespace StandIn.Servers
 {
-    public sealed class AnalyticsService
+    public sealed partial class AnalyticsService
     {
         private readonly StandInServers _servers;
         private readonly List<string> _batches = new List<string>();

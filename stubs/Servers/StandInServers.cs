@@ -147,6 +147,9 @@ namespace StandIn.Servers
             string path = request.Path;
             if (path == "/v4/manifests" && request.Method == "POST") return Manifest.Handle(request);
             if (path == "/v2/magic.php" && request.Method == "POST") return Analytics.Handle(request);
+            if (path == "/v2/tags.php" && request.Method == "GET") return Analytics.Tags(request);
+            if (path == "/v2/userTypeCategories.py" && request.Method == "GET") return Analytics.Categories(request);
+            if (path == "/v2/userType.py" && request.Method == "POST") return Analytics.DetectType(request);
             if (path == "/purchase/validate" && request.Method == "POST") return ValidateReceipt(request);
             if (path.StartsWith("/cdn/") && request.Method == "GET") return ServeCdn(path.Substring(5));
             if (path == "/ts" || path.StartsWith("/users/") || path.StartsWith("/custom/") || path.StartsWith("/leaders/"))

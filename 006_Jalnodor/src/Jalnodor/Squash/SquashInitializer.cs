@@ -16,6 +16,7 @@ using Jalnodor.Sound;
 using Jalnodor.Facebook;
 using Jalnodor.GameServer.Services;
 using Jalnodor.Libraries.StoreFront;
+using Jalnodor.Squash.Services.UserTypes;
 
 namespace Jalnodor.Squash
 {
@@ -91,6 +92,9 @@ namespace Jalnodor.Squash
 			}
 
             AppHub.SetUserInfoManager(new UserInfoManager());
+            AppHub.SetActionProcessor(new SquashUserTypesActionProcessor());
+            AppHub.SetUserTypeManager(new UserTypeManager());
+            AppHub.userTypeManager.actionProcessor = AppHub.actionProcessor;
 
             // Game-server log output is discarded, as are the other log delegates set to empty
             // lambdas here.
@@ -230,6 +234,7 @@ namespace Jalnodor.Squash
                 .Then<GetServerTimeCommand>()
                 .Then<BELTEZABundleDownloadCommand>()
                 .Then<LoginAndLoadPlayerCommand>()
+                .Then<DetermineUserTypesCommand>()
                 .Then<RateMeResetCommand>()
                 .Then<ResetErrorRetryCountCommand>()
                 .WhenCompleted(LoadingEvents.LOADING_COMPLETE);

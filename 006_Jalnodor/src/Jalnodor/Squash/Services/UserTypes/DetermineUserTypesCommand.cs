@@ -31,14 +31,18 @@ public class DetermineUserTypesCommand : Command
     void UserTypeDetermined ()
     {
         string types = string.Empty;
+        List<string> names = new List<string>();
         // Each type entry must have a "name" key, or the indexer throws before Complete runs. The
-        // joined string, e.g. "a, b", is not used after this.
+        // joined string, e.g. "a, b", is not used after this; the names go on to the manifest
+        // requests (and the analytics events) as its user types.
         foreach (Dictionary<string, string> type in AppHub.userTypeManager.userTypes) {
             if (types != string.Empty) {
                 types += ", ";
             }
             types += type["name"];
+            names.Add(type["name"]);
         }
+        Jalnodor.Libraries.Magic.Manifest.Instance.userTypes = names;
 
 		// The listener is removed before Complete, so a later determination does not complete this
 		// command a second time.
