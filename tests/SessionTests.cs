@@ -1,13 +1,19 @@
-using System.Collections.Generic;
+using System;
+using System.IO;
 using System.Text.Json.Nodes;
 using Jalnodor.EventSystem;
 using Jalnodor.Facebook;
+using Jalnodor.GameServer.Services;
 using Jalnodor.Libraries.Magic;
+using Jalnodor.Squash.Configurations;
 using Jalnodor.Squash.Game;
 using Jalnodor.Squash.Services.UserTypes;
+using Jalnodor.Squash.Services.ViewManager;
 using StandIn.Servers;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
+using Object = UnityEngine.Object;
 
 namespace Jalnodor.Tests
 {
@@ -35,6 +41,96 @@ namespace Jalnodor.Tests
             JsonObject classes = (JsonObject)Assert.Single(servers.Analytics.UserTypeRequests)["userclasses"];
             Assert.Equal("{\"coins\":\"rich\",\"facebook\":\"guest\",\"ads\":\"ads_shown\"}", classes.ToJsonString());
             Assert.Equal(new[] { "big_spender", UserTypeManager.DEFAULT_TYPE }, Manifest.Instance.userTypes);
+        }
+    
+        [Fact]
+        public void AResumeWithinTheManifestsTimeOutSyncsTheProfileAndOneAfterItRestartsTheSession()
+        {
+            using StandInServers servers = StartTheGame();
+            ReachTheMainMenu();
+            bool resumed = false, reloading = false;
+            AppHub.eventDispatcher.AddListener(BaseEvents.ON_RESUME_COMPLETE, o => resumed = true);
+            AppHub.eventDispatcher.AddListener(BaseEvents.SESSION_TIMEOUT, o => reloading = true);
+
+            AppHub.eventDispatcher.Dispatch(BaseEvents.ON_MINIMIZE);
+            Assert.InRange(GameServerService.GetServerTime() - PlayerPrefs.GetInt(PlayerPrefKeys.SESSION_TIMESTAMP), 0, 1);
+            AppHub.eventDispatcher.Dispatch(BaseEvents.ON_RESUME);
+            Assert.True(EngineLoop.RunUntil(() => resumed, 30f));
+            Assert.False(reloading);
+            Assert.Equal(View.MainMenu, AppHub.viewManager.GetViewOnLayer(Layer.Main));
+
+            // Minimized one second longer than the manifest's time-out.
+            AppHub.eventDispatcher.Dispatch(BaseEvents.ON_MINIMIZE);
+            long timeout = SquashManifest.Instance.gameSettings.sessionTimeoutTime;
+            PlayerPrefs.SetInt(PlayerPrefKeys.SESSION_TIMESTAMP, PlayerPrefs.GetInt(PlayerPrefKeys.SESSION_TIMESTAMP) - (int)timeout - 1);
+            AppHub.eventDispatcher.Dispatch(BaseEvents.ON_RESUME);
+            Assert.True(EngineLoop.RunUntil(() => reloading, 10f));
+            Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Layer.Main) == View.LoadingScreen, 10f));
+            Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Layer.Main) == View.LoginView, 60f));
+        }
+
+        [Fact]
+        public void AManifestMinimumVersionAboveTheGamesOpensTheForcedUpdateAndStopsTheLoading()
+        {
+            JsonNode manifest = JsonNode.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(StandInServers).Assembly.Location), "data", "manifest.json")));
+            manifest["squash"]["forceUpdate"] = new JsonObject { ["minimumVersion"] = "9.0.0.0" };
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, manifest.ToJsonString());
+            Environment.SetEnvironmentVariable(ManifestService.FileVariable, file);
+            try
+            {
+                using StandInServers servers = StartTheGame();
+                Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager != null && AppHub.viewManager.GetViewOnLayer(Layer.Main) == View.ForceUpdateView, 30f));
+                EngineLoop.RunUntil(() => false, 5f);
+                Assert.Equal(View.ForceUpdateView, AppHub.viewManager.GetViewOnLayer(Layer.Main));
+                Assert.False(GameServerService.IsLoggedIn());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable(ManifestService.FileVariable, null);
+            }
+
+            // The rule against the game's version 1.3.0.1: parts compared from the first, the first
+            // that differs decides; a minimum with another number of parts passes a debug build.
+            foreach (var (minimum, needed) in new[] { ("1.3.0.2", true), ("1.2.9.9", false), ("1.3.0.1", false), ("1.4", false) })
+            {
+                AppHub.SetEventDispatcher(new EventDispatcher());
+                bool forced = false;
+                AppHub.eventDispatcher.AddListener(BaseEvents.FORCE_UPDATE_NEEDED, o => forced = true);
+                SquashManifest.UpdateManifestInstance(new SquashManifest { forceUpdate = new ForceUpdateConfig { minimumVersion = minimum } }, false, null, false);
+                new OnCheckForForceUpdateCommand().Execute(null);
+                Assert.Equal(needed, forced);
+            }
+        }
+
+        /// <summary>The start on the player loop, as StartTests has it, against new stand-in servers.</summary>
+        private static StandInServers StartTheGame()
+        {
+            TestDevice.Reset();
+            TestDevice.ForgetLoadedAssets();
+            TestDevice.ClearStatic(typeof(Chronos.ChronosManager), "_instance");
+            new Manifest().PreInitialize();
+            TestDevice.ClearStatic(typeof(SquashManifest), "HasSquashManifestBeenMade");
+            TestDevice.ClearStatic(typeof(SquashManifest), "onManifestInstanceUpdate");
+            TestDevice.ClearStatic(typeof(Manifest), "_instance");
+            TestDevice.ClearStatic(typeof(AppHub), "_viewManager");
+            StandInServers servers = StandInServers.Start();
+            HostMap.Set("*", servers.BaseUrl);
+            Jalnodor.Host.Program.SetUpScene();
+            return servers;
+        }
+
+        /// <summary>The age gate answered (January, thirty years back) and a guest login, up to the main menu.</summary>
+        private static void ReachTheMainMenu()
+        {
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<AgeGateScreen>() != null && !Object.FindObjectOfType<AgeGateScreen>().IsTransitioning(), 60f));
+            AgeGateFrameView ageGate = Object.FindObjectOfType<AgeGateFrameView>();
+            ageGate.transform.Find("MonthList/Content").GetChild(0).GetComponent<Button>().onClick.Invoke();
+            ageGate.transform.Find("YearList/Content").GetChild(30).GetComponent<Button>().onClick.Invoke();
+            ageGate.OnConfirmDate();
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LoginView>() != null && !Object.FindObjectOfType<LoginView>().IsTransitioning(), 30f));
+            Object.FindObjectOfType<LoginView>().OnGuestButtonClicked();
+            Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Layer.Main) == View.MainMenu && !Object.FindObjectOfType<MenuView>().IsTransitioning(), 60f));
         }
     }
 }
