@@ -48,7 +48,11 @@ namespace Jalnodor.Host
             while (true)
             {
                 while (typed.TryDequeue(out string line))
-                    Handle(line.Trim());
+                {
+                    // As in the player, an exception thrown by what a line ran is logged and play goes on.
+                    try { Handle(line.Trim()); }
+                    catch (Exception e) { UnityEngine.Debug.LogException(e); }
+                }
                 EngineLoop.Step();
                 int wait = 16 - (int)frame.ElapsedMilliseconds;
                 if (wait > 0) Thread.Sleep(wait);

@@ -29,9 +29,8 @@ namespace Jalnodor.UnfuddleSystem.Commands
                 int.TryParse(args[0], out grabInt);
 
                 int count = 0;
-                // The key is "Avatar" with a capital A, while SetFrameCommand uses "frames"; an
-                // index out of range saves nothing.
-                foreach (var pair in SquashManifest.Instance.rewardAssets["Avatar"])
+                // An index out of range saves nothing.
+                foreach (var pair in SquashManifest.Instance.rewardAssets["avatars"])
                 {
                     if(count == grabInt)
                     {
