@@ -170,9 +170,9 @@ namespace Jalnodor.Tests
                 .Invoke(AppHub.commandBinder.Bind(FreemiumEvents.REFILL_AWARD), null);
             AppHub.commandBinder.Bind(BaseEvents.ON_RESUME_COMPLETE).To<OnResumeFreemiumUpdate>();
             AppHub.SetFreemiumModel(new FreemiumModel());
-            // The manifest's coins: refill below 100, one "coin_refill" grant (25 coins) an hour.
+            // The manifest's coins: refill below 100, one "coin_refill" grant (25 coins) a minute (server time is in seconds).
             AppHub.playerStorage.Inventory.SetItem(InventoryType.COINS, 0);
-            const long start = 1700000000000L, hour = 3600000L;
+            const long start = 1700000000L, hour = 60L;
             GameServerService.SetServerTime(start);
 
             AppHub.freemiumModel.Initialize();

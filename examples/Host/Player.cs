@@ -72,9 +72,10 @@ namespace Jalnodor.Host
 
         private static string Label(Button b)
         {
-            TMPro.TextMeshProUGUI tmp = b.GetComponentInChildren<TMPro.TextMeshProUGUI>();
+            // Every shown text on the button, in order (a store button shows its quantity and its price).
+            string tmp = string.Join(" ", b.GetComponentsInChildren<TMPro.TextMeshProUGUI>().Where(t => t.enabled && !string.IsNullOrEmpty(t.text)).Select(t => t.text));
             Text text = b.GetComponentInChildren<Text>();
-            return (tmp != null ? tmp.text : text != null ? text.text : "") ?? "";
+            return (tmp.Length > 0 ? tmp : text != null ? text.text : "") ?? "";
         }
 
         private static string PathOf(Component c)

@@ -1,7 +1,8 @@
 // Stands in for the servers the game talks to but that can't be had here: the manifest service, the
 // analytics collector, the game server, the CDN and the receipt validator. This file holds the one
 // HttpListener on 127.0.0.1, the routing by path prefix, the CDN (files under cdn/) and the receipt
-// validator (always invalid). Written from the game's own calls, not from any published server.
+// validator (invalid unless the billing stand-in's receipt says "valid", which only a test's call
+// makes it do). Written from the game's own calls, not from any published server.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -154,11 +155,14 @@ namespace StandIn.Servers
             return Reply.Error(404, "no such endpoint: " + request.Method + " " + path);
         }
 
-        // Receipt validator (IAP.cs posts {"version","receipt"}): every receipt is invalid here.
+        // Receipt validator (IAP.cs posts {"version","receipt"}): a receipt is valid only when its Payload is "valid".
         private Reply ValidateReceipt(Request request)
         {
             lock (Gate) _receipts.Add(request.Body);
-            return Reply.Json(new JsonObject { ["isValid"] = false });
+            JsonNode receipt = null;
+            try { receipt = JsonNode.Parse((string)request.Fields["receipt"] ?? ""); }
+            catch (Exception) { }
+            return Reply.Json(new JsonObject { ["isValid"] = (string)receipt?["Payload"] == "valid" });
         }
 
         // CDN: files under cdn/ beside this assembly, by the path after /cdn/.

@@ -1,6 +1,7 @@
 // Stand-in for Unity IAP (UnityEngine.Purchasing), a billing stand-in: initializing succeeds with
 // the products the builder asked for, and every purchase ends unpaid (OnPurchaseFailed with
-// UserCancelled) unless a test has set StandInStore.NextPurchaseSucceeds. Restoring finds nothing.
+// UserCancelled) unless a test has called StandInStore.PayNextPurchase, whose receipt the receipt
+// validator stand-in takes as valid only when that call said so. Restoring finds nothing. Calls are logged.
 // Results arrive on the next frame of the player loop, as a store answers later.
 using System;
 using System.Collections;
@@ -13,7 +14,23 @@ namespace UnityEngine.Purchasing
     public static class StandInStore
     {
         /// <summary>When set, the next purchase is paid: ProcessPurchase gets the product with a receipt. It clears itself.</summary>
-        public static bool NextPurchaseSucceeds { get; set; }
+        public static bool NextPurchaseSucceeds { get; private set; }
+        private static bool s_NextReceiptValid;
+
+        /// <summary>A test's call: the next purchase is paid, and its receipt says "valid" to the validator only if <paramref name="validReceipt"/>.</summary>
+        public static void PayNextPurchase(bool validReceipt)
+        {
+            NextPurchaseSucceeds = true;
+            s_NextReceiptValid = validReceipt;
+        }
+
+        internal static bool TakeNextPurchase(out bool validReceipt)
+        {
+            bool paid = NextPurchaseSucceeds;
+            validReceipt = s_NextReceiptValid;
+            NextPurchaseSucceeds = s_NextReceiptValid = false;
+            return paid;
+        }
     }
 
     public enum ProductType { Consumable, NonConsumable, Subscription }
@@ -122,8 +139,8 @@ namespace UnityEngine.Purchasing
         public void InitiatePurchase(string productId)
         {
             Product product = products.WithID(productId);
-            bool paid = StandInStore.NextPurchaseSucceeds && product != null;
-            StandInStore.NextPurchaseSucceeds = false;
+            bool paid = StandInStore.TakeNextPurchase(out bool valid) && product != null;
+            Debug.Log("UnityPurchasing: purchase of " + productId + (paid ? " paid" : " ends unpaid"));
             if (!paid)
             {
                 Later(() => m_Listener.OnPurchaseFailed(product ?? new Product(new ProductDefinition(productId, ProductType.Consumable)),
@@ -131,7 +148,7 @@ namespace UnityEngine.Purchasing
                 return;
             }
             product.transactionID = "standin-" + (++m_Transactions);
-            product.receipt = "{\"Store\":\"StandIn\",\"TransactionID\":\"" + product.transactionID + "\",\"Payload\":\"\"}";
+            product.receipt = "{\"Store\":\"StandIn\",\"TransactionID\":\"" + product.transactionID + "\",\"Payload\":\"" + (valid ? "valid" : "") + "\"}";
             Later(() =>
             {
                 if (m_Listener.ProcessPurchase(new PurchaseEventArgs(product)) == PurchaseProcessingResult.Complete) ConfirmPendingPurchase(product);
@@ -146,7 +163,7 @@ namespace UnityEngine.Purchasing
 
         public T GetExtension<T>() where T : IStoreExtension { return this is T t ? t : default(T); }
 
-        public void RestoreTransactions(Action<bool> callback) { Later(() => callback(true)); }
+        public void RestoreTransactions(Action<bool> callback) { Debug.Log("UnityPurchasing: restore finds no purchases"); Later(() => callback(true)); }
 
         internal static void Later(Action action) { EngineLoop.StartCoroutine(null, NextFrame(action)); }
         private static IEnumerator NextFrame(Action action) { yield return null; action(); }

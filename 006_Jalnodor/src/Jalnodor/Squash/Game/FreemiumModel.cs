@@ -230,7 +230,8 @@ namespace Jalnodor.Squash.Game
                         _timer.endTime = currentTime + (coinsConfig.refillInterval - (durationSinceLastRefill % coinsConfig.refillInterval));
                         _timer.startTime = currentTime;
 
-                        saveLastRefillTriggerTime(_timer.startTime);
+                        // The last grant is due one interval before the countdown ends, so the remainder counts.
+                        saveLastRefillTriggerTime(_timer.endTime - coinsConfig.refillInterval);
                     }
 
                     // Runs the status check again after an award. When the threshold is hit, the 0

@@ -13,6 +13,8 @@ using Jalnodor.Squash.Configurations;
 using Jalnodor.Download.Services;
 using Jalnodor.Download.Responses;
 using Jalnodor.Libraries.Magic.MoreFunAdAPI;
+using Jalnodor.Libraries.StoreFront;
+using Jalnodor.IAP;
 using DG.Tweening;
 
 namespace Jalnodor.Squash.Game
@@ -275,9 +277,16 @@ namespace Jalnodor.Squash.Game
 
 		protected virtual void InitializeDynamicButtons(MenuModel menu)
 		{
+			// A menu that names a store shows that store's active state on the buttons its items name.
+			StoreState<CoinStoreItem> store = string.IsNullOrEmpty(menu.storeID) ? null : AppHub.storeFront.CreateActiveStoreState<CoinStoreItem>(menu.storeID);
 			for (int i = 0; i < menu.elements.Count; i++)
 			{
 				List<ButtonModel> buttonModels = ButtonFactoryService.GetButtonModelsForKey(menu.elements[i]);
+				CoinStoreItem storeItem = store == null ? null : store.products.Find(item => item.buttonData == menu.elements[i]);
+				if (storeItem != null && !StoreButtonController.IsStoreButtonActive(storeItem))
+				{
+					continue;
+				}
 
 				int index = 0;
 				for (int j = 0; j < buttonModels.Count; j++)
@@ -287,6 +296,10 @@ namespace Jalnodor.Squash.Game
 					
 					ButtonController buttonController = button.GetComponent<ButtonController>();
 					buttonController.SetupButton(menu.elements[i], buttonModels[j], PerformButtonAction, index, true);
+					if (storeItem != null && buttonController is StoreButtonController)
+					{
+						((StoreButtonController)buttonController).SetupStoreValues(storeItem);
+					}
 
 					if (buttonModels[j].lockButton.GetLockState() != LockState.STATE_INVISIBLE)
 					{

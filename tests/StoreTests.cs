@@ -1,0 +1,128 @@
+using System.Collections.Generic;
+using Jalnodor.EventSystem;
+using Jalnodor.GameServer.Services;
+using Jalnodor.Libraries.Magic;
+using Jalnodor.Libraries.StoreFront;
+using Jalnodor.Player;
+using Jalnodor.Squash.Configurations;
+using Jalnodor.Squash.Game;
+using Jalnodor.Squash.Services.Analytics;
+using StandIn.Servers;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using Xunit;
+
+namespace Jalnodor.Tests
+{
+    /// <summary>Buying coins through the billing and receipt validator stand-ins, and the free-coin refill's countdown.</summary>
+    public class StoreTests : System.IDisposable
+    {
+        private readonly StandInServers _servers;
+
+        /// <summary>The start's part for the store: services on AppHub, the manifest from the stand-in server, the store front and its commands.</summary>
+        public StoreTests()
+        {
+            TestDevice.Reset();
+            TestDevice.LoadHive();
+            Magic.InitializeMagic("game", "dev-token", "prod-token");
+            foreach (string field in new[] { "_viewManager", "_storeFront", "_freemiumModel" })
+                TestDevice.ClearStatic(typeof(AppHub), field);
+            MutuallyExclusiveAction.mutuallyExclusiveActionInstance = null;
+
+            _servers = StandInServers.Start();
+            HostMap.Set("*", _servers.BaseUrl);
+            var dispatcher = new EventDispatcher();
+            AppHub.SetEventDispatcher(dispatcher);
+            AppHub.SetCommandBinder(new CommandBinder(dispatcher));
+            AppHub.SetAnalyticsManager(new SquashAnalytics());
+
+            var manifest = new Manifest();
+            bool checkedManifest = false;
+            manifest.ManifestCheckCompleted += (m, error, reason, changed) =>
+            {
+                SquashManifest.UpdateManifestInstance(manifest.GetValue<SquashManifest>(new SquashManifest(), "squash"), error, reason, changed);
+                checkedManifest = true;
+            };
+            manifest.PreInitialize();
+            TestDevice.ClearStatic(typeof(SquashManifest), "onManifestInstanceUpdate");
+            manifest.Initialize(TestDevice.CoroutineRunner());
+            Assert.True(EngineLoop.RunUntil(() => checkedManifest, 20f));
+
+            var storage = new SquashPlayerStorageModel();
+            AppHub.SetPlayerStorageModel(storage);
+            new StoreFront(TestDevice.CoroutineRunner()).SetInstance();
+            StoreFront.Instance.InitializeFromManifest();
+            AppHub.SetStoreFront(StoreFront.Instance);
+            AppHub.storeFront.playerInventory = storage;
+            // As SquashInitializer binds them (the commands are internal to the game).
+            foreach (var (key, command) in new (object, string)[] { (global::Squash.Services.IAP.IAPEvents.ATTEMPT_PURCHASE, "AttemptPurchaseCommand"), (FreemiumEvents.REFILL_AWARD, "AwardProductCommand") })
+                typeof(Binding).GetMethod("To").MakeGenericMethod(typeof(AppHub).Assembly.GetType("Squash.Services.IAP." + command))
+                    .Invoke(AppHub.commandBinder.Bind(key), null);
+            EngineLoop.RunUntil(() => false, 0.3f); // the billing stand-in initializes on a later frame
+        }
+
+        public void Dispose() { _servers.Dispose(); }
+
+        /// <summary>Buys coins_small (500 coins) as its store button does, and returns whether the store front reported success.</summary>
+        private static bool BuySmallCoins()
+        {
+            bool? succeeded = null;
+            PurchaseSuccessHandler success = (id, product, restored) => succeeded = true;
+            PurchaseFailedHandler failed = (id, product, reason, restored) => succeeded = false;
+            AppHub.storeFront.OnPurchaseSuccess += success;
+            AppHub.storeFront.OnPurchaseFailed += failed;
+            AppHub.eventDispatcher.Dispatch(global::Squash.Services.IAP.IAPEvents.ATTEMPT_PURCHASE, new Dictionary<string, object> { { "productID", "coins_small" } });
+            Assert.True(EngineLoop.RunUntil(() => succeeded.HasValue, 10f));
+            AppHub.storeFront.OnPurchaseSuccess -= success;
+            AppHub.storeFront.OnPurchaseFailed -= failed;
+            return succeeded.Value;
+        }
+
+        [Fact]
+        public void APurchaseLeftUnpaidGrantsNothing()
+        {
+            AppHub.playerStorage.Inventory.SetItem(InventoryType.COINS, 40);
+
+            Assert.False(BuySmallCoins());
+
+            Assert.Equal(40, AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
+            Assert.Empty(_servers.ReceiptRequests);
+        }
+
+        [Fact]
+        public void APaidPurchaseGrantsItsCoinsOnlyWhenTheValidatorFindsTheReceiptValid()
+        {
+            AppHub.playerStorage.Inventory.SetItem(InventoryType.COINS, 40);
+
+            StandInStore.PayNextPurchase(false);
+            Assert.False(BuySmallCoins());
+            Assert.Equal(40, AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
+
+            StandInStore.PayNextPurchase(true);
+            Assert.True(BuySmallCoins());
+            Assert.Equal(540, AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
+            Assert.Equal(2, _servers.ReceiptRequests.Count);
+        }
+
+        [Fact]
+        public void TheRefillCountdownEndsWhenTheNextGrantIsDue()
+        {
+            // The manifest's coins: below 100, one "coin_refill" grant (25 coins) every 60 s of server time.
+            AppHub.SetFreemiumModel(new FreemiumModel());
+            AppHub.playerStorage.Inventory.SetItem(InventoryType.COINS, 0);
+            GameServerService.SetServerTime(1700000000L);
+            AppHub.freemiumModel.Initialize();
+            long clockStart = AppHub.playerStorage.Profile.data.lastRefillTime;
+
+            // Two and a half intervals later: two grants, and the countdown runs to the end of the third.
+            GameServerService.SetServerTime(clockStart + 150);
+            AppHub.freemiumModel.UpdateRefill();
+            Assert.Equal(50, AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
+            Assert.Equal(clockStart + 180, SquashManifest.Instance.tempStoreButtonConfig.endTime);
+
+            GameServerService.SetServerTime(clockStart + 180);
+            AppHub.freemiumModel.UpdateRefill();
+            Assert.Equal(75, AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
+        }
+    }
+}
