@@ -124,7 +124,8 @@ namespace Jalnodor.Squash.Game
         {
 			base.UpdateView(data);
 			var itemData = data as ViewDisplayQueueItem;
-			_onClosed = itemData.onClosed;
+			// A match opens this view with no data; closing then goes to the main menu.
+			_onClosed = itemData != null ? itemData.onClosed : null;
 
 
 
