@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Jalnodor.Tests
 {
-    /// <summary>Buying coins through the billing and receipt validator stand-ins, and the free-coin refill's countdown.</summary>
+    /// <summary>Buying through the billing and receipt validator stand-ins, and the free-coin refill's countdown.</summary>
     public class StoreTests : System.IDisposable
     {
         private readonly StandInServers _servers;
@@ -55,6 +55,7 @@ namespace Jalnodor.Tests
             AppHub.SetStoreFront(StoreFront.Instance);
             AppHub.storeFront.playerInventory = storage;
             // As SquashInitializer binds them (the commands are internal to the game).
+            AppHub.commandBinder.Bind(global::Squash.Services.IAP.IAPEvents.NON_CONSUMABLE_PURCHASED).To<global::Squash.Services.IAP.HandleNonconsumablePurchaseCommand>();
             foreach (var (key, command) in new (object, string)[] { (global::Squash.Services.IAP.IAPEvents.ATTEMPT_PURCHASE, "AttemptPurchaseCommand"), (FreemiumEvents.REFILL_AWARD, "AwardProductCommand") })
                 typeof(Binding).GetMethod("To").MakeGenericMethod(typeof(AppHub).Assembly.GetType("Squash.Services.IAP." + command))
                     .Invoke(AppHub.commandBinder.Bind(key), null);
@@ -63,15 +64,15 @@ namespace Jalnodor.Tests
 
         public void Dispose() { _servers.Dispose(); }
 
-        /// <summary>Buys coins_small (500 coins) as its store button does, and returns whether the store front reported success.</summary>
-        private static bool BuySmallCoins()
+        /// <summary>Buys a product as its store button does, and returns whether the store front reported success.</summary>
+        private static bool Buy(string productId)
         {
             bool? succeeded = null;
             PurchaseSuccessHandler success = (id, product, restored) => succeeded = true;
             PurchaseFailedHandler failed = (id, product, reason, restored) => succeeded = false;
             AppHub.storeFront.OnPurchaseSuccess += success;
             AppHub.storeFront.OnPurchaseFailed += failed;
-            AppHub.eventDispatcher.Dispatch(global::Squash.Services.IAP.IAPEvents.ATTEMPT_PURCHASE, new Dictionary<string, object> { { "productID", "coins_small" } });
+            AppHub.eventDispatcher.Dispatch(global::Squash.Services.IAP.IAPEvents.ATTEMPT_PURCHASE, new Dictionary<string, object> { { "productID", productId } });
             Assert.True(EngineLoop.RunUntil(() => succeeded.HasValue, 10f));
             AppHub.storeFront.OnPurchaseSuccess -= success;
             AppHub.storeFront.OnPurchaseFailed -= failed;
@@ -83,7 +84,7 @@ namespace Jalnodor.Tests
         {
             AppHub.playerStorage.Inventory.SetItem(InventoryType.COINS, 40);
 
-            Assert.False(BuySmallCoins());
+            Assert.False(Buy("coins_small"));
 
             Assert.Equal(40, AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
             Assert.Empty(_servers.ReceiptRequests);
@@ -95,13 +96,22 @@ namespace Jalnodor.Tests
             AppHub.playerStorage.Inventory.SetItem(InventoryType.COINS, 40);
 
             StandInStore.PayNextPurchase(false);
-            Assert.False(BuySmallCoins());
+            Assert.False(Buy("coins_small"));
             Assert.Equal(40, AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
 
             StandInStore.PayNextPurchase(true);
-            Assert.True(BuySmallCoins());
+            Assert.True(Buy("coins_small"));
             Assert.Equal(540, AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
             Assert.Equal(2, _servers.ReceiptRequests.Count);
+
+            // The non-consumable remove_ads turns ads off and hides its store button.
+            PlayerPrefs.SetInt(PlayerPrefKeys.AGE_CHECK_KEY, 1);
+            var removeAds = new Jalnodor.IAP.CoinStoreItem { productId = "remove_ads" };
+            Assert.True(StoreButtonController.IsStoreButtonActive(removeAds));
+            StandInStore.PayNextPurchase(true);
+            Assert.True(Buy("remove_ads"));
+            Assert.True(AppHub.playerStorage.Profile.HasPurchasedDisabledAds());
+            Assert.False(StoreButtonController.IsStoreButtonActive(removeAds));
         }
 
         [Fact]
