@@ -17,10 +17,10 @@ namespace Jalnodor.Host
             return OnScreen().Select(b => PathOf(b) + (Label(b).Length > 0 ? " \"" + Label(b) + "\"" : "")).ToList();
         }
 
-        /// <summary>Taps the button on screen whose path ends in <paramref name="path"/>, or whose label it is; false if there is none.</summary>
+        /// <summary>Taps the button on screen whose path ends in <paramref name="path"/>, or whose label it is or starts with; false if there is none.</summary>
         public static bool Tap(string path)
         {
-            Button button = OnScreen().FirstOrDefault(b => PathOf(b).EndsWith(path)) ?? OnScreen().FirstOrDefault(b => Label(b) == path);
+            Button button = OnScreen().FirstOrDefault(b => PathOf(b).EndsWith(path)) ?? OnScreen().FirstOrDefault(b => Label(b) == path || Label(b).StartsWith(path + " "));
             if (button == null) return false;
             Tap(button.gameObject);
             return true;
