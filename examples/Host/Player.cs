@@ -17,10 +17,10 @@ namespace Jalnodor.Host
             return OnScreen().Select(b => PathOf(b) + (Label(b).Length > 0 ? " \"" + Label(b) + "\"" : "")).ToList();
         }
 
-        /// <summary>Taps the button on screen whose path ends in <paramref name="path"/>, or whose label it is; false if there is none.</summary>
+        /// <summary>Taps the button on screen whose path ends in <paramref name="path"/>, or whose label it is or starts with; false if there is none.</summary>
         public static bool Tap(string path)
         {
-            Button button = OnScreen().FirstOrDefault(b => PathOf(b).EndsWith(path)) ?? OnScreen().FirstOrDefault(b => Label(b) == path);
+            Button button = OnScreen().FirstOrDefault(b => PathOf(b).EndsWith(path)) ?? OnScreen().FirstOrDefault(b => Label(b) == path || Label(b).StartsWith(path + " "));
             if (button == null) return false;
             Tap(button.gameObject);
             return true;
@@ -72,9 +72,10 @@ namespace Jalnodor.Host
 
         private static string Label(Button b)
         {
-            TMPro.TextMeshProUGUI tmp = b.GetComponentInChildren<TMPro.TextMeshProUGUI>();
+            // Every shown text on the button, in order (a store button shows its quantity and its price).
+            string tmp = string.Join(" ", b.GetComponentsInChildren<TMPro.TextMeshProUGUI>().Where(t => t.enabled && !string.IsNullOrEmpty(t.text)).Select(t => t.text));
             Text text = b.GetComponentInChildren<Text>();
-            return (tmp != null ? tmp.text : text != null ? text.text : "") ?? "";
+            return (tmp.Length > 0 ? tmp : text != null ? text.text : "") ?? "";
         }
 
         private static string PathOf(Component c)

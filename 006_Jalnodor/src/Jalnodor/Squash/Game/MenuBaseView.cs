@@ -13,6 +13,8 @@ using Jalnodor.Squash.Configurations;
 using Jalnodor.Download.Services;
 using Jalnodor.Download.Responses;
 using Jalnodor.Libraries.Magic.MoreFunAdAPI;
+using Jalnodor.Libraries.StoreFront;
+using Jalnodor.IAP;
 using DG.Tweening;
 
 namespace Jalnodor.Squash.Game
@@ -275,9 +277,16 @@ namespace Jalnodor.Squash.Game
 
 		protected virtual void InitializeDynamicButtons(MenuModel menu)
 		{
+			// A menu that names a store shows that store's active state on the buttons its items name.
+			StoreState<CoinStoreItem> store = string.IsNullOrEmpty(menu.storeID) ? null : AppHub.storeFront.CreateActiveStoreState<CoinStoreItem>(menu.storeID);
 			for (int i = 0; i < menu.elements.Count; i++)
 			{
 				List<ButtonModel> buttonModels = ButtonFactoryService.GetButtonModelsForKey(menu.elements[i]);
+				CoinStoreItem storeItem = store == null ? null : store.products.Find(item => item.buttonData == menu.elements[i]);
+				if (storeItem != null && !StoreButtonController.IsStoreButtonActive(storeItem))
+				{
+					continue;
+				}
 
 				int index = 0;
 				for (int j = 0; j < buttonModels.Count; j++)
@@ -287,11 +296,41 @@ namespace Jalnodor.Squash.Game
 					
 					ButtonController buttonController = button.GetComponent<ButtonController>();
 					buttonController.SetupButton(menu.elements[i], buttonModels[j], PerformButtonAction, index, true);
+					if (storeItem != null && buttonController is StoreButtonController)
+					{
+						((StoreButtonController)buttonController).SetupStoreValues(storeItem);
+						_storeSaleIds = SaleIds(store);
+					}
 
 					if (buttonModels[j].lockButton.GetLockState() != LockState.STATE_INVISIBLE)
 					{
 						index++;
 					}
+				}
+			}
+		}
+
+		private string _storeSaleIds;
+
+		private static string SaleIds(StoreState<CoinStoreItem> store)
+		{
+			return string.Join(",", store.products.ConvertAll(item => item.saleProductId).ToArray());
+		}
+
+		/// <summary>
+		/// While store buttons are shown, a sale that starts or ends (the store's active state changes
+		/// with its Chronos timers) sets the buttons up again.
+		/// </summary>
+		private IEnumerator RefreshOnStoreStateChange(MenuModel menu)
+		{
+			while (_menuState != MenuState.TRANS_OUT_VIEW && _menuState != MenuState.OUT_VIEW)
+			{
+				yield return new WaitForSeconds(1f);
+				if (_menuState == MenuState.IN_VIEW && SaleIds(AppHub.storeFront.CreateActiveStoreState<CoinStoreItem>(menu.storeID)) != _storeSaleIds)
+				{
+					ClearButtons();
+					InitializeDynamicButtons(menu);
+					AnimateInButtons();
 				}
 			}
 		}
@@ -552,6 +591,10 @@ namespace Jalnodor.Squash.Game
 			// Buttons wait until every top bar has had one entry duration, e.g. 2 bars at 0.3s
 			// gives a 0.6s delay.
 			StartCoroutine(SlideInButtonsAfterDelay(_perTopBarEntryDuration * _topBars.Count));
+			if (_storeSaleIds != null)
+			{
+				StartCoroutine(RefreshOnStoreStateChange(menuModel));
+			}
 			
 			AppHub.eventDispatcher.AddListener(TopBarEvents.BUTTON_PRESSED, OnTopBarButtonPress);
 			AppHub.eventDispatcher.Dispatch(TopBarEvents.SHOW);
