@@ -11,11 +11,12 @@ namespace UnityEngine
         public float length { get; set; }
     }
 
-    /// <summary>There are no clips: every state has length 0 and stands at time 0.</summary>
+    /// <summary>A state's clip length (the Animator's clipLength, 0 when none is written) and the time since it was entered, in lengths.</summary>
     public struct AnimatorStateInfo
     {
-        public float length { get { return 0f; } }
-        public float normalizedTime { get { return 0f; } }
+        internal float m_Length, m_NormalizedTime;
+        public float length { get { return m_Length; } }
+        public float normalizedTime { get { return m_NormalizedTime; } }
     }
 
     /// <summary>
@@ -36,6 +37,9 @@ namespace UnityEngine
     {
         private readonly Dictionary<string, bool> m_Bools = new Dictionary<string, bool>();
         public List<AnimatorEvent> events = new List<AnimatorEvent>();
+        /// <summary>The length of the clips its states would play.</summary>
+        public float clipLength;
+        private float m_EnteredAt;
 
         /// <summary>Triggers set and not reset (no transition consumes them), in the order set.</summary>
         public readonly List<string> Triggers = new List<string>();
@@ -51,11 +55,15 @@ namespace UnityEngine
         /// <summary>Schedules the events of the state entered.</summary>
         internal void Enter(string state)
         {
+            m_EnteredAt = Time.time;
             foreach (AnimatorEvent e in events)
                 if (e.state == state)
                     EngineLoop.After(e.time, () => { if (IsAlive(this) && isActiveAndEnabled) gameObject.SendMessage(e.function, e.argument); });
         }
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+        {
+            return new AnimatorStateInfo { m_Length = clipLength, m_NormalizedTime = clipLength > 0f ? (Time.time - m_EnteredAt) / clipLength : 0f };
+        }
     }
 
     public class Animation : Behaviour
