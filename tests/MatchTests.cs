@@ -27,9 +27,6 @@ namespace Jalnodor.Tests
             TestDevice.ClearStatic(typeof(SquashManifest), "HasSquashManifestBeenMade");
             TestDevice.ClearStatic(typeof(SquashManifest), "onManifestInstanceUpdate");
             TestDevice.ClearStatic(typeof(Manifest), "_instance");
-            // BELTEZA as a new process has it: not yet set up, so the start sets it up with its asset bundles.
-            TestDevice.ClearStatic(typeof(BELTEZA.BELTEZAHub), "m_WasInit");
-            TestDevice.ClearStatic(typeof(BELTEZA.BELTEZAHub), "m_BundleLoader");
             using StandInServers servers = StandInServers.Start();
             HostMap.Set("*", servers.BaseUrl);
             Jalnodor.Host.Program.SetUpScene();

@@ -30,6 +30,11 @@ namespace Jalnodor.Tests
             ClearStatic(typeof(Jalnodor.Squash.Game.MatchManager), "_instance");
             ClearStatic(typeof(Jalnodor.Player.UserDataModel), "_instance");
             ClearStatic(typeof(Jalnodor.Libraries.StoreFront.StoreFront), "m_Instance");
+            // BELTEZA as a new process has it: not yet set up, so the start sets it up with its asset bundles.
+            ClearStatic(typeof(BELTEZA.BELTEZAHub), "m_WasInit");
+            ClearStatic(typeof(BELTEZA.BELTEZAHub), "m_BundleLoader");
+            // No bank upload left in flight by an earlier test.
+            ClearStatic(typeof(Jalnodor.Squash.Services.GameServer.SyncPlayerInventoryCommand), "_isSendingBankrollUpdates");
             // The game server client: no session, nothing queued or in flight from an earlier test.
             Jalnodor.GameServer.Services.GameServerService.RequireReinitialize();
             foreach (string field in new[] { "_SESSION", "_currentRequest", "_REQUEST_IN_PROGRESS", "_SERVER_TIME", "_DEVICE_TIME" })
