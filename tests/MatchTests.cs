@@ -48,7 +48,15 @@ namespace Jalnodor.Tests
             Assert.True(EngineLoop.RunUntil(() => Shown<VersusScreen>(), 20f));
             Assert.True(EngineLoop.RunUntil(() => Shown<InGameView>(), 20f));
             GameModel game = MatchManager.Instance.currentGameModel;
-            // A right answer no opponent gave, one typed after a hint (a repeat if an opponent gave it too), then one that does not fit.
+            // The rounds before the last: a word that fits no category answers each category; the versus screen leads into the next round.
+            int last = game.GetTotalRounds() - 1;
+            for (int round = 0; round < last; round++)
+            {
+                Assert.True(EngineLoop.RunUntil(() => game.numberOfCompletedRounds == round && Shown<InGameView>(), 30f));
+                foreach (var category in game._gameConfigurationData.matchDetails.rounds[round].categories) Answer(game.GetEnabledLetters()[0] + "QQQ");
+            }
+            Assert.True(EngineLoop.RunUntil(() => game.numberOfCompletedRounds == last && Shown<InGameView>(), 30f));
+            // The last round, which the results show: a right answer no opponent gave, one typed after a hint (a repeat if an opponent gave it too), then one that does not fit.
             string right = game.GetCurrentCategory().powerupAnswers.First(a => !OpponentAnswers(game).Contains(a.ToUpperInvariant()));
             Answer(right);
             Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap("PowerUp_Hint(Clone)") && game.powerUps[PowerUpEnum.HINT].state == PowerUpStateEnum.USED, 20f));
@@ -66,14 +74,14 @@ namespace Jalnodor.Tests
             Assert.Equal(0, Scored(wrong));
             Assert.Equal(hintedRepeats, Scored(hinted) == 0);
             int total = Scored(right) + Scored(hinted);
-            Assert.Equal(total, game.GetPlayerScores(0)[0]);
+            Assert.Equal(total, game.GetPlayerScores(last)[0]);
             Assert.Equal(total.ToString(), GameObject.Find("VersusScoreBubble_0").GetComponentInChildren<TMPro.TextMeshProUGUI>().text);
 
             // The recording posted holds what was typed; the XP earned, the entry paid, the hint charge spent and the place's reward are saved on the server.
             var client = new System.Net.Http.HttpClient();
             string me = UserDataModel.instance.userId;
             JsonNode match = JsonNode.Parse(client.GetStringAsync(servers.BaseUrl + "/custom/standin-key/match?id=" + game.matchID + "&opponentIds=" + me).Result);
-            var recorded = match["opponentRecordings"][0]["roundRecordings"][0]["answerData"].AsObject().SelectMany(q => q.Value.AsArray()).Select(a => (string)a["answer"]);
+            var recorded = match["opponentRecordings"][0]["roundRecordings"][last]["answerData"].AsObject().SelectMany(q => q.Value.AsArray()).Select(a => (string)a["answer"]);
             Assert.Equal(new[] { right, hinted, wrong }.Select(a => a.ToUpperInvariant()), recorded);
             RegularMatchConfig quickMatch = SquashManifest.Instance.regularMatchDictionary["quick_match"];
             int rank = game.GetPlayerRanksForAllCompletedRounds().FindIndex(r => r.playerID == me);

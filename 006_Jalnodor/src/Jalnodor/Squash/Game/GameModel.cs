@@ -1467,7 +1467,7 @@ namespace Jalnodor.Squash.Game
             }
             else if (HasMoreRounds())
             {
-                GameComplete();
+                AppHub.viewManager.AddView(View.VersusScreen);
             }
             else
             {
