@@ -28,9 +28,9 @@ namespace Jalnodor.Squash.Game
             _returnData = data as ViewReturnAndInputData;
         }
 
-        protected override void OnTransitionComplete()
+        protected override void OnTransitionInComplete()
         {
-            base.OnTransitionComplete();
+            base.OnTransitionInComplete();
             // Needs UpdateView to have received ViewReturnAndInputData first; any other data
             // leaves _returnData null here.
             _returnData.ReturnToView();
