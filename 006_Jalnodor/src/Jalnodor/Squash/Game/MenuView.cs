@@ -75,7 +75,10 @@ namespace Jalnodor.Squash.Game
 
 			AppHub.eventDispatcher.AddListener(BaseEvents.FORCE_UPDATE_NEEDED, OnForceUpdate);
 
-			AppHub.tournamentManager.RefreshTournamentData(TournamentFetchComplete);
+			// The manifest is checked on each entry; OnManifestCheckComplete then restarts the
+			// session on a changed one or refreshes the tournaments.
+			Jalnodor.Libraries.Magic.Manifest.Instance.ManifestCheckCompleted += OnManifestCheckComplete;
+			Jalnodor.Libraries.Magic.Manifest.Instance.CheckForUpdate();
         }
 
 		override protected void BeginTransitionOut()
