@@ -48,6 +48,8 @@ namespace Jalnodor.Tests
         {
             using StandInServers servers = StartTheGame();
             ReachTheMainMenu();
+            // Shorter frames, so that a request's time-out (in game time) outlasts a slow answer.
+            EngineLoop.FixedFrameTime = 0.01f;
             bool resumed = false, reloading = false;
             AppHub.eventDispatcher.AddListener(BaseEvents.ON_RESUME_COMPLETE, o => resumed = true);
             AppHub.eventDispatcher.AddListener(BaseEvents.SESSION_TIMEOUT, o => reloading = true);
