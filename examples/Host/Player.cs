@@ -20,7 +20,7 @@ namespace Jalnodor.Host
         /// <summary>Taps the button on screen whose path ends in <paramref name="path"/>, or whose label it is; false if there is none.</summary>
         public static bool Tap(string path)
         {
-            Button button = OnScreen().FirstOrDefault(b => PathOf(b).EndsWith(path)) ?? OnScreen().FirstOrDefault(b => Label(b) == path);
+            Button button = OnScreen().FirstOrDefault(b => PathOf(b).EndsWith(path)) ?? OnScreen().FirstOrDefault(b => Label(b) == path || Label(b).StartsWith(path + " | "));
             if (button == null) return false;
             Tap(button.gameObject);
             return true;
@@ -72,9 +72,10 @@ namespace Jalnodor.Host
 
         private static string Label(Button b)
         {
-            TMPro.TextMeshProUGUI tmp = b.GetComponentInChildren<TMPro.TextMeshProUGUI>();
+            // Every text on the button, in order (a title, a time left, a leaderboard row's rank and points).
+            string tmp = string.Join(" | ", b.GetComponentsInChildren<TMPro.TextMeshProUGUI>().Select(t => t.text).Where(t => !string.IsNullOrEmpty(t)));
             Text text = b.GetComponentInChildren<Text>();
-            return (tmp != null ? tmp.text : text != null ? text.text : "") ?? "";
+            return (tmp.Length > 0 ? tmp : text != null ? text.text : "") ?? "";
         }
 
         private static string PathOf(Component c)

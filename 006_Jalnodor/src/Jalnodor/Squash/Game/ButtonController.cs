@@ -3,6 +3,8 @@ using UnityEngine.Events;
 using Jalnodor.EventSystem;
 using Jalnodor.Services.Localization;
 using Jalnodor.Squash.Services.ViewManager;
+using Jalnodor.Squash.Configurations;
+using Jalnodor.GameServer.Services;
 
 namespace Jalnodor.Squash.Game
 {
@@ -14,6 +16,9 @@ namespace Jalnodor.Squash.Game
     {
         [SerializeField]
         protected LocalizedTextMeshProUGUI _TitleText;
+
+        [SerializeField]
+        protected TimerView _timerView;
 
         protected string _buttonId = string.Empty;
         protected int _visualIndex;
@@ -46,12 +51,39 @@ namespace Jalnodor.Squash.Game
                 _TitleText.ForceUpdateText();
             }
 
+            if (_timerView != null)
+            {
+                _timerView.gameObject.SetActive(info.showTimer && SetupTournamentTimer());
+            }
+
             SetupLockState(info);
 
             if (sendDefaultAnalytic)
             {
                 SendButtonSeenAnalytic(info);
             }
+        }
+
+        /// <summary>
+        /// Counts down the time left, from the server time, of the tournament whose match the
+        /// button starts; false when the button starts no known tournament's match.
+        /// </summary>
+        private bool SetupTournamentTimer()
+        {
+            object key;
+            RegularMatchConfig config;
+            if (_actionData == null || _actionData.body == null || !_actionData.body.TryGetValue("buttonId", out key)
+                || !SquashManifest.Instance.regularMatchDictionary.TryGetValue(key as string ?? string.Empty, out config))
+            {
+                return false;
+            }
+            TournamentModel tournament = AppHub.tournamentManager.GetTournamentInfo(config.gameTypeConfig.tournamentId);
+            if (tournament == null)
+            {
+                return false;
+            }
+            _timerView.SetupTimer(GameServerService.GetServerTime(), tournament.endTime);
+            return true;
         }
 
         protected virtual void SetupLockState(ButtonModel info)
