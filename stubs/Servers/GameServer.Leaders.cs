@@ -19,6 +19,38 @@ namespace StandIn.Servers
             public readonly HashSet<string> Registered = new HashSet<string>();
             // leaderboard id ("scores", "streaks", "personalgoaltiers") -> user id -> value
             public readonly Dictionary<string, Dictionary<string, long>> Boards = new Dictionary<string, Dictionary<string, long>>();
+            public bool Ended;
+
+            // The players with a score, highest first (ties by user id): index + 1 is the rank.
+            public List<KeyValuePair<string, long>> Ranked() =>
+                (Boards.GetValueOrDefault("scores") ?? new Dictionary<string, long>())
+                    .OrderByDescending(p => p.Value).ThenBy(p => p.Key, StringComparer.Ordinal).ToList();
+        }
+
+        // Once a tournament has ended, each player on its scores board gets one "tournament_end" message in
+        // the default inbox, data {id, name, icon, rank} (InboxModel.RetrieveTournamentMessages reads it as a
+        // TournamentResultsMessageModel; the rank picks the tier whose reward ShowTournamentRewardActionCommand pays).
+        private void SendEndedTournamentMessages()
+        {
+            long now = Now();
+            foreach (Tournament t in _tournaments.Values.Where(t => !t.Ended && (long)t.Details["endTime"] < now))
+            {
+                t.Ended = true;
+                List<KeyValuePair<string, long>> ranked = t.Ranked();
+                for (int i = 0; i < ranked.Count; i++)
+                {
+                    if (!_users.TryGetValue(ranked[i].Key, out User user)) continue;
+                    if (!user.Inboxes.TryGetValue("default", out var inbox)) user.Inboxes["default"] = inbox = new List<JsonObject>();
+                    inbox.Add(new JsonObject
+                    {
+                        ["user_id"] = t.Id,
+                        ["timestamp"] = now.ToString(),
+                        ["id"] = "msg" + (++_messageCounter),
+                        ["data"] = new JsonObject { ["id"] = t.Id, ["name"] = Str(t.Details["tournamentName"]) ?? t.Id, ["icon"] = "", ["rank"] = i + 1 },
+                        ["action"] = "tournament_end",
+                    });
+                }
+            }
         }
 
         private readonly Dictionary<string, Tournament> _tournaments = new Dictionary<string, Tournament>();
@@ -74,9 +106,7 @@ namespace StandIn.Servers
                     // subgame_id (GetTournamentLeaderboardResponse.cs), highest first.
                     if (s[3] == "scores" && !post)
                     {
-                        var board = tournament.Boards.GetValueOrDefault("scores") ?? new Dictionary<string, long>();
-                        var rows = board.OrderByDescending(p => p.Value).ThenBy(p => p.Key, StringComparer.Ordinal)
-                            .Select(p => (JsonNode)new JsonObject { [p.Key] = p.Value.ToString() }).ToArray();
+                        var rows = tournament.Ranked().Select(p => (JsonNode)new JsonObject { [p.Key] = p.Value.ToString() }).ToArray();
                         return Ok(new JsonObject
                         {
                             ["leaderboard"] = new JsonArray(rows),

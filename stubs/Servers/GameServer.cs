@@ -229,6 +229,7 @@ namespace StandIn.Servers
         // MessagesResponses.cs reads messages [{user_id, timestamp, id, data, action}], strings but data.
         private Reply Messages(Request r, User user, string type, string verb)
         {
+            SendEndedTournamentMessages();
             if (!user.Inboxes.TryGetValue(type, out var inbox)) user.Inboxes[type] = inbox = new List<JsonObject>();
             if (verb == null && r.Method == "GET")
             {

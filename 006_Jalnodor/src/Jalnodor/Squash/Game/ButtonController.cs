@@ -92,10 +92,12 @@ namespace Jalnodor.Squash.Game
         }
 
         /// <summary>
-        /// Adds a call made on every press, besides the action.
+        /// A call made on a press in place of the action delegate: the view that adds it decides
+        /// what the press does (TournamentView checks the entry cost before it starts the match).
         /// </summary>
         public void AddListener(UnityAction call)
         {
+            _actionDelegate = null;
             button.onClick.AddListener(call);
         }
 
@@ -107,7 +109,10 @@ namespace Jalnodor.Squash.Game
         public void GUI_OnButtonPressed()
         {
             AppHub.analyticsManager.DynamicButtonPressed(_buttonId);
-            _actionDelegate(_actionData);
+            if (_actionDelegate != null)
+            {
+                _actionDelegate(_actionData);
+            }
         }
 
         private void SendButtonSeenAnalytic(ButtonModel info)

@@ -240,7 +240,7 @@ namespace Jalnodor.Squash.Game
                 GameObject prefab = Instantiate(_dynamicButtonPrefab) as GameObject;
                 ButtonController controller = prefab.GetComponent<ButtonController>();
 
-                // Both PerformButtonAction and GUI_OnPlayPressed are hooked to the button.
+                // GUI_OnPlayPressed, added below, takes the press over from PerformButtonAction.
                 prefab.GetComponent<ButtonController>().SetupButton(model.playButtonId, playButtonModel, PerformButtonAction);
 
                 controller.AddListener(GUI_OnPlayPressed);

@@ -1,0 +1,173 @@
+using System.Collections.Generic;
+using Jalnodor.EventSystem;
+using Jalnodor.GameServer.Responses;
+using Jalnodor.GameServer.Services;
+using Jalnodor.Libraries.Magic;
+using Jalnodor.Player;
+using Jalnodor.Squash.Configurations;
+using Jalnodor.Squash.Game;
+using Jalnodor.Squash.Services.Analytics;
+using Jalnodor.UnfuddleSystem;
+using StandIn.Servers;
+using UnityEngine;
+using Xunit;
+
+namespace Jalnodor.Tests
+{
+    /// <summary>Tournaments through TournamentManager against the stand-in game server: personal goals, ranks, the entry cost.</summary>
+    public class TournamentTests : System.IDisposable
+    {
+        private readonly StandInServers _servers;
+
+        /// <summary>Does the start's part: services on AppHub, the manifest from the stand-in server, a new tournament manager.</summary>
+        public TournamentTests()
+        {
+            TestDevice.Reset();
+            TestDevice.LoadHive();
+            Magic.InitializeMagic("game", "dev-token", "prod-token");
+            foreach (string field in new[] { "_viewManager", "_storeFront", "_freemiumModel" })
+                TestDevice.ClearStatic(typeof(AppHub), field);
+
+            _servers = StandInServers.Start();
+            HostMap.Set("*", _servers.BaseUrl);
+            var dispatcher = new EventDispatcher();
+            AppHub.SetEventDispatcher(dispatcher);
+            AppHub.SetCommandBinder(new CommandBinder(dispatcher));
+            AppHub.SetAnalyticsManager(new SquashAnalytics());
+            // As SquashInitializer binds the reward award (GameEvents is internal to the game).
+            AppHub.commandBinder.Bind(System.Enum.Parse(typeof(AwardRewardItemsCommand).Assembly.GetType("Jalnodor.Squash.Game.GameEvents"), "AWARD_REWARD_ITEMS"))
+                .To<AwardRewardItemsCommand>();
+            AppHub.SetTournamentManager(new TournamentManager());
+
+            var manifest = new Manifest();
+            bool checkedManifest = false;
+            manifest.ManifestCheckCompleted += (m, error, reason, changed) =>
+            {
+                SquashManifest.UpdateManifestInstance(manifest.GetValue<SquashManifest>(new SquashManifest(), "squash"), error, reason, changed);
+                checkedManifest = true;
+            };
+            manifest.PreInitialize();
+            TestDevice.ClearStatic(typeof(SquashManifest), "onManifestInstanceUpdate");
+            manifest.Initialize(TestDevice.CoroutineRunner());
+            Assert.True(EngineLoop.RunUntil(() => checkedManifest, 20f));
+            AppHub.SetPlayerStorageModel(new SquashPlayerStorageModel());
+
+            GameServerConfiguration config = SquashManifest.Instance.gameConfigs.GetActiveConfiguration().gameServerConfig;
+            GameServerService.Initialize(new GameServerConfig(config.baseUrl, config.key, config.secret, config.numberOfRetries,
+                config.timeoutPerRequest, "0", SquashManifest.Instance.gameConfigs.activeConfigurationKey));
+        }
+
+        public void Dispose() { _servers.Dispose(); }
+
+        /// <summary>A new guest, as LoginCommand logs one in, then the tournaments as the main menu loads them.</summary>
+        private static string NewPlayer()
+        {
+            LoginResponse login = null;
+            GameServerService.RegisterGuest(response => login = response);
+            Assert.True(EngineLoop.RunUntil(() => login != null, 20f));
+            UserDataModel.instance.userId = login.userId;
+            MatchManager.Instance.skillModel.SetPlayer(login.userId);
+            AppHub.SetTournamentManager(new TournamentManager());
+            Assert.Equal(TournamentManager.TournamentResponse.SUCCESS, Wait(done => AppHub.tournamentManager.RefreshTournamentData(r => done(r))));
+            return login.userId;
+        }
+
+        private static TournamentManager.TournamentResponse Wait(System.Action<System.Action<TournamentManager.TournamentResponse>> call)
+        {
+            TournamentManager.TournamentResponse? response = null;
+            call(r => response = r);
+            Assert.True(EngineLoop.RunUntil(() => response.HasValue, 20f));
+            return response.Value;
+        }
+
+        /// <summary>Posts the entries as a finished match does (the last post is queued before the reads), then reads the board, streak and tier back as the tournament screen does.</summary>
+        private static void PostAndFetch(Dictionary<string, int> scores)
+        {
+            Assert.Equal(TournamentManager.TournamentResponse.SUCCESS, Wait(done => AppHub.tournamentManager.SetLeaderboardScore("weekly", scores, r => done(r))));
+            Assert.True(EngineLoop.RunUntil(() => scores.Count == 0, 20f));
+            Assert.Equal(TournamentManager.TournamentResponse.SUCCESS, Wait(done => AppHub.tournamentManager.FetchLeaderboard("weekly", r => done(r))));
+        }
+
+        [Fact]
+        public void AWinMovesTheStreakUpATierAndALossResetsIt()
+        {
+            NewPlayer();
+            TournamentManager manager = AppHub.tournamentManager;
+
+            // Tier 0 wants one win: the first win reaches it, so the tier goes up and the streak starts again.
+            var scores = new Dictionary<string, int>();
+            Assert.True(manager.ComputePersonalGoalUpdate("weekly", true, scores));
+            Assert.Equal(new Dictionary<string, int> { { "personalgoaltiers", 1 }, { "streaks", 0 } }, scores);
+            PostAndFetch(scores);
+            Assert.Equal(1, manager.GetPersonalGoalTier("weekly"));
+            Assert.Equal(0, manager.GetStreak("weekly"));
+
+            // Tier 1 wants three: a win counts one up, a loss in win-streak mode sets the streak back to 0.
+            scores = new Dictionary<string, int>();
+            Assert.False(manager.ComputePersonalGoalUpdate("weekly", true, scores));
+            PostAndFetch(scores);
+            Assert.Equal(1, manager.GetStreak("weekly"));
+            scores = new Dictionary<string, int>();
+            Assert.False(manager.ComputePersonalGoalUpdate("weekly", false, scores));
+            PostAndFetch(scores);
+            Assert.Equal(0, manager.GetStreak("weekly"));
+            Assert.Equal(1, manager.GetPersonalGoalTier("weekly"));
+        }
+
+        [Fact]
+        public void ATierReachedPaysThatTiersReward()
+        {
+            NewPlayer();
+            long coins = AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS);
+
+            // The console's pgw: one win posted through TournamentManager; the first tier's reward is 20 coins.
+            Unfuddle.CommandHandler("pgw.weekly 1");
+            Assert.True(EngineLoop.RunUntil(() => AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS) != coins, 20f));
+            Assert.Equal(coins + 20, AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
+        }
+
+        [Fact]
+        public void TheRankComesFromTheScoresPosted()
+        {
+            string first = NewPlayer();
+            PostAndFetch(new Dictionary<string, int> { { "scores", 50 } });
+            string second = NewPlayer();
+            PostAndFetch(new Dictionary<string, int> { { "scores", 80 } });
+
+            LeaderboardModel board = AppHub.tournamentManager.GetLeaderboard("weekly");
+            Assert.Equal(0, board.FindPlayerIndex(second));
+            Assert.Equal(1, board.FindPlayerIndex(first));
+            Assert.Equal(80, AppHub.tournamentManager.GetScore("weekly"));
+
+            // A third player passes both: the board is ranked again from the scores.
+            string third = NewPlayer();
+            PostAndFetch(new Dictionary<string, int> { { "scores", 130 } });
+            board = AppHub.tournamentManager.GetLeaderboard("weekly");
+            Assert.Equal(new[] { third, second, first }, board.ConvertAll(entry => entry.UserId));
+        }
+
+        [Fact]
+        public void TheEntryIsChargedFromTheInventoryOnlyWhenThePlayerCanPay()
+        {
+            NewPlayer();
+            InventoryModel inventory = AppHub.playerStorage.Inventory;
+            inventory.SetItem(InventoryType.COINS, 600);
+
+            Assert.Equal(100, Start("sprint_tournament"));
+            // Too few coins for a second entry of 500: nothing is charged (the not-enough-coins view opens).
+            Assert.Equal(100, Start("sprint_tournament"));
+        }
+
+        /// <summary>A tournament match with its details, started as MatchManager does once the list page is passed; the coins after it.</summary>
+        private static long Start(string configKey)
+        {
+            int index = MatchManager.Instance.AddNewMatchShell("match-" + configKey, new List<FindMatchModel.UserInfo>(), configKey);
+            var details = new MatchDetailsModel { opponentRecordings = new List<RecordingDataModel.RecordingData>() };
+            details.matchDetails.rounds = new List<CategoryListDetails>();
+            details.matchDetails.properties = new MatchProperties { matchID = "match-" + configKey, numberOfRounds = 1 };
+            MatchManager.Instance.GetMatchData(index).matchDetails = details;
+            MatchManager.Instance.ShowInGameView(index);
+            return AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS);
+        }
+    }
+}
