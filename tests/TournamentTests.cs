@@ -147,6 +147,44 @@ namespace Jalnodor.Tests
         }
 
         [Fact]
+        public void AnEndedTournamentsMessageInTheInboxPaysTheRanksTierReward()
+        {
+            AppHub.SetActionConstructor(new ActionConstructor());
+            AppHub.commandBinder.Bind(PlayerStorageEvents.SYNC_INVENTORY).To<Jalnodor.Squash.Services.GameServer.SyncPlayerInventoryCommand>();
+            TestDevice.ClearStatic(typeof(InboxModel), "_instance");
+            NewPlayer();
+            Assert.Equal(TournamentManager.TournamentResponse.SUCCESS, Wait(done => AppHub.tournamentManager.SetLeaderboardScore("sprint", new Dictionary<string, int> { { "scores", 40 } }, r => done(r))));
+            EndOnTheServer("sprint");
+
+            // The main menu's inbox load: the message names the tournament and the player's rank (first: the 250-coin tier).
+            InboxModel.Status? loaded = null;
+            InboxModel.instance.GetMessages((status, updated, messages) => loaded = status, InboxModel.GetOption.REFRESH);
+            Assert.True(EngineLoop.RunUntil(() => loaded.HasValue, 20f));
+            GetMessagesResponse.MessageData message = InboxModel.instance.messages.Find(m => m.action == MessageActions.TournamentComplete);
+            var data = (Dictionary<string, object>)message.data;
+            Assert.Equal("sprint", data["id"]);
+            Assert.Equal(1L, System.Convert.ToInt64(data["rank"]));
+
+            long coins = AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS);
+            var action = new ActionData { actionName = "Jalnodor.Squash.Game.ExecuteShowTournamentRewardActionCommand", body = new Dictionary<string, object>() };
+            action.body.Add(ExecuteShowTournamentRewardActionCommand.ACTION_BODY_KEY_TOURNAMENT_REWARD_DATA,
+                new ExecuteShowTournamentRewardData(new List<string> { "sprint" }, message.id, System.Convert.ToInt64(data["rank"])));
+            AppHub.actionConstructor.PerformAction(action);
+            // Paid, synced to the bank, and the message deleted on the server.
+            Assert.True(EngineLoop.RunUntil(() => InboxModel.instance.messages.Count == 0, 20f));
+            Assert.Equal(coins + 250, AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
+        }
+
+        /// <summary>Moves the stand-in server's end of a tournament to now, as if its time had run out.</summary>
+        private void EndOnTheServer(string tournamentId)
+        {
+            var tournaments = (System.Collections.IDictionary)typeof(StandIn.Servers.GameServer).GetField("_tournaments", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(_servers.Game);
+            object tournament = tournaments[tournamentId];
+            var details = (System.Text.Json.Nodes.JsonObject)tournament.GetType().GetField("Details").GetValue(tournament);
+            details["endTime"] = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 1;
+        }
+
+        [Fact]
         public void TheEntryIsChargedFromTheInventoryOnlyWhenThePlayerCanPay()
         {
             NewPlayer();
