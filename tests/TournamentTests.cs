@@ -98,14 +98,14 @@ namespace Jalnodor.Tests
             TestDevice.ClearStatic(typeof(SquashManifest), "HasSquashManifestBeenMade");
             TestDevice.ClearStatic(typeof(SquashManifest), "onManifestInstanceUpdate");
             TestDevice.ClearStatic(typeof(Manifest), "_instance");
-            using StandInServers servers = StandInServers.Start();
-            HostMap.Set("*", servers.BaseUrl);
+            TestDevice.ClearStatic(typeof(InboxModel), "_instance");
             Jalnodor.Host.Program.SetUpScene();
             foreach (string tap in new[] { "Month", "01", "Year", "1990", "Continue", "GuestButton" })
                 Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap(tap), 60f));
 
             // The main menu's button (title and time left) opens the tournament screen; its play button plays a match.
-            Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap("Weekly Cup"), 60f));
+            // (by path: the weekly tournament's button comes first; labels hang on the localization an earlier test may have left)
+            Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap("MainMenu/ScrollView/Content/TournamentMenuButton"), 60f));
             Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap("BottomPanel/TournamentMenuButton(Clone)"), 20f));
             Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap("PreviewListScreen/PlayButton"), 20f));
             Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<ResultsView>() is ResultsView r && r.isActiveAndEnabled && !r.IsTransitioning(), 120f));
@@ -114,7 +114,7 @@ namespace Jalnodor.Tests
             // Back on the tournament screen: the score posted on the server is the player's row, ranked first.
             string uid = UserDataModel.instance.userId;
             Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LeaderboardButton>() != null, 20f));
-            string board = new System.Net.Http.HttpClient().GetStringAsync(servers.BaseUrl + "/leaders/tournaments/weekly/scores/" + uid).Result;
+            string board = new System.Net.Http.HttpClient().GetStringAsync(_servers.BaseUrl + "/leaders/tournaments/weekly/scores/" + uid).Result;
             string points = (string)System.Text.Json.Nodes.JsonNode.Parse(board)["leaderboard"][0][uid];
             Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Buttons().Contains("Canvas/MainLayer/TournamentScreen/ScrollView/Content/TournamentButton \"1 | 1 | " + points + " | 500\""), 20f));
         }
