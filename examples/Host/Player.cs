@@ -20,7 +20,7 @@ namespace Jalnodor.Host
         /// <summary>Taps the button on screen whose path ends in <paramref name="path"/>, or whose label it is or starts with; false if there is none.</summary>
         public static bool Tap(string path)
         {
-            Button button = OnScreen().FirstOrDefault(b => PathOf(b).EndsWith(path)) ?? OnScreen().FirstOrDefault(b => Label(b) == path || Label(b).StartsWith(path + " "));
+            Button button = OnScreen().FirstOrDefault(b => PathOf(b).EndsWith(path)) ?? OnScreen().FirstOrDefault(b => Label(b) == path || Label(b).StartsWith(path + " | "));
             if (button == null) return false;
             Tap(button.gameObject);
             return true;
@@ -72,8 +72,8 @@ namespace Jalnodor.Host
 
         private static string Label(Button b)
         {
-            // Every shown text on the button, in order (a store button shows its quantity and its price).
-            string tmp = string.Join(" ", b.GetComponentsInChildren<TMPro.TextMeshProUGUI>().Where(t => t.enabled && !string.IsNullOrEmpty(t.text)).Select(t => t.text));
+            // Every text on the button, in order (a title, a time left, a leaderboard row's rank and points).
+            string tmp = string.Join(" | ", b.GetComponentsInChildren<TMPro.TextMeshProUGUI>().Where(t => t.enabled && !string.IsNullOrEmpty(t.text)).Select(t => t.text));
             Text text = b.GetComponentInChildren<Text>();
             return (tmp.Length > 0 ? tmp : text != null ? text.text : "") ?? "";
         }
