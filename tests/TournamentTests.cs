@@ -108,7 +108,13 @@ namespace Jalnodor.Tests
             Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap("MainMenu/ScrollView/Content/TournamentMenuButton"), 60f));
             Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap("BottomPanel/TournamentMenuButton(Clone)"), 20f));
             Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap("PreviewListScreen/PlayButton"), 20f));
-            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<ResultsView>() is ResultsView r && r.isActiveAndEnabled && !r.IsTransitioning(), 120f));
+            // Each category of each round answered with a word that fits none, until the results.
+            Assert.True(EngineLoop.RunUntil(() =>
+            {
+                if (Object.FindObjectOfType<QuestionsPanel>() is QuestionsPanel panel && panel.skipButton.interactable && Object.FindObjectOfType<AnswerField>().GetComponentInChildren<UnityEngine.UI.InputField>().text == ""
+                    && Jalnodor.Host.Player.Type(MatchManager.Instance.currentGameModel.GetEnabledLetters()[0] + "QQQ")) Jalnodor.Host.Player.Tap("Key GO");
+                return Object.FindObjectOfType<ResultsView>() is ResultsView r && r.isActiveAndEnabled && !r.IsTransitioning();
+            }, 120f));
             Assert.True(Jalnodor.Host.Player.Tap("TopBar/RightButton"));
 
             // Back on the tournament screen: the score posted on the server is the player's row, ranked first.
