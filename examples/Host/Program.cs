@@ -1,5 +1,5 @@
 // The host example: it does what Unity's player and the game's scene do before the game's own code
-// runs. It starts the stand-in servers, points the hosts the game names at them, preloads the Hive
+// runs. It starts the stand-in servers (unless UNITY_STANDIN_HOSTS points at running ones), points the hosts the game names at them, preloads the Hive
 // (a preloaded asset in Unity), creates the scene objects the start looks up ("Managers", the view
 // Canvas and the object carrying SquashInitializer), runs the after-scene-load initializers and then
 // the player loop at about 60 frames a second. A line typed on standard input taps or types as the
@@ -30,10 +30,15 @@ namespace Jalnodor.Host
                 Environment.SetEnvironmentVariable("UNITY_TEMPORARY_CACHE_PATH", Path.Combine(device, "cache"));
             }
 
-            StandInServers servers = StandInServers.Start();
-            servers.Served += (request, status) => Console.WriteLine("[Server] " + request.Method + " " + request.Path + " -> " + status);
-            HostMap.Set("*", servers.BaseUrl);
-            Console.WriteLine("Stand-in servers at " + servers.BaseUrl + "; type `tap`, `tap PATH`, `type TEXT` or debug console commands (e.g. echo.hello).");
+            // With UNITY_STANDIN_HOSTS set, the stand-in servers already run (`dotnet run --project stubs/Servers`), shared by several runs.
+            string baseUrl = Environment.GetEnvironmentVariable("UNITY_STANDIN_HOSTS");
+            if (string.IsNullOrEmpty(baseUrl))
+            {
+                StandInServers servers = StandInServers.Start();
+                servers.Served += (request, status) => Console.WriteLine("[Server] " + request.Method + " " + request.Path + " -> " + status);
+                HostMap.Set("*", baseUrl = servers.BaseUrl);
+            }
+            Console.WriteLine("Stand-in servers at " + baseUrl + "; type `tap`, `tap PATH`, `type TEXT` or debug console commands (e.g. echo.hello).");
 
             SetUpScene();
 

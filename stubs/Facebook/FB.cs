@@ -1,6 +1,8 @@
 // Stand-in for the Facebook SDK's FB entry point (sign-in service): Init succeeds, nobody is
 // logged in, every login and app request ends cancelled and Graph API calls answer "not logged
 // in". A test may put a user on the device with StandInLogIn; logins then succeed with that user.
+// For a typed run the setting FACEBOOK_STANDIN_USER ("id;name;friendId,friendId") names the user
+// whom a login signs in (the token is the id), with those friends.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -9,15 +11,19 @@ namespace Facebook.Unity
 {
     public static class FB
     {
+        public const string UserVariable = "FACEBOOK_STANDIN_USER";
+
         private static string s_UserId, s_Token, s_Name;
+        private static string[] s_Friends = new string[0];
 
         public static bool IsInitialized { get; private set; }
 
         public static bool IsLoggedIn { get { return AccessToken.CurrentAccessToken != null; } }
 
         /// <summary>For tests only: a user signed in on the device, whom logins and Graph calls answer for.</summary>
-        public static void StandInLogIn(string userId, string token, string name)
+        public static void StandInLogIn(string userId, string token, string name, params string[] friendIds)
         {
+            s_Friends = friendIds;
             s_UserId = userId;
             s_Token = token;
             s_Name = name;
@@ -28,6 +34,7 @@ namespace Facebook.Unity
         public static void StandInReset()
         {
             s_UserId = s_Token = s_Name = null;
+            s_Friends = new string[0];
             AccessToken.CurrentAccessToken = null;
             IsInitialized = false;
         }
@@ -59,6 +66,13 @@ namespace Facebook.Unity
         private static void LogIn(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
         {
             StandInResult result;
+            string[] setting = (System.Environment.GetEnvironmentVariable(UserVariable) ?? "").Split(';');
+            if (s_UserId == null && setting[0].Length > 0)
+            {
+                s_UserId = s_Token = setting[0];
+                s_Name = setting.Length > 1 ? setting[1] : "";
+                s_Friends = setting.Length > 2 ? setting[2].Split(',', System.StringSplitOptions.RemoveEmptyEntries) : new string[0];
+            }
             if (s_UserId == null)
             {
                 result = StandInResult.CancelledWith("{\"cancelled\":true}");
@@ -80,8 +94,8 @@ namespace Facebook.Unity
         }
 
         /// <summary>
-        /// Logged in, "/me" (or the user's id) answers id and name, a picture answers an error
-        /// (there is none), other reads an empty "data" list and writes success.
+        /// Logged in, "/me" (or the user's id) answers id and name, "/me/friends" the friends' ids,
+        /// a picture answers an error (there is none), other reads an empty "data" list and writes success.
         /// </summary>
         public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback, IDictionary<string, string> formData)
         {
@@ -104,6 +118,10 @@ namespace Facebook.Unity
                 string first = space < 0 ? name : name.Substring(0, space);
                 string last = space < 0 ? "" : name.Substring(space + 1);
                 result.RawResult = TinyJSON.JSON.Dump(new Dictionary<string, string> { { "id", s_UserId }, { "name", name }, { "first_name", first }, { "last_name", last } });
+            }
+            else if (path == "/me/friends")
+            {
+                result.RawResult = TinyJSON.JSON.Dump(new Dictionary<string, object> { { "data", s_Friends.Select(id => new Dictionary<string, string> { { "id", id } }).ToList() } });
             }
             else if (path.EndsWith("/picture"))
             {

@@ -11,6 +11,7 @@ namespace StandIn.Servers
         {
             using var servers = StandInServers.Start();
             Console.WriteLine(servers.BaseUrl);
+            servers.Served += (request, status) => Console.WriteLine("[Server] " + request.Method + " " + request.Path + " -> " + status);
             var stop = new ManualResetEventSlim();
             Console.CancelKeyPress += (_, e) => { e.Cancel = true; stop.Set(); };
             AppDomain.CurrentDomain.ProcessExit += (_, _) => stop.Set();

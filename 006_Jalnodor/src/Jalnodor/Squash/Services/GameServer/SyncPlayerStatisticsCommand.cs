@@ -54,7 +54,6 @@ namespace Jalnodor.Squash.Services.GameServer
 					// object goes stale.
 					AppHub.playerStorage.Stats = response.storageData.Make<PlayerStatsModel>();
 				}
-				AppHub.playerStorage.Stats.BatchSlotUpdated();
 				AppHub.playerStorage.Stats.Updated();
 				AppHub.eventDispatcher.Dispatch(LoadingEvents.LOADING_PART_COMPLETED, this);
 				Complete();
