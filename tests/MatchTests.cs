@@ -1,0 +1,119 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+using Jalnodor.Libraries.Magic;
+using Jalnodor.Player;
+using Jalnodor.Squash;
+using Jalnodor.Squash.Configurations;
+using Jalnodor.Squash.Game;
+using Jalnodor.Squash.Services.ViewManager;
+using StandIn.Servers;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Jalnodor.Tests
+{
+    /// <summary>A quick match from the main menu through the real views on the player loop, to its results.</summary>
+    public class MatchTests
+    {
+        [Fact]
+        public void AQuickMatchFromTheMainMenuIsScoredOnTheServerAndEndsOnItsResults()
+        {
+            TestDevice.Reset();
+            TestDevice.ForgetLoadedAssets();
+            TestDevice.ClearStatic(typeof(Chronos.ChronosManager), "_instance");
+            new Manifest().PreInitialize();
+            TestDevice.ClearStatic(typeof(SquashManifest), "HasSquashManifestBeenMade");
+            TestDevice.ClearStatic(typeof(SquashManifest), "onManifestInstanceUpdate");
+            TestDevice.ClearStatic(typeof(Manifest), "_instance");
+            using StandInServers servers = StandInServers.Start();
+            HostMap.Set("*", servers.BaseUrl);
+            servers.Served += (request, status) => System.Console.WriteLine("[Server] " + request.Method + " " + request.Path + " -> " + status);
+            Jalnodor.Host.Program.SetUpScene();
+            int shown = 0;
+            Application.logMessageReceived += (t, st, type) => { if (type == LogType.Exception && shown++ < 2) System.Console.WriteLine("[Trace] " + st); };
+
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<AgeGateScreen>() != null && !Object.FindObjectOfType<AgeGateScreen>().IsTransitioning(), 60f));
+            AgeGateFrameView ageGate = Object.FindObjectOfType<AgeGateFrameView>();
+            ageGate.transform.Find("MonthList/Content").GetChild(0).GetComponent<Button>().onClick.Invoke();
+            ageGate.transform.Find("YearList/Content").GetChild(30).GetComponent<Button>().onClick.Invoke();
+            ageGate.OnConfirmDate();
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LoginView>() != null && !Object.FindObjectOfType<LoginView>().IsTransitioning(), 30f));
+            Object.FindObjectOfType<LoginView>().OnGuestButtonClicked();
+            Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Layer.Main) == View.MainMenu && !Object.FindObjectOfType<MenuView>().IsTransitioning()
+                && QuickMatchButton() != null, 60f));
+
+            Jalnodor.Host.Player.Tap(QuickMatchButton().gameObject);
+            Assert.True(EngineLoop.RunUntil(() => Shown<PreviewListView>(), 20f));
+            Assert.True(Jalnodor.Host.Player.Tap("PreviewListScreen/PlayButton"));
+            Assert.True(EngineLoop.RunUntil(() => Shown<VersusScreen>(), 20f));
+            Assert.True(EngineLoop.RunUntil(() => Shown<InGameView>(), 20f));
+            GameModel game = MatchManager.Instance.currentGameModel;
+            // A right answer no opponent gave, one typed after a hint (a repeat if an opponent gave it too), then one that does not fit.
+            string right = game.GetCurrentCategory().powerupAnswers.First(a => !OpponentAnswers(game).Contains(a.ToUpperInvariant()));
+            Answer(right);
+            Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap("PowerUp_Hint(Clone)") && game.powerUps[PowerUpEnum.HINT].state == PowerUpStateEnum.USED, 20f));
+            string hinted = game.GetCurrentCategory().powerupAnswers[0];
+            bool hintedRepeats = OpponentAnswers(game).Contains(hinted.ToUpperInvariant());
+            Answer(hinted.Substring(3), hinted.Substring(0, 3));
+            string wrong = game.GetEnabledLetters()[0] + "QQQ";
+            Answer(wrong);
+            Assert.True(EngineLoop.RunUntil(() => Shown<ResultsView>(), 30f));
+
+            // The scores on the results rows: the right answer scores, the wrong one and a repeat do not, and they add up to the player's total.
+            int Scored(string answer) => int.Parse(Object.FindObjectsOfType<GameResultsAnswerElement>().First(e => e.answerLabel.text == answer.ToUpperInvariant())
+                .GetComponentInChildren<GameResultsScoreBubble>().scoreLabel.text);
+            Assert.True(Scored(right) > 0);
+            Assert.Equal(0, Scored(wrong));
+            Assert.Equal(hintedRepeats, Scored(hinted) == 0);
+            int total = Scored(right) + Scored(hinted);
+            Assert.Equal(total, game.GetPlayerScores(0)[0]);
+            Assert.Equal(total.ToString(), GameObject.Find("VersusScoreBubble_0").GetComponentInChildren<TMPro.TextMeshProUGUI>().text);
+
+            // The recording posted holds what was typed; the XP earned is saved on the server.
+            var client = new System.Net.Http.HttpClient();
+            string me = UserDataModel.instance.userId;
+            JsonNode match = JsonNode.Parse(client.GetStringAsync(servers.BaseUrl + "/custom/standin-key/match?id=" + game.matchID + "&opponentIds=" + me).Result);
+            var recorded = match["opponentRecordings"][0]["roundRecordings"][0]["answerData"].AsObject().SelectMany(q => q.Value.AsArray()).Select(a => (string)a["answer"]);
+            Assert.Equal(new[] { right, hinted, wrong }.Select(a => a.ToUpperInvariant()), recorded);
+            int xp = SquashManifest.Instance.regularMatchDictionary["quick_match"].gameTypeConfig.multiplayerRankXp[game.GetPlayerRanksForAllCompletedRounds().FindIndex(r => r.playerID == me)];
+            Assert.True(EngineLoop.RunUntil(() => (string)JsonNode.Parse(client.GetStringAsync(servers.BaseUrl + "/users/" + me + "/xp").Result)["xp"]["xp"] == xp.ToString(), 10f));
+        }
+
+        private static ButtonController QuickMatchButton()
+        {
+            return Object.FindObjectsOfType<ButtonController>().FirstOrDefault(b => b.isActiveAndEnabled && ButtonModelOf(b)?.buttonAction?.body != null
+                && ButtonModelOf(b).buttonAction.body.TryGetValue("buttonId", out object id) && (string)id == "quick_match");
+        }
+
+        private static HashSet<string> OpponentAnswers(GameModel game)
+        {
+            string question = game.GetCurrentCategory().questionID;
+            return new HashSet<string>(game._gameConfigurationData.opponentRecordings.Skip(1).SelectMany(r => r.roundRecordings[game.numberOfCompletedRounds].answerData
+                .TryGetValue(question, out var answers) ? answers.Select(a => a.answer.ToUpperInvariant()) : Enumerable.Empty<string>()));
+        }
+
+        /// <summary>Types the word on the on-screen keyboard once the question is up (after what a hint typed), then submits it.</summary>
+        private static void Answer(string word, string typed = "")
+        {
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<QuestionsPanel>() is QuestionsPanel panel && panel.skipButton.interactable
+                && Object.FindObjectOfType<AnswerField>().GetComponentInChildren<InputField>().text == typed.ToUpperInvariant(), 20f));
+            Assert.True(Jalnodor.Host.Player.Type(word));
+            System.Console.WriteLine("[Test] typed " + Object.FindObjectOfType<AnswerField>().GetComponentInChildren<InputField>().text + " for " + MatchManager.Instance.currentGameModel.GetCurrentCategory().title);
+            Assert.True(Jalnodor.Host.Player.Tap("Key GO"));
+            System.Console.WriteLine("[Test] answers " + MatchManager.Instance.currentGameModel.GetNumberOfRecordedAnswersForCurrentRound());
+        }
+
+        private static bool Shown<T>() where T : SquashView
+        {
+            T view = Object.FindObjectOfType<T>();
+            return view != null && view.isActiveAndEnabled && !view.IsTransitioning();
+        }
+
+        private static ButtonModel ButtonModelOf(ButtonController b)
+        {
+            return (ButtonModel)typeof(ButtonController).GetField("buttonModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(b);
+        }
+    }
+}
