@@ -254,7 +254,8 @@ namespace StandIn.Servers
         }
 
         // The recording of someone who has not played the match: an AI answers every category from
-        // the seed answers, spread over the time limit; a person has no rounds yet.
+        // the seed answers, spread over the time limit; a person has no rounds yet and stands as an
+        // AI placeholder (GameModel.cs: an AI recording in a challenge is a friend yet to play).
         private JsonNode Recording(Match match, string userId)
         {
             bool ai = _aiSkill.TryGetValue(userId, out double skill);
@@ -284,7 +285,7 @@ namespace StandIn.Servers
             return new JsonObject
             {
                 ["userID"] = userId,
-                ["isAI"] = ai,
+                ["isAI"] = true,
                 ["skillRating"] = ai ? skill : 1500.0,
                 ["roundRecordings"] = rounds,
             };
