@@ -1,0 +1,159 @@
+using System.Linq;
+using System.Text.Json.Nodes;
+using Facebook.Unity;
+using Jalnodor.Libraries.Magic;
+using Jalnodor.Player;
+using Jalnodor.Squash;
+using Jalnodor.Squash.Configurations;
+using Jalnodor.Squash.Game;
+using Jalnodor.Squash.Services.ViewManager;
+using StandIn.Servers;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using Tap = Jalnodor.Host.Player;
+
+namespace Jalnodor.Tests
+{
+    /// <summary>Two players, one device after the other, on one stand-in server: Facebook login, challenges through the inbox, the account conflict.</summary>
+    public class SocialTests : System.IDisposable
+    {
+        private static readonly System.Net.Http.HttpClient Http = new System.Net.Http.HttpClient();
+
+        [Fact]
+        public void AChallengeReachesTheFriendsInboxAndTheFriendsMatchResultComesBack()
+        {
+            using StandInServers servers = StandInServers.Start();
+            string bob = LogInWithFacebook(servers, "fbB", "Bob Jones", "fbA");
+
+            // Alice challenges her friend Bob from the main menu's challenge menu and plays.
+            string alice = LogInWithFacebook(servers, "fbA", "Alice Smith", "fbB");
+            Assert.Equal(new[] { bob }, AppHub.userInfoManager.friends);
+            Jalnodor.Host.Player.Tap(MenuButton(m => m.buttonAction.actionName.EndsWith("ShowChallengeMenuActionCommand")).gameObject);
+            Assert.True(EngineLoop.RunUntil(() => Tap.Tap("Bob J."), 20f));
+            Assert.True(Tap.Tap("ChallengeFriendsScreen/BottomPanel/PlayButton"));
+            string matchId = PlayMatch();
+            Assert.True(Shown<ChallengeSentView>());
+            JsonNode challenge = Messages(servers, bob).Single();
+            Assert.Equal(("challenge", alice, matchId), ((string)challenge["action"], (string)challenge["user_id"], (string)challenge["data"]["matchID"]));
+
+            // Bob sees it on the main menu and in the inbox, accepts it there and plays.
+            LogInWithFacebook(servers, "fbB", "Bob Jones", "fbA");
+            Assert.NotNull(MenuButton(m => m.buttonAction.body.TryGetValue(InboxView.ACTION_BODY_MESSAGE_ID, out object id) && (string)id == (string)challenge["id"]));
+            Assert.True(Tap.Tap("FreemiumBar/MessagesButton"));
+            Assert.True(EngineLoop.RunUntil(() => Tap.Tap(challenge["id"] + "/ActionButton"), 20f));
+            Assert.Equal(matchId, PlayMatch());
+            Assert.True(EngineLoop.RunUntil(() => Messages(servers, alice).Count == 1 && Messages(servers, bob).Count == 0, 30f));
+            JsonNode bobsRecording = JsonNode.Parse(Http.GetStringAsync(servers.BaseUrl + "/custom/standin-key/match?id=" + matchId + "&opponentIds=" + bob).Result)["opponentRecordings"][0];
+            Assert.False((bool)bobsRecording["isAI"]);
+            JsonNode complete = Messages(servers, alice).Single();
+            Assert.Equal(("challenge_complete", bob, matchId), ((string)complete["action"], (string)complete["user_id"], (string)complete["data"]["matchID"]));
+
+            // Alice views the finished challenge's results from her inbox, which deletes the message.
+            LogInWithFacebook(servers, "fbA", "Alice Smith", "fbB");
+            Assert.True(Tap.Tap("FreemiumBar/MessagesButton"));
+            Assert.True(EngineLoop.RunUntil(() => Tap.Tap(complete["id"] + "/ActionButton"), 20f));
+            Assert.True(EngineLoop.RunUntil(() => Shown<ResultsView>() && MatchManager.Instance.isChallengeResults && Messages(servers, alice).Count == 0, 30f));
+            Assert.Equal(matchId, MatchManager.Instance.currentGameModel.matchID);
+        }
+
+        [Fact]
+        public void AGuestConnectingAFacebookAccountThatAnotherPlayerHoldsChoosesTheAccountToKeep()
+        {
+            using StandInServers servers = StandInServers.Start();
+            string alice = LogInWithFacebook(servers, "fbA", "Alice Smith");
+
+            StartDevice(servers);
+            Object.FindObjectOfType<LoginView>().OnGuestButtonClicked();
+            Assert.True(EngineLoop.RunUntil(() => MainMenuShown() && MenuButton(m => m.buttonAction.actionName.EndsWith("FacebookButtonActionCommand")) != null, 60f));
+            string guest = UserDataModel.instance.userId;
+            // Facebook is signed in on the device, the game is not logged in to it.
+            FB.StandInLogIn("fbA", "fbA", "Alice Smith");
+            FB.LogOut();
+            Jalnodor.Host.Player.Tap(MenuButton(m => m.buttonAction.actionName.EndsWith("FacebookButtonActionCommand")).gameObject);
+
+            // The left account is the one Facebook is linked to; keeping it logs in as Alice.
+            Assert.True(EngineLoop.RunUntil(() => Shown<AccountConflictView>() && Tap.Tap("LeftPlayer/SelectButton"), 30f));
+            Assert.True(EngineLoop.RunUntil(() => MainMenuShown() && UserDataModel.instance.userId == alice, 60f));
+            Assert.NotEqual(guest, alice);
+            Assert.Equal("fbA", UserDataModel.instance.facebookUserId);
+            Assert.False(AppHub.playerStorage.Profile.data.isGuest);
+        }
+
+        /// <summary>Nobody stays signed in to Facebook, nor an inbox cached, for the tests that follow.</summary>
+        public void Dispose()
+        {
+            FB.StandInReset();
+            TestDevice.ClearStatic(typeof(InboxModel), "_instance");
+        }
+
+        /// <summary>A new device on the server, past the age gate to the login view.</summary>
+        private static void StartDevice(StandInServers servers)
+        {
+            TestDevice.Reset();
+            TestDevice.ForgetLoadedAssets();
+            TestDevice.ClearStatic(typeof(Chronos.ChronosManager), "_instance");
+            TestDevice.ClearStatic(typeof(InboxModel), "_instance");
+            FB.StandInReset();
+            new Manifest().PreInitialize();
+            TestDevice.ClearStatic(typeof(SquashManifest), "HasSquashManifestBeenMade");
+            TestDevice.ClearStatic(typeof(SquashManifest), "onManifestInstanceUpdate");
+            TestDevice.ClearStatic(typeof(Manifest), "_instance");
+            HostMap.Set("*", servers.BaseUrl);
+            Jalnodor.Host.Program.SetUpScene();
+            Assert.True(EngineLoop.RunUntil(() => Shown<AgeGateScreen>(), 60f));
+            AgeGateFrameView ageGate = Object.FindObjectOfType<AgeGateFrameView>();
+            ageGate.transform.Find("MonthList/Content").GetChild(0).GetComponent<Button>().onClick.Invoke();
+            ageGate.transform.Find("YearList/Content").GetChild(30).GetComponent<Button>().onClick.Invoke();
+            ageGate.OnConfirmDate();
+            Assert.True(EngineLoop.RunUntil(() => Shown<LoginView>(), 30f));
+        }
+
+        /// <summary>Logs in on a new device with the login view's Facebook button, to the main menu; the player's id.</summary>
+        private static string LogInWithFacebook(StandInServers servers, string facebookId, string name, params string[] friends)
+        {
+            StartDevice(servers);
+            FB.StandInLogIn(facebookId, facebookId, name, friends);
+            Assert.True(Tap.Tap("LoginView/Content/FacebookButton"));
+            Assert.True(EngineLoop.RunUntil(() => MainMenuShown() && MenuButton(m => true) != null, 60f));
+            Assert.Equal(facebookId, UserDataModel.instance.facebookUserId);
+            Assert.False(AppHub.playerStorage.Profile.data.isGuest);
+            return UserDataModel.instance.userId;
+        }
+
+        /// <summary>From the preview list: one answer in the first round, then the match runs to its end (the results, or the challenge sent); the match's id.</summary>
+        private static string PlayMatch()
+        {
+            Assert.True(EngineLoop.RunUntil(() => Shown<PreviewListView>() && Tap.Tap("PreviewListScreen/PlayButton"), 30f));
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<QuestionsPanel>() is QuestionsPanel panel && panel.skipButton.interactable, 30f));
+            GameModel game = MatchManager.Instance.currentGameModel;
+            Assert.True(Tap.Type(game.GetCurrentCategory().powerupAnswers[0]));
+            Assert.True(Tap.Tap("Key GO"));
+            Assert.True(EngineLoop.RunUntil(() => Shown<ResultsView>() || Shown<ChallengeSentView>(), 60f));
+            return game.matchID;
+        }
+
+        private static JsonArray Messages(StandInServers servers, string userId)
+        {
+            return JsonNode.Parse(Http.GetStringAsync(servers.BaseUrl + "/users/" + userId + "/messages/default").Result)["messages"].AsArray();
+        }
+
+        private static bool MainMenuShown()
+        {
+            return AppHub.viewManager.GetViewOnLayer(Layer.Main) == View.MainMenu && Shown<MenuView>();
+        }
+
+        private static ButtonController MenuButton(System.Func<ButtonModel, bool> match)
+        {
+            var field = typeof(ButtonController).GetField("buttonModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            return Object.FindObjectsOfType<ButtonController>().FirstOrDefault(b => b.isActiveAndEnabled && field.GetValue(b) is ButtonModel m
+                && m.buttonAction?.body != null && match(m));
+        }
+
+        private static bool Shown<T>() where T : SquashView
+        {
+            T view = Object.FindObjectOfType<T>();
+            return view != null && view.isActiveAndEnabled && !view.IsTransitioning();
+        }
+    }
+}
