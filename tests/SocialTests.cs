@@ -80,6 +80,29 @@ namespace Jalnodor.Tests
             Assert.False(AppHub.playerStorage.Profile.data.isGuest);
         }
 
+        [Fact]
+        public void TheInboxDeletesAMessageOnRequestAndThoseOlderThanTheManifestsDaysOnOpening()
+        {
+            using StandInServers servers = StandInServers.Start();
+            StartDevice(servers);
+            Object.FindObjectOfType<LoginView>().OnGuestButtonClicked();
+            Assert.True(EngineLoop.RunUntil(() => MainMenuShown(), 60f));
+            string me = UserDataModel.instance.userId;
+            Jalnodor.UnfuddleSystem.Unfuddle.CommandHandler("send msg.2");
+            Assert.True(EngineLoop.RunUntil(() => Messages(servers, me).Count == 2, 20f));
+
+            Assert.True(Tap.Tap("FreemiumBar/MessagesButton"));
+            Assert.True(EngineLoop.RunUntil(() => Tap.Tap("msg1/DeleteButton"), 20f));
+            Assert.True(EngineLoop.RunUntil(() => Messages(servers, me).Count == 1 && GameObject.Find("msg1") == null && GameObject.Find("msg2") != null, 20f));
+
+            // A day past the manifest's number of days later, opening the inbox deletes what is left.
+            int days = SquashManifest.Instance.messagingConfig.InboxAutoDeleteNumberOfDays;
+            Jalnodor.GameServer.Services.GameServerService.SetServerTime(Jalnodor.GameServer.Services.GameServerService.GetServerTime() + (days + 1) * 86400L);
+            AppHub.viewManager.AddView(View.MainMenu);
+            Assert.True(EngineLoop.RunUntil(() => MainMenuShown() && Tap.Tap("FreemiumBar/MessagesButton"), 30f));
+            Assert.True(EngineLoop.RunUntil(() => Shown<InboxView>() && Messages(servers, me).Count == 0 && GameObject.Find("EmptyText").activeSelf, 20f));
+        }
+
         /// <summary>Nobody stays signed in to Facebook, nor an inbox cached, for the tests that follow.</summary>
         public void Dispose()
         {
