@@ -144,7 +144,7 @@ namespace Jalnodor.Tests
             return UserDataModel.instance.userId;
         }
 
-        /// <summary>From the preview list: one answer in the first round, then the match runs to its end (the results, or the challenge sent); the match's id.</summary>
+        /// <summary>From the preview list: one answer in the first category, a word that fits none in the others (the results, or the challenge sent); the match's id.</summary>
         private static string PlayMatch()
         {
             Assert.True(EngineLoop.RunUntil(() => Shown<PreviewListView>() && Tap.Tap("PreviewListScreen/PlayButton"), 30f));
@@ -152,7 +152,13 @@ namespace Jalnodor.Tests
             GameModel game = MatchManager.Instance.currentGameModel;
             Assert.True(Tap.Type(game.GetCurrentCategory().powerupAnswers[0]));
             Assert.True(Tap.Tap("Key GO"));
-            Assert.True(EngineLoop.RunUntil(() => Shown<ResultsView>() || Shown<ChallengeSentView>(), 60f));
+            // The other categories and rounds: a word that fits none, until the match ends.
+            Assert.True(EngineLoop.RunUntil(() =>
+            {
+                if (Object.FindObjectOfType<QuestionsPanel>() is QuestionsPanel panel && panel.skipButton.interactable && Object.FindObjectOfType<AnswerField>().GetComponentInChildren<UnityEngine.UI.InputField>().text == ""
+                    && Tap.Type(game.GetEnabledLetters()[0] + "QQQ")) Tap.Tap("Key GO");
+                return Shown<ResultsView>() || Shown<ChallengeSentView>();
+            }, 60f));
             return game.matchID;
         }
 
