@@ -22,7 +22,7 @@ namespace Jalnodor.Squash.Game
     /// built for a message carry the message's id under ACTION_BODY_MESSAGE_ID.
     /// It lists the inbox's messages, newest loaded on opening, one row each: a challenge is played
     /// (as the main menu's active challenge button starts it), a finished challenge's results are
-    /// viewed, any other message is accepted and deleted; each row can be deleted. Messages older
+    /// viewed, an ended tournament's reward paid, any other message is accepted and deleted; each row can be deleted. Messages older
     /// than the manifest's InboxAutoDeleteNumberOfDays are deleted when the inbox opens.
     /// </summary>
     public class InboxView : SquashView
@@ -108,6 +108,16 @@ namespace Jalnodor.Squash.Game
                 JSON.MakeInto<ChallengeMessageModel>(JSON.Load(JSON.Dump(message.data)), out challenge);
                 action.body.Add(StartGameActionCommand.ACTION_BODY_KEY_OPPONENT_IDS, challenge.usersInChallenge.FindAll(id => id != UserDataModel.instance.userId));
                 action.body.Add(StartGameActionCommand.ACTION_BODY_KEY_MATCH_ID, challenge.matchID);
+            }
+            else if (message.action == MessageActions.TournamentComplete)
+            {
+                // An ended tournament's message pays the tier of the rank it names.
+                title = StringEnums.END_TOURNAMENT_TITLE_MESSAGE;
+                actionText = StringEnums.MESSAGE_DISPUTE_APPROVED_OK;
+                action.actionName = "Jalnodor.Squash.Game.ExecuteShowTournamentRewardActionCommand";
+                Dictionary<string, object> data = (Dictionary<string, object>)message.data;
+                action.body.Add(ExecuteShowTournamentRewardActionCommand.ACTION_BODY_KEY_TOURNAMENT_REWARD_DATA,
+                    new ExecuteShowTournamentRewardData(new List<string> { (string)data["id"] }, message.id, Convert.ToInt64(data["rank"])));
             }
             else
             {
