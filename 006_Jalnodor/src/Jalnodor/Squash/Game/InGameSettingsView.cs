@@ -10,7 +10,7 @@ namespace Jalnodor.Squash.Game
     {
         protected void OnDestroy()
         {
-            AppHub.eventDispatcher.RemoveListener("AndroidBackButton", this.AndroidBackButtonPressed);
+            AppHub.eventDispatcher.RemoveListener(BaseEvents.ANDROID_BACK_BUTTON_PRESSED, this.AndroidBackButtonPressed);
         }
 
         protected void Start()
@@ -24,7 +24,7 @@ namespace Jalnodor.Squash.Game
 
             // Paired with the removal in OnDestroy so a destroyed view is never called back by the
             // back button.
-            AppHub.eventDispatcher.AddListener("AndroidBackButton", this.AndroidBackButtonPressed);
+            AppHub.eventDispatcher.AddListener(BaseEvents.ANDROID_BACK_BUTTON_PRESSED, this.AndroidBackButtonPressed);
         }
 
 
