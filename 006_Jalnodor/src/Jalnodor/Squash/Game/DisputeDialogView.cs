@@ -67,13 +67,14 @@ namespace Jalnodor.Squash.Game
 		}
 
 		/// <summary>
-		/// Data has to be a DisputeDialogInformation; any other type leaves the field null, and
-		/// reading the labels then throws.
+		/// Data has to be a DisputeDialogInformation. The results view adds the dialog with no data
+		/// and then updates it with the answer, so the add's empty update is passed over.
 		/// </summary>
 		public override void UpdateView(object data)
 		{
 			base.UpdateView(data);
 			this._disputeInformation = data as DisputeDialogInformation;
+			if (this._disputeInformation == null) return;
 
 			this.categoryTitleLabel.text = this._disputeInformation.categoryTitle;
 			this.categoryDescriptionsLabel.text = this._disputeInformation.categoryDescription;
