@@ -29,6 +29,7 @@ namespace StandIn.Servers
         {
             public string Id;
             public List<ListSeed> Lists;
+            public ListSeed Bonus;
             public int AnswersPerCategory;
             public double TimeLimit;
             public bool PowerUps;
@@ -160,6 +161,7 @@ namespace StandIn.Servers
             var lists = AllowedLists(filter);
             return match.Lists.Count == Math.Max(1, (int)(Long(filter["roundsCount"]) ?? 1))
                 && match.AnswersPerCategory == Math.Max(1, (int)(Long(filter["answersPerCategory"]) ?? 1))
+                && (match.Bonus != null) == BonusAllowed(filter)
                 && match.Lists.All(lists.Contains);
         }
 
@@ -171,7 +173,14 @@ namespace StandIn.Servers
             return lists.Count > 0 ? lists : _lists;
         }
 
-        // A new match takes roundsCount lists in turn from the allowed ones.
+        // A filter whose bonusRoundRestriction is false allows a bonus round (MatchFilters default: restricted).
+        private static bool BonusAllowed(JsonObject filter) => filter["bonusRoundRestriction"] is JsonValue bv && bv.TryGetValue(out bool b) && !b;
+
+        // The rounds played: the regular ones, then the bonus round's list if the match has one.
+        private static IEnumerable<ListSeed> Rounds(Match match) => match.Bonus == null ? match.Lists : match.Lists.Append(match.Bonus);
+
+        // A new match takes roundsCount lists in turn from the allowed ones, and where a bonus round
+        // is allowed, the next list for it.
         private Match NewMatch(JsonObject filter)
         {
             var lists = AllowedLists(filter);
@@ -184,6 +193,7 @@ namespace StandIn.Servers
                 TimeLimit = (double?)filter["endConditions"]?["timeLimit"] ?? 30.0,
                 PowerUps = !(filter["powerUpsEnabled"] is JsonValue pv && pv.TryGetValue(out bool p) && !p),
             };
+            if (BonusAllowed(filter)) match.Bonus = lists[(_matchCounter + rounds) % lists.Count];
             _matches[match.Id] = match;
             return match;
         }
@@ -202,7 +212,7 @@ namespace StandIn.Servers
         {
             if (id == null || !_matches.TryGetValue(id, out Match match)) return Reply.Error(404, "no such match: " + id);
             var rounds = new JsonArray();
-            foreach (ListSeed list in match.Lists)
+            foreach (ListSeed list in Rounds(match))
             {
                 var categories = new JsonArray();
                 foreach (Category c in list.Categories)
@@ -243,12 +253,17 @@ namespace StandIn.Servers
                 ["raritiesAllowed"] = new JsonArray(_rarities.Select(b => (JsonNode)b.Name).ToArray()),
                 ["answersPerCategory"] = match.AnswersPerCategory,
             };
+            // A bonus round is a tie-breaker (BonusRoundConfiguration.TIE), played with the match's
+            // own properties under the key MatchDetailsModel reads, "bonusRounds".
+            if (match.Bonus != null) properties["bonusRoundTrigger"] = 2;
+            var details = new JsonObject { ["rounds"] = rounds, ["properties"] = properties };
+            if (match.Bonus != null) details["bonusRounds"] = properties.DeepClone();
             var recordings = new JsonArray();
             foreach (string opponent in opponentIds.Split(',', StringSplitOptions.RemoveEmptyEntries))
                 recordings.Add(match.Recordings.TryGetValue(opponent, out JsonNode rec) ? rec.DeepClone() : Recording(match, opponent));
             return Ok(new JsonObject
             {
-                ["matchDetails"] = new JsonObject { ["rounds"] = rounds, ["properties"] = properties },
+                ["matchDetails"] = details,
                 ["opponentRecordings"] = recordings,
             });
         }
@@ -261,7 +276,7 @@ namespace StandIn.Servers
             var rounds = new JsonArray();
             if (ai)
             {
-                foreach (ListSeed list in match.Lists)
+                foreach (ListSeed list in Rounds(match))
                 {
                     var answerData = new JsonObject();
                     int slot = 0, slots = list.Categories.Count * match.AnswersPerCategory + 1;

@@ -842,7 +842,7 @@ namespace Jalnodor.Squash.Game
             // A TIE trigger offers a bonus round only when the local player tied in the round
             // just scored.
             if (_gameConfigurationData.matchDetails.properties.bonusRoundTrigger == (int)BonusRoundConfiguration.TIE &&
-                !_gameAnswers.DidMainPlayerTieThisRound(numberOfCompletedRounds, _gameConfigurationData.opponentRecordings[_localPlayerIndex].userID))
+                !_gameAnswers.DidMainPlayerTieThisRound(numberOfCompletedRounds - 1, _gameConfigurationData.opponentRecordings[_localPlayerIndex].userID))
             {
                 return false;
             }
