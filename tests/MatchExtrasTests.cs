@@ -1,5 +1,6 @@
 using System.Linq;
 using Jalnodor.Libraries.Magic;
+using Jalnodor.Libraries.StoreFront;
 using Jalnodor.Player;
 using Jalnodor.Squash;
 using Jalnodor.Squash.Configurations;
@@ -39,6 +40,51 @@ namespace Jalnodor.Tests
             Assert.Equal("q1", (string)dispute["category"]);
             Assert.Equal(UserDataModel.instance.userId, (string)dispute["userID"]);
             Assert.False(submit.interactable);
+        }
+
+        [Fact]
+        public void ExitFromThePauseMenuQuitsTheMatchUnscoredAndReturnsToTheMainMenu()
+        {
+            using StandInServers servers = StartToMainMenu();
+            Assert.True(EngineLoop.RunUntil(() => QuickMatchButton() != null, 30f));
+            Host.Player.Tap(QuickMatchButton().gameObject);
+            Assert.True(EngineLoop.RunUntil(() => Host.Player.Tap("PreviewListScreen/PlayButton"), 20f));
+            Assert.True(EngineLoop.RunUntil(() => Shown<InGameView>() && Object.FindObjectOfType<QuestionsPanel>() is QuestionsPanel panel && panel.skipButton.interactable, 30f));
+            string matchId = MatchManager.Instance.currentGameModel._gameConfigurationData.matchDetails.properties.matchID;
+
+            // The top bar's options button pauses; keep playing returns to the round.
+            Assert.True(Host.Player.Tap("TopBar/RightButton"));
+            Assert.True(EngineLoop.RunUntil(() => Shown<InGameSettingsView>(), 10f));
+            Assert.True(Host.Player.Tap("InGameSettings/ReturnToGame"));
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<InGameSettingsView>() == null, 10f));
+            Assert.Equal(View.InGameView, AppHub.viewManager.GetViewOnLayer(Layer.Main));
+
+            Assert.True(Host.Player.Tap("TopBar/RightButton"));
+            Assert.True(EngineLoop.RunUntil(() => Shown<InGameSettingsView>(), 10f));
+            Assert.True(Host.Player.Tap("InGameSettings/Exit"));
+            Assert.True(EngineLoop.RunUntil(() => Shown<MenuView>() && Object.FindObjectOfType<InGameView>() == null, 20f));
+            Assert.Null(Object.FindObjectOfType<InGameSettingsView>());
+
+            // Quit as such: the entry cost stays paid, nothing was scored or recorded on the server.
+            Assert.True(EngineLoop.RunUntil(() => servers.Analytics.Events.Any(e => (string)e["n"] == "gq" && e.ToJsonString().Contains("player quit")), 60f));
+            Assert.Equal(SquashManifest.Instance.gameSettings.newUserCoins - 10, AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
+            string me = UserDataModel.instance.userId;
+            string match = new System.Net.Http.HttpClient().GetStringAsync(servers.BaseUrl + "/custom/standin-key/match?id=" + matchId + "&opponentIds=" + me).Result;
+            Assert.Empty(System.Text.Json.Nodes.JsonNode.Parse(match)["opponentRecordings"][0]["roundRecordings"].AsArray());
+        }
+
+        /// <summary>The main menu's quick match button (its action body names the button "quick_match").</summary>
+        private static ButtonController QuickMatchButton()
+        {
+            var model = typeof(ButtonController).GetField("buttonModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            return Object.FindObjectsOfType<ButtonController>().FirstOrDefault(b => b.isActiveAndEnabled
+                && (model.GetValue(b) as ButtonModel)?.buttonAction?.body is { } body && body.TryGetValue("buttonId", out object id) && (string)id == "quick_match");
+        }
+
+        private static bool Shown<T>() where T : SquashView
+        {
+            T view = Object.FindObjectOfType<T>();
+            return view != null && view.isActiveAndEnabled && !view.IsTransitioning();
         }
 
         /// <summary>The start, as StartTests takes it: age gate, guest login, main menu.</summary>
