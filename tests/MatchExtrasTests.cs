@@ -17,39 +17,48 @@ namespace Jalnodor.Tests
     public class MatchExtrasTests
     {
         [Fact]
-        public void ADisputeIsSentWithTheTypedReasonAndABlankReasonCannotBeSent()
+        public void ARejectedAnswerIsDisputedWithItsTypedReasonWhileABlankReasonCannotBeSentAndCancelSendsNothing()
         {
-            using StandInServers servers = StartToMainMenu();
+            using StandInServers servers = StartQuickMatchRound();
+            GameModel game = MatchManager.Instance.currentGameModel;
+            string wrong = "";
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<QuestionsPanel>().skipButton.interactable
+                    && Object.FindObjectOfType<AnswerField>().GetComponentInChildren<InputField>().text == "", 20f));
+                if (i == 0) wrong = game.GetEnabledLetters()[0] + "QQQ";
+                Assert.True(Host.Player.Type(i == 0 ? wrong : game.GetEnabledLetters()[0] + "QQQ"));
+                Assert.True(Host.Player.Tap("Key GO"));
+            }
+            Assert.True(EngineLoop.RunUntil(() => Shown<ResultsView>() && Host.Player.Buttons().Any(b => b.EndsWith("AnswerDisputeButton(Clone)")), 30f));
 
-            // As the results view hands a rejected answer's row to the dialog.
-            AppHub.viewManager.AddView(View.DisputeView);
-            AppHub.viewManager.UpdateView(View.DisputeView, new DisputeDialogInformation("q1", "Fruits", "", "KIWO", "", "K", 0, false));
-            Assert.True(EngineLoop.RunUntil(() => !Object.FindObjectOfType<DisputeDialogView>().IsTransitioning(), 10f));
+            // Cancel: the top bar's button closes the dialog, the row keeps its dispute button.
+            Assert.True(Host.Player.Tap("AnswerDisputeButton(Clone)"));
+            Assert.True(EngineLoop.RunUntil(() => Shown<DisputeDialogView>(), 10f));
             Button submit = Object.FindObjectOfType<DisputeDialogView>().transform.Find("Submit").GetComponent<Button>();
-
+            Assert.False(submit.interactable);
             Assert.True(Host.Player.Type("   "));
             Assert.False(submit.interactable);
-            Object.FindObjectOfType<InputField>().ActivateInputField();
-            Assert.True(Host.Player.Type("A kiwo is a fruit"));
-            Assert.True(Host.Player.Tap("Submit"));
+            Assert.True(Host.Player.Tap("TopBar/LeftButton"));
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<DisputeDialogView>() == null && Shown<ResultsView>(), 10f));
+            Assert.Empty(servers.Game.Disputes);
 
-            Assert.True(EngineLoop.RunUntil(() => servers.Game.Disputes.Count == 1, 10f));
-            var dispute = servers.Game.Disputes[0];
-            Assert.Equal("A kiwo is a fruit", (string)dispute["description"]);
-            Assert.Equal("KIWO", (string)dispute["word"]);
-            Assert.Equal("q1", (string)dispute["category"]);
+            Assert.True(Host.Player.Tap("AnswerDisputeButton(Clone)"));
+            Assert.True(EngineLoop.RunUntil(() => Shown<DisputeDialogView>(), 10f));
+            Assert.True(Host.Player.Type("It is a real word"));
+            Assert.True(Host.Player.Tap("Submit"));
+            Assert.True(EngineLoop.RunUntil(() => Host.Player.Buttons().Any(b => b.EndsWith("AnswerDisputeSubmittedButton(Clone)")), 10f));
+            var dispute = servers.Game.Disputes.Single();
+            Assert.Equal("It is a real word", (string)dispute["description"]);
+            Assert.Equal(wrong, (string)dispute["word"]);
+            Assert.Equal(game._gameConfigurationData.matchDetails.rounds[0].categories[0].questionID, (string)dispute["category"]);
             Assert.Equal(UserDataModel.instance.userId, (string)dispute["userID"]);
-            Assert.False(submit.interactable);
         }
 
         [Fact]
         public void ExitFromThePauseMenuQuitsTheMatchUnscoredAndReturnsToTheMainMenu()
         {
-            using StandInServers servers = StartToMainMenu();
-            Assert.True(EngineLoop.RunUntil(() => QuickMatchButton() != null, 30f));
-            Host.Player.Tap(QuickMatchButton().gameObject);
-            Assert.True(EngineLoop.RunUntil(() => Host.Player.Tap("PreviewListScreen/PlayButton"), 20f));
-            Assert.True(EngineLoop.RunUntil(() => Shown<InGameView>() && Object.FindObjectOfType<QuestionsPanel>() is QuestionsPanel panel && panel.skipButton.interactable, 30f));
+            using StandInServers servers = StartQuickMatchRound();
             string matchId = MatchManager.Instance.currentGameModel._gameConfigurationData.matchDetails.properties.matchID;
 
             // The top bar's options button pauses; keep playing returns to the round.
@@ -71,6 +80,17 @@ namespace Jalnodor.Tests
             string me = UserDataModel.instance.userId;
             string match = new System.Net.Http.HttpClient().GetStringAsync(servers.BaseUrl + "/custom/standin-key/match?id=" + matchId + "&opponentIds=" + me).Result;
             Assert.Empty(System.Text.Json.Nodes.JsonNode.Parse(match)["opponentRecordings"][0]["roundRecordings"].AsArray());
+        }
+
+        /// <summary>From the start to the first question of a quick match, through the main menu's button and the category preview.</summary>
+        private static StandInServers StartQuickMatchRound()
+        {
+            StandInServers servers = StartToMainMenu();
+            Assert.True(EngineLoop.RunUntil(() => QuickMatchButton() != null, 30f));
+            Host.Player.Tap(QuickMatchButton().gameObject);
+            Assert.True(EngineLoop.RunUntil(() => Host.Player.Tap("PreviewListScreen/PlayButton"), 20f));
+            Assert.True(EngineLoop.RunUntil(() => Shown<InGameView>() && Object.FindObjectOfType<QuestionsPanel>() is QuestionsPanel panel && panel.skipButton.interactable, 30f));
+            return servers;
         }
 
         /// <summary>The main menu's quick match button (its action body names the button "quick_match").</summary>
