@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Jalnodor.Tests
 {
-    /// <summary>What hangs off a match: disputing a rejected answer and the in-game pause menu.</summary>
+    /// <summary>What hangs off a match: the bonus round, disputing a rejected answer and the in-game pause menu.</summary>
     public class MatchExtrasTests
     {
         [Fact]
@@ -53,6 +53,45 @@ namespace Jalnodor.Tests
             Assert.Equal(wrong, (string)dispute["word"]);
             Assert.Equal(game._gameConfigurationData.matchDetails.rounds[0].categories[0].questionID, (string)dispute["category"]);
             Assert.Equal(UserDataModel.instance.userId, (string)dispute["userID"]);
+        }
+
+        [Fact]
+        public void ATieInTheQuickMatchBringsTheBonusRoundWhichIsPlayedAndCountsTowardsTheResult()
+        {
+            using StandInServers servers = StartQuickMatchRound();
+            GameModel game = MatchManager.Instance.currentGameModel;
+            long coins = AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS);
+            // The AI's own answers: the same words score the same (nothing, as repeats), a tie.
+            RecordingDataModel.RecordingData ai = game._gameConfigurationData.opponentRecordings.Single(r => r.isAI);
+            for (int i = 0; i < 3; i++)
+                AnswerWhenAsked(ai.roundRecordings[0].answerData[game.GetCurrentCategory().questionID][0].answer);
+            Assert.True(EngineLoop.RunUntil(() => Shown<BonusRoundView>(), 30f));
+            Assert.False(Object.FindObjectOfType<BonusRoundView>().transform.Find("Decline").gameObject.activeSelf);
+
+            Assert.True(Host.Player.Tap("BonusRoundView/Play"));
+            Assert.True(EngineLoop.RunUntil(() => Shown<InGameView>() && Object.FindObjectOfType<QuestionsPanel>() is QuestionsPanel panel && panel.skipButton.interactable, 30f));
+            Assert.Equal(1, game.GetCurrentRound());
+            Assert.Equal(SquashManifest.Instance.regularMatchDictionary["quick_match"].gameTypeConfig.endConditionsBonusRound.timeLimit, game.GetTimeLimit());
+            for (int i = 0; i < 3; i++)
+                AnswerWhenAsked(game.GetCurrentCategory().powerupAnswers.Last(a => a.Length > 0 && !a.Contains(' ')));
+
+            Assert.True(EngineLoop.RunUntil(() => Shown<ResultsView>(), 30f));
+            Assert.Equal(2, game.numberOfCompletedRounds);
+            bool won = game.GetIndexOfWinnerForGame() == game.GetLocalPlayerIndex();
+            Assert.Equal(coins + (won ? 20 : 0), AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
+            string me = UserDataModel.instance.userId;
+            string match = new System.Net.Http.HttpClient().GetStringAsync(servers.BaseUrl + "/custom/standin-key/match?id="
+                + game._gameConfigurationData.matchDetails.properties.matchID + "&opponentIds=" + me).Result;
+            Assert.Equal(2, System.Text.Json.Nodes.JsonNode.Parse(match)["opponentRecordings"][0]["roundRecordings"].AsArray().Count);
+        }
+
+        /// <summary>Types the word on the on-screen keyboard once the next question is up, then submits it.</summary>
+        private static void AnswerWhenAsked(string word)
+        {
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<QuestionsPanel>() is QuestionsPanel panel && panel.skipButton.interactable
+                && Object.FindObjectOfType<AnswerField>().GetComponentInChildren<InputField>().text == "", 20f));
+            Assert.True(Host.Player.Type(word));
+            Assert.True(Host.Player.Tap("Key GO"));
         }
 
         [Fact]
