@@ -106,6 +106,11 @@ namespace Jalnodor.Tests
             Assert.True(Host.Player.Tap("InGameSettings/ReturnToGame"));
             Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<InGameSettingsView>() == null, 10f));
             Assert.Equal(View.InGameView, AppHub.viewManager.GetViewOnLayer(Layer.Main));
+            // The back key does the same.
+            Assert.True(Host.Player.Tap("TopBar/RightButton"));
+            Assert.True(EngineLoop.RunUntil(() => Shown<InGameSettingsView>(), 10f));
+            AppHub.eventDispatcher.Dispatch(BaseEvents.ANDROID_BACK_BUTTON_PRESSED);
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<InGameSettingsView>() == null, 10f));
 
             Assert.True(Host.Player.Tap("TopBar/RightButton"));
             Assert.True(EngineLoop.RunUntil(() => Shown<InGameSettingsView>(), 10f));
