@@ -49,7 +49,7 @@ namespace Jalnodor.Tests
             Assert.True(EngineLoop.RunUntil(() => Shown<InGameView>(), 20f));
             GameModel game = MatchManager.Instance.currentGameModel;
             // The rounds before the last: a word that fits no category answers each category; the versus screen leads into the next round.
-            int last = game.GetTotalRounds() - 1;
+            int last = game._gameConfigurationData.matchDetails.properties.numberOfRounds - 1;
             for (int round = 0; round < last; round++)
             {
                 Assert.True(EngineLoop.RunUntil(() => game.numberOfCompletedRounds == round && Shown<InGameView>(), 30f));
