@@ -154,15 +154,7 @@ namespace Jalnodor.Tests
         /// <summary>The start, as StartTests takes it: age gate, guest login, main menu.</summary>
         private static StandInServers StartToMainMenu()
         {
-            TestDevice.Reset();
-            TestDevice.ForgetLoadedAssets();
-            TestDevice.ClearStatic(typeof(Chronos.ChronosManager), "_instance");
-            // An earlier test may have set BELTEZA up without its bundle loader, which the portraits need.
-            TestDevice.ClearStatic(typeof(BELTEZA.BELTEZAHub), "m_WasInit");
-            new Manifest().PreInitialize();
-            TestDevice.ClearStatic(typeof(SquashManifest), "HasSquashManifestBeenMade");
-            TestDevice.ClearStatic(typeof(SquashManifest), "onManifestInstanceUpdate");
-            TestDevice.ClearStatic(typeof(Manifest), "_instance");
+            TestDevice.NewStart();
             StandInServers servers = StandInServers.Start();
             HostMap.Set("*", servers.BaseUrl);
             Host.Program.SetUpScene();

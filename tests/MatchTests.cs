@@ -20,13 +20,7 @@ namespace Jalnodor.Tests
         [Fact]
         public void AQuickMatchFromTheMainMenuIsScoredOnTheServerAndEndsOnItsResults()
         {
-            TestDevice.Reset();
-            TestDevice.ForgetLoadedAssets();
-            TestDevice.ClearStatic(typeof(Chronos.ChronosManager), "_instance");
-            new Manifest().PreInitialize();
-            TestDevice.ClearStatic(typeof(SquashManifest), "HasSquashManifestBeenMade");
-            TestDevice.ClearStatic(typeof(SquashManifest), "onManifestInstanceUpdate");
-            TestDevice.ClearStatic(typeof(Manifest), "_instance");
+            TestDevice.NewStart();
             using StandInServers servers = StandInServers.Start();
             HostMap.Set("*", servers.BaseUrl);
             Jalnodor.Host.Program.SetUpScene();

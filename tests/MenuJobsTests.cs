@@ -68,13 +68,7 @@ namespace Jalnodor.Tests
         /// <summary>The start on the player loop, the age gate answered with an adult's year, then the guest login.</summary>
         private static void StartToTheMainMenu(StandInServers servers)
         {
-            TestDevice.Reset();
-            TestDevice.ForgetLoadedAssets();
-            TestDevice.ClearStatic(typeof(Chronos.ChronosManager), "_instance");
-            new Manifest().PreInitialize();
-            TestDevice.ClearStatic(typeof(SquashManifest), "HasSquashManifestBeenMade");
-            TestDevice.ClearStatic(typeof(SquashManifest), "onManifestInstanceUpdate");
-            TestDevice.ClearStatic(typeof(Manifest), "_instance");
+            TestDevice.NewStart();
             HostMap.Set("*", servers.BaseUrl);
             Jalnodor.Host.Program.SetUpScene();
 

@@ -108,13 +108,7 @@ namespace Jalnodor.Tests
         /// <summary>The start on the player loop, as StartTests has it, against new stand-in servers.</summary>
         private static StandInServers StartTheGame()
         {
-            TestDevice.Reset();
-            TestDevice.ForgetLoadedAssets();
-            TestDevice.ClearStatic(typeof(Chronos.ChronosManager), "_instance");
-            new Manifest().PreInitialize();
-            TestDevice.ClearStatic(typeof(SquashManifest), "HasSquashManifestBeenMade");
-            TestDevice.ClearStatic(typeof(SquashManifest), "onManifestInstanceUpdate");
-            TestDevice.ClearStatic(typeof(Manifest), "_instance");
+            TestDevice.NewStart();
             TestDevice.ClearStatic(typeof(AppHub), "_viewManager");
             StandInServers servers = StandInServers.Start();
             HostMap.Set("*", servers.BaseUrl);

@@ -113,15 +113,9 @@ namespace Jalnodor.Tests
         /// <summary>A new device on the server, past the age gate to the login view.</summary>
         private static void StartDevice(StandInServers servers)
         {
-            TestDevice.Reset();
-            TestDevice.ForgetLoadedAssets();
-            TestDevice.ClearStatic(typeof(Chronos.ChronosManager), "_instance");
+            TestDevice.NewStart();
             TestDevice.ClearStatic(typeof(InboxModel), "_instance");
             FB.StandInReset();
-            new Manifest().PreInitialize();
-            TestDevice.ClearStatic(typeof(SquashManifest), "HasSquashManifestBeenMade");
-            TestDevice.ClearStatic(typeof(SquashManifest), "onManifestInstanceUpdate");
-            TestDevice.ClearStatic(typeof(Manifest), "_instance");
             HostMap.Set("*", servers.BaseUrl);
             Jalnodor.Host.Program.SetUpScene();
             Assert.True(EngineLoop.RunUntil(() => Shown<AgeGateScreen>(), 60f));

@@ -19,14 +19,7 @@ namespace Jalnodor.Tests
         [Fact]
         public void TheStartLogsInANewPlayerAndReachesTheMainMenuOnceTheAgeGateIsAnswered()
         {
-            TestDevice.Reset();
-            TestDevice.ForgetLoadedAssets();
-            TestDevice.ClearStatic(typeof(Chronos.ChronosManager), "_instance");
-            // The squash manifest's statics are set back with a manifest instance present, as its type initializer reads it.
-            new Manifest().PreInitialize();
-            TestDevice.ClearStatic(typeof(SquashManifest), "HasSquashManifestBeenMade");
-            TestDevice.ClearStatic(typeof(SquashManifest), "onManifestInstanceUpdate");
-            TestDevice.ClearStatic(typeof(Manifest), "_instance");
+            TestDevice.NewStart();
 
             using StandInServers servers = StandInServers.Start();
             HostMap.Set("*", servers.BaseUrl);

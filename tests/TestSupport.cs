@@ -44,6 +44,19 @@ namespace Jalnodor.Tests
                 .GetField("httpRequestQueue", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
         }
 
+        /// <summary>A new device before the start: what Reset clears, no loaded assets, no Chronos, no squash manifest made.</summary>
+        public static void NewStart()
+        {
+            Reset();
+            ForgetLoadedAssets();
+            ClearStatic(typeof(Chronos.ChronosManager), "_instance");
+            // The squash manifest's statics are set back with a manifest instance present, as its type initializer reads it.
+            new Jalnodor.Libraries.Magic.Manifest().PreInitialize();
+            ClearStatic(typeof(Jalnodor.Squash.Configurations.SquashManifest), "HasSquashManifestBeenMade");
+            ClearStatic(typeof(Jalnodor.Squash.Configurations.SquashManifest), "onManifestInstanceUpdate");
+            ClearStatic(typeof(Jalnodor.Libraries.Magic.Manifest), "_instance");
+        }
+
         /// <summary>Sets a private static back to its default, as a new process would have it.</summary>
         public static void ClearStatic(Type type, string field)
         {

@@ -91,13 +91,7 @@ namespace Jalnodor.Tests
         [Fact]
         public void ATournamentMatchFromTheMainMenuPostsItsScoreAndTheBoardShowsThePlayersRank()
         {
-            TestDevice.Reset();
-            TestDevice.ForgetLoadedAssets();
-            TestDevice.ClearStatic(typeof(Chronos.ChronosManager), "_instance");
-            new Manifest().PreInitialize();
-            TestDevice.ClearStatic(typeof(SquashManifest), "HasSquashManifestBeenMade");
-            TestDevice.ClearStatic(typeof(SquashManifest), "onManifestInstanceUpdate");
-            TestDevice.ClearStatic(typeof(Manifest), "_instance");
+            TestDevice.NewStart();
             TestDevice.ClearStatic(typeof(InboxModel), "_instance");
             Jalnodor.Host.Program.SetUpScene();
             foreach (string tap in new[] { "Month", "01", "Year", "1990", "Continue", "GuestButton" })
