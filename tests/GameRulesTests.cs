@@ -26,38 +26,8 @@ namespace Jalnodor.Tests
         /// <summary>Does the start's part for these rules: services on AppHub, the manifest from the stand-in server, the store front.</summary>
         public GameRulesTests()
         {
-            TestDevice.Reset();
-            TestDevice.LoadHive();
-            Magic.InitializeMagic("game", "dev-token", "prod-token");
-            foreach (string field in new[] { "_viewManager", "_storeFront", "_freemiumModel" })
-                TestDevice.ClearStatic(typeof(AppHub), field);
-
-            _servers = StandInServers.Start();
-            HostMap.Set("*", _servers.BaseUrl);
-            var dispatcher = new EventDispatcher();
-            AppHub.SetEventDispatcher(dispatcher);
-            AppHub.SetCommandBinder(new CommandBinder(dispatcher));
-            AppHub.SetAnalyticsManager(new SquashAnalytics());
-
-            var manifest = new Manifest();
-            bool checkedManifest = false;
-            manifest.ManifestCheckCompleted += (m, error, reason, changed) =>
-            {
-                // As SquashInitializer hands the "squash" section on.
-                SquashManifest.UpdateManifestInstance(manifest.GetValue<SquashManifest>(new SquashManifest(), "squash"), error, reason, changed);
-                checkedManifest = true;
-            };
-            manifest.PreInitialize();
-            TestDevice.ClearStatic(typeof(SquashManifest), "onManifestInstanceUpdate");
-            manifest.Initialize(TestDevice.CoroutineRunner());
-            Assert.True(EngineLoop.RunUntil(() => checkedManifest, 20f));
-
-            var storage = new SquashPlayerStorageModel();
-            AppHub.SetPlayerStorageModel(storage);
-            new StoreFront(TestDevice.CoroutineRunner()).SetInstance();
-            StoreFront.Instance.InitializeFromManifest();
-            AppHub.SetStoreFront(StoreFront.Instance);
-            AppHub.storeFront.playerInventory = storage;
+            _servers = TestDevice.StartServices();
+            TestDevice.SetUpStoreFront();
         }
 
         public void Dispose() { _servers.Dispose(); }

@@ -158,15 +158,7 @@ namespace Jalnodor.Tests
             StandInServers servers = StandInServers.Start();
             HostMap.Set("*", servers.BaseUrl);
             Host.Program.SetUpScene();
-
-            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<AgeGateScreen>() != null && !Object.FindObjectOfType<AgeGateScreen>().IsTransitioning(), 60f));
-            AgeGateFrameView ageGate = Object.FindObjectOfType<AgeGateFrameView>();
-            ageGate.transform.Find("MonthList/Content").GetChild(0).GetComponent<Button>().onClick.Invoke();
-            ageGate.transform.Find("YearList/Content").GetChild(30).GetComponent<Button>().onClick.Invoke();
-            ageGate.OnConfirmDate();
-            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LoginView>() != null && !Object.FindObjectOfType<LoginView>().IsTransitioning(), 30f));
-            Object.FindObjectOfType<LoginView>().OnGuestButtonClicked();
-            Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Layer.Main) == View.MainMenu && !Object.FindObjectOfType<MenuView>().IsTransitioning(), 60f));
+            TestDevice.ToTheMainMenu();
             return servers;
         }
     }

@@ -25,15 +25,8 @@ namespace Jalnodor.Tests
             HostMap.Set("*", servers.BaseUrl);
             Jalnodor.Host.Program.SetUpScene();
 
-            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<AgeGateScreen>() != null && !Object.FindObjectOfType<AgeGateScreen>().IsTransitioning(), 60f));
-            AgeGateFrameView ageGate = Object.FindObjectOfType<AgeGateFrameView>();
-            ageGate.transform.Find("MonthList/Content").GetChild(0).GetComponent<Button>().onClick.Invoke();
-            ageGate.transform.Find("YearList/Content").GetChild(30).GetComponent<Button>().onClick.Invoke();
-            ageGate.OnConfirmDate();
-            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LoginView>() != null && !Object.FindObjectOfType<LoginView>().IsTransitioning(), 30f));
-            Object.FindObjectOfType<LoginView>().OnGuestButtonClicked();
-            Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Layer.Main) == View.MainMenu && !Object.FindObjectOfType<MenuView>().IsTransitioning()
-                && QuickMatchButton() != null, 60f));
+            TestDevice.ToTheMainMenu();
+            Assert.True(EngineLoop.RunUntil(() => QuickMatchButton() != null, 60f));
 
             // The quick match's button, then play on the category preview; the versus screen leads into the round.
             Jalnodor.Host.Player.Tap(QuickMatchButton().gameObject);

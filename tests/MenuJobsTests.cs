@@ -71,13 +71,7 @@ namespace Jalnodor.Tests
             TestDevice.NewStart();
             HostMap.Set("*", servers.BaseUrl);
             Jalnodor.Host.Program.SetUpScene();
-
-            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<AgeGateScreen>() != null && !Object.FindObjectOfType<AgeGateScreen>().IsTransitioning(), 60f));
-            foreach (string tap in new[] { "Month", "01", "Year", "1990", "Continue" })
-                Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap(tap), 5f));
-            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LoginView>() != null && !Object.FindObjectOfType<LoginView>().IsTransitioning(), 30f));
-            Assert.True(Jalnodor.Host.Player.Tap("GuestButton"));
-            Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Layer.Main) == View.MainMenu && !Object.FindObjectOfType<MenuView>().IsTransitioning(), 60f));
+            TestDevice.ToTheMainMenu();
         }
 
         private static string ServerPlayerName(StandInServers servers)

@@ -47,7 +47,7 @@ namespace Jalnodor.Tests
         public void AResumeWithinTheManifestsTimeOutSyncsTheProfileAndOneAfterItRestartsTheSession()
         {
             using StandInServers servers = StartTheGame();
-            ReachTheMainMenu();
+            TestDevice.ToTheMainMenu();
             // Shorter frames, so that a request's time-out (in game time) outlasts a slow answer.
             EngineLoop.FixedFrameTime = 0.01f;
             bool resumed = false, reloading = false;
@@ -114,19 +114,6 @@ namespace Jalnodor.Tests
             HostMap.Set("*", servers.BaseUrl);
             Jalnodor.Host.Program.SetUpScene();
             return servers;
-        }
-
-        /// <summary>The age gate answered (January, thirty years back) and a guest login, up to the main menu.</summary>
-        private static void ReachTheMainMenu()
-        {
-            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<AgeGateScreen>() != null && !Object.FindObjectOfType<AgeGateScreen>().IsTransitioning(), 60f));
-            AgeGateFrameView ageGate = Object.FindObjectOfType<AgeGateFrameView>();
-            ageGate.transform.Find("MonthList/Content").GetChild(0).GetComponent<Button>().onClick.Invoke();
-            ageGate.transform.Find("YearList/Content").GetChild(30).GetComponent<Button>().onClick.Invoke();
-            ageGate.OnConfirmDate();
-            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LoginView>() != null && !Object.FindObjectOfType<LoginView>().IsTransitioning(), 30f));
-            Object.FindObjectOfType<LoginView>().OnGuestButtonClicked();
-            Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Layer.Main) == View.MainMenu && !Object.FindObjectOfType<MenuView>().IsTransitioning(), 60f));
         }
     }
 }

@@ -26,15 +26,8 @@ namespace Jalnodor.Tests
 
             Jalnodor.Host.Program.SetUpScene();
 
-            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<AgeGateScreen>() != null && !Object.FindObjectOfType<AgeGateScreen>().IsTransitioning(), 60f));
-
             // The player's taps on January, on an adult's year, then on continue, then on the guest login.
-            foreach (string tap in new[] { "Month", "01", "Year", "1990", "Continue" })
-                Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap(tap), 5f));
-            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LoginView>() != null && !Object.FindObjectOfType<LoginView>().IsTransitioning(), 30f));
-            Assert.True(Jalnodor.Host.Player.Tap("GuestButton"));
-
-            Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Layer.Main) == View.MainMenu && !Object.FindObjectOfType<MenuView>().IsTransitioning(), 60f));
+            TestDevice.ToTheMainMenu();
             Assert.True(GameServerService.IsLoggedIn());
             string bank = new System.Net.Http.HttpClient().GetStringAsync(servers.BaseUrl + "/users/" + UserDataModel.instance.userId + "/bank/").Result;
             long serverCoins = long.Parse((string)System.Text.Json.Nodes.JsonNode.Parse(bank)["bank"]["coins"]);

@@ -22,38 +22,9 @@ namespace Jalnodor.Tests
         /// <summary>The start's part for the store: services on AppHub, the manifest from the stand-in server, the store front and its commands.</summary>
         public StoreTests()
         {
-            TestDevice.Reset();
-            TestDevice.LoadHive();
-            Magic.InitializeMagic("game", "dev-token", "prod-token");
-            foreach (string field in new[] { "_viewManager", "_storeFront", "_freemiumModel" })
-                TestDevice.ClearStatic(typeof(AppHub), field);
             MutuallyExclusiveAction.mutuallyExclusiveActionInstance = null;
-
-            _servers = StandInServers.Start();
-            HostMap.Set("*", _servers.BaseUrl);
-            var dispatcher = new EventDispatcher();
-            AppHub.SetEventDispatcher(dispatcher);
-            AppHub.SetCommandBinder(new CommandBinder(dispatcher));
-            AppHub.SetAnalyticsManager(new SquashAnalytics());
-
-            var manifest = new Manifest();
-            bool checkedManifest = false;
-            manifest.ManifestCheckCompleted += (m, error, reason, changed) =>
-            {
-                SquashManifest.UpdateManifestInstance(manifest.GetValue<SquashManifest>(new SquashManifest(), "squash"), error, reason, changed);
-                checkedManifest = true;
-            };
-            manifest.PreInitialize();
-            TestDevice.ClearStatic(typeof(SquashManifest), "onManifestInstanceUpdate");
-            manifest.Initialize(TestDevice.CoroutineRunner());
-            Assert.True(EngineLoop.RunUntil(() => checkedManifest, 20f));
-
-            var storage = new SquashPlayerStorageModel();
-            AppHub.SetPlayerStorageModel(storage);
-            new StoreFront(TestDevice.CoroutineRunner()).SetInstance();
-            StoreFront.Instance.InitializeFromManifest();
-            AppHub.SetStoreFront(StoreFront.Instance);
-            AppHub.storeFront.playerInventory = storage;
+            _servers = TestDevice.StartServices();
+            TestDevice.SetUpStoreFront();
             // As SquashInitializer binds them (the commands are internal to the game).
             AppHub.commandBinder.Bind(global::Squash.Services.IAP.IAPEvents.NON_CONSUMABLE_PURCHASED).To<global::Squash.Services.IAP.HandleNonconsumablePurchaseCommand>();
             foreach (var (key, command) in new (object, string)[] { (global::Squash.Services.IAP.IAPEvents.ATTEMPT_PURCHASE, "AttemptPurchaseCommand"), (FreemiumEvents.REFILL_AWARD, "AwardProductCommand") })

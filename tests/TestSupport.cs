@@ -1,7 +1,16 @@
 using System;
 using System.IO;
 using System.Reflection;
+using Jalnodor.EventSystem;
+using Jalnodor.Libraries.Magic;
+using Jalnodor.Libraries.StoreFront;
+using Jalnodor.Squash;
+using Jalnodor.Squash.Configurations;
+using Jalnodor.Squash.Game;
+using Jalnodor.Squash.Services.Analytics;
+using StandIn.Servers;
 using UnityEngine;
+using Object = UnityEngine.Object;
 using Xunit;
 
 // The engine stand-in is one process-wide player loop, so tests run one at a time.
@@ -55,6 +64,63 @@ namespace Jalnodor.Tests
             ClearStatic(typeof(Jalnodor.Squash.Configurations.SquashManifest), "HasSquashManifestBeenMade");
             ClearStatic(typeof(Jalnodor.Squash.Configurations.SquashManifest), "onManifestInstanceUpdate");
             ClearStatic(typeof(Jalnodor.Libraries.Magic.Manifest), "_instance");
+        }
+
+        /// <summary>
+        /// Does the start's part for a test of the game's services: a new device, Magic, the stand-in
+        /// servers, the event dispatcher, command binder and analytics on AppHub, and the manifest
+        /// checked on the stand-in server and handed on as SquashInitializer hands its "squash" section.
+        /// </summary>
+        public static StandInServers StartServices()
+        {
+            Reset();
+            LoadHive();
+            Magic.InitializeMagic("game", "dev-token", "prod-token");
+            foreach (string field in new[] { "_viewManager", "_storeFront", "_freemiumModel" })
+                ClearStatic(typeof(AppHub), field);
+
+            StandInServers servers = StandInServers.Start();
+            HostMap.Set("*", servers.BaseUrl);
+            var dispatcher = new EventDispatcher();
+            AppHub.SetEventDispatcher(dispatcher);
+            AppHub.SetCommandBinder(new CommandBinder(dispatcher));
+            AppHub.SetAnalyticsManager(new SquashAnalytics());
+
+            var manifest = new Manifest();
+            bool checkedManifest = false;
+            manifest.ManifestCheckCompleted += (m, error, reason, changed) =>
+            {
+                SquashManifest.UpdateManifestInstance(manifest.GetValue<SquashManifest>(new SquashManifest(), "squash"), error, reason, changed);
+                checkedManifest = true;
+            };
+            manifest.PreInitialize();
+            ClearStatic(typeof(SquashManifest), "onManifestInstanceUpdate");
+            manifest.Initialize(CoroutineRunner());
+            Assert.True(EngineLoop.RunUntil(() => checkedManifest, 20f));
+            return servers;
+        }
+
+        /// <summary>A new player storage and the store front from the manifest, on AppHub, as the start sets them up.</summary>
+        public static void SetUpStoreFront()
+        {
+            var storage = new SquashPlayerStorageModel();
+            AppHub.SetPlayerStorageModel(storage);
+            new StoreFront(CoroutineRunner()).SetInstance();
+            StoreFront.Instance.InitializeFromManifest();
+            AppHub.SetStoreFront(StoreFront.Instance);
+            AppHub.storeFront.playerInventory = storage;
+        }
+
+        /// <summary>From the start on the player loop: the player's taps on the age gate (January, an adult's year, continue), then the guest login, up to the main menu.</summary>
+        public static void ToTheMainMenu()
+        {
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<AgeGateScreen>() != null && !Object.FindObjectOfType<AgeGateScreen>().IsTransitioning(), 60f));
+            foreach (string tap in new[] { "Month", "01", "Year", "1990", "Continue" })
+                Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap(tap), 5f));
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LoginView>() != null && !Object.FindObjectOfType<LoginView>().IsTransitioning(), 30f));
+            Assert.True(Jalnodor.Host.Player.Tap("GuestButton"));
+            Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Jalnodor.Squash.Services.ViewManager.Layer.Main) == Jalnodor.Squash.Services.ViewManager.View.MainMenu
+                && !Object.FindObjectOfType<MenuView>().IsTransitioning(), 60f));
         }
 
         /// <summary>Sets a private static back to its default, as a new process would have it.</summary>

@@ -22,34 +22,11 @@ namespace Jalnodor.Tests
         /// <summary>Does the start's part: services on AppHub, the manifest from the stand-in server, a new tournament manager.</summary>
         public TournamentTests()
         {
-            TestDevice.Reset();
-            TestDevice.LoadHive();
-            Magic.InitializeMagic("game", "dev-token", "prod-token");
-            foreach (string field in new[] { "_viewManager", "_storeFront", "_freemiumModel" })
-                TestDevice.ClearStatic(typeof(AppHub), field);
-
-            _servers = StandInServers.Start();
-            HostMap.Set("*", _servers.BaseUrl);
-            var dispatcher = new EventDispatcher();
-            AppHub.SetEventDispatcher(dispatcher);
-            AppHub.SetCommandBinder(new CommandBinder(dispatcher));
-            AppHub.SetAnalyticsManager(new SquashAnalytics());
+            _servers = TestDevice.StartServices();
             // As SquashInitializer binds the reward award (GameEvents is internal to the game).
             AppHub.commandBinder.Bind(System.Enum.Parse(typeof(AwardRewardItemsCommand).Assembly.GetType("Jalnodor.Squash.Game.GameEvents"), "AWARD_REWARD_ITEMS"))
                 .To<AwardRewardItemsCommand>();
             AppHub.SetTournamentManager(new TournamentManager());
-
-            var manifest = new Manifest();
-            bool checkedManifest = false;
-            manifest.ManifestCheckCompleted += (m, error, reason, changed) =>
-            {
-                SquashManifest.UpdateManifestInstance(manifest.GetValue<SquashManifest>(new SquashManifest(), "squash"), error, reason, changed);
-                checkedManifest = true;
-            };
-            manifest.PreInitialize();
-            TestDevice.ClearStatic(typeof(SquashManifest), "onManifestInstanceUpdate");
-            manifest.Initialize(TestDevice.CoroutineRunner());
-            Assert.True(EngineLoop.RunUntil(() => checkedManifest, 20f));
             AppHub.SetPlayerStorageModel(new SquashPlayerStorageModel());
 
             GameServerConfiguration config = SquashManifest.Instance.gameConfigs.GetActiveConfiguration().gameServerConfig;
@@ -94,8 +71,7 @@ namespace Jalnodor.Tests
             TestDevice.NewStart();
             TestDevice.ClearStatic(typeof(InboxModel), "_instance");
             Jalnodor.Host.Program.SetUpScene();
-            foreach (string tap in new[] { "Month", "01", "Year", "1990", "Continue", "GuestButton" })
-                Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap(tap), 60f));
+            TestDevice.ToTheMainMenu();
 
             // The main menu's button (title and time left) opens the tournament screen; its play button plays a match.
             // (by path: the weekly tournament's button comes first; labels hang on the localization an earlier test may have left)
