@@ -68,9 +68,10 @@ namespace Jalnodor.Host
         /// <summary>`tap` lists the buttons on screen, `tap PATH` taps one, `type TEXT` types; the rest goes to the debug console.</summary>
         private static void Handle(string line)
         {
+            string argument = line.Substring(line.IndexOf(' ') + 1), path = argument.Trim();
             if (line == "tap") Console.WriteLine("[Host] on screen:\n  " + string.Join("\n  ", Player.Buttons()));
-            else if (line.StartsWith("tap ")) Console.WriteLine(Player.Tap(line.Substring(4).Trim()) ? "[Host] tapped " + line.Substring(4).Trim() : "[Host] no button on screen ends in " + line.Substring(4).Trim());
-            else if (line.StartsWith("type ")) Console.WriteLine(Player.Type(line.Substring(5)) ? "[Host] typed " + line.Substring(5) : "[Host] no field has focus and a key is missing for " + line.Substring(5));
+            else if (line.StartsWith("tap ")) Console.WriteLine(Player.Tap(path) ? "[Host] tapped " + path : "[Host] no button on screen ends in " + path);
+            else if (line.StartsWith("type ")) Console.WriteLine(Player.Type(argument) ? "[Host] typed " + argument : "[Host] no field has focus and a key is missing for " + argument);
             else if (line.Length > 0) Unfuddle.CommandHandler(line);
         }
 

@@ -38,18 +38,8 @@ namespace StandIn.Servers
                 t.Ended = true;
                 List<KeyValuePair<string, long>> ranked = t.Ranked();
                 for (int i = 0; i < ranked.Count; i++)
-                {
-                    if (!_users.TryGetValue(ranked[i].Key, out User user)) continue;
-                    if (!user.Inboxes.TryGetValue("default", out var inbox)) user.Inboxes["default"] = inbox = new List<JsonObject>();
-                    inbox.Add(new JsonObject
-                    {
-                        ["user_id"] = t.Id,
-                        ["timestamp"] = now.ToString(),
-                        ["id"] = "msg" + (++_messageCounter),
-                        ["data"] = new JsonObject { ["id"] = t.Id, ["name"] = Str(t.Details["tournamentName"]) ?? t.Id, ["icon"] = "", ["rank"] = i + 1 },
-                        ["action"] = "tournament_end",
-                    });
-                }
+                    if (_users.TryGetValue(ranked[i].Key, out User user))
+                        Deliver(user, "default", t.Id, new JsonObject { ["id"] = t.Id, ["name"] = Str(t.Details["tournamentName"]) ?? t.Id, ["icon"] = "", ["rank"] = i + 1 }, "tournament_end");
             }
         }
 

@@ -225,6 +225,20 @@ namespace StandIn.Servers
             return Ok(new JsonObject { ["friends"] = found });
         }
 
+        // A message in the recipient's inbox of that type, from a user (or a tournament), stamped now.
+        private void Deliver(User recipient, string type, string from, JsonNode data, string action)
+        {
+            if (!recipient.Inboxes.TryGetValue(type, out var inbox)) recipient.Inboxes[type] = inbox = new List<JsonObject>();
+            inbox.Add(new JsonObject
+            {
+                ["user_id"] = from,
+                ["timestamp"] = Now().ToString(),
+                ["id"] = "msg" + (++_messageCounter),
+                ["data"] = data,
+                ["action"] = action,
+            });
+        }
+
         // /users/{id}/messages/{type}: GET (?since_timestamp=N), POST .../send, POST .../delete.
         // MessagesResponses.cs reads messages [{user_id, timestamp, id, data, action}], strings but data.
         private Reply Messages(Request r, User user, string type, string verb)
@@ -241,16 +255,7 @@ namespace StandIn.Servers
             {
                 foreach (string to in Texts(r.Fields["recipient_user_ids"]))
                 {
-                    if (!_users.TryGetValue(to, out User recipient)) continue;
-                    if (!recipient.Inboxes.TryGetValue(type, out var theirs)) recipient.Inboxes[type] = theirs = new List<JsonObject>();
-                    theirs.Add(new JsonObject
-                    {
-                        ["user_id"] = user.Id,
-                        ["timestamp"] = Now().ToString(),
-                        ["id"] = "msg" + (++_messageCounter),
-                        ["data"] = r.Fields["data"]?.DeepClone(),
-                        ["action"] = Str(r.Fields["action"]) ?? "",
-                    });
+                    if (_users.TryGetValue(to, out User recipient)) Deliver(recipient, type, user.Id, r.Fields["data"]?.DeepClone(), Str(r.Fields["action"]) ?? "");
                 }
                 return Ok(new JsonObject());
             }

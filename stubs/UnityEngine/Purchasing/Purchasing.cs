@@ -13,22 +13,17 @@ namespace UnityEngine.Purchasing
     /// <summary>The stand-in store's switch for tests.</summary>
     public static class StandInStore
     {
-        /// <summary>When set, the next purchase is paid: ProcessPurchase gets the product with a receipt. It clears itself.</summary>
-        public static bool NextPurchaseSucceeds { get; private set; }
-        private static bool s_NextReceiptValid;
+        /// <summary>Set when the next purchase is paid (ProcessPurchase gets the product with a receipt), to whether its receipt is valid. It clears itself.</summary>
+        private static bool? s_NextReceiptValid;
 
         /// <summary>A test's call: the next purchase is paid, and its receipt says "valid" to the validator only if <paramref name="validReceipt"/>.</summary>
-        public static void PayNextPurchase(bool validReceipt)
-        {
-            NextPurchaseSucceeds = true;
-            s_NextReceiptValid = validReceipt;
-        }
+        public static void PayNextPurchase(bool validReceipt) { s_NextReceiptValid = validReceipt; }
 
         internal static bool TakeNextPurchase(out bool validReceipt)
         {
-            bool paid = NextPurchaseSucceeds;
-            validReceipt = s_NextReceiptValid;
-            NextPurchaseSucceeds = s_NextReceiptValid = false;
+            bool paid = s_NextReceiptValid.HasValue;
+            validReceipt = s_NextReceiptValid == true;
+            s_NextReceiptValid = null;
             return paid;
         }
     }

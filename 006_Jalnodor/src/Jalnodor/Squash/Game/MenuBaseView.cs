@@ -279,6 +279,7 @@ namespace Jalnodor.Squash.Game
 		{
 			// A menu that names a store shows that store's active state on the buttons its items name.
 			StoreState<CoinStoreItem> store = string.IsNullOrEmpty(menu.storeID) ? null : AppHub.storeFront.CreateActiveStoreState<CoinStoreItem>(menu.storeID);
+			bool showsStore = false;
 			for (int i = 0; i < menu.elements.Count; i++)
 			{
 				List<ButtonModel> buttonModels = ButtonFactoryService.GetButtonModelsForKey(menu.elements[i]);
@@ -299,7 +300,7 @@ namespace Jalnodor.Squash.Game
 					if (storeItem != null && buttonController is StoreButtonController)
 					{
 						((StoreButtonController)buttonController).SetupStoreValues(storeItem);
-						_storeSaleIds = SaleIds(store);
+						showsStore = true;
 					}
 
 					if (buttonModels[j].lockButton.GetLockState() != LockState.STATE_INVISIBLE)
@@ -307,6 +308,10 @@ namespace Jalnodor.Squash.Game
 						index++;
 					}
 				}
+			}
+			if (showsStore)
+			{
+				_storeSaleIds = SaleIds(store);
 			}
 		}
 
