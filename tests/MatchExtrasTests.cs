@@ -85,6 +85,33 @@ namespace Jalnodor.Tests
             Assert.Equal(2, System.Text.Json.Nodes.JsonNode.Parse(match)["opponentRecordings"][0]["roundRecordings"].AsArray().Count);
         }
 
+        [Fact]
+        public void AWinThatMeetsTheWelcomeConfigsLevelAndWinsShowsTheEnjoyPromptAfterTheRewardAndYesThenRateMarksTheProfileRated()
+        {
+            using StandInServers servers = StartQuickMatchRound();
+            Jalnodor.UnfuddleSystem.Unfuddle.CommandHandler("Add Exp.level.3");
+            Jalnodor.UnfuddleSystem.Unfuddle.CommandHandler("Set Wins.2");
+            GameModel game = MatchManager.Instance.currentGameModel;
+            // The seed lists go from common to rare, and the rarest answer outscores the AI's.
+            var lists = System.Text.Json.Nodes.JsonNode.Parse(System.IO.File.ReadAllText(System.IO.Path.Combine(System.AppContext.BaseDirectory, "data", "rounds.json")))["lists"].AsArray();
+            for (int i = 0; i < 3; i++)
+                AnswerWhenAsked(lists.SelectMany(l => l["categories"].AsArray()).Single(c => (string)c["questionID"] == game.GetCurrentCategory().questionID)["answers"].AsArray().Last().ToString());
+            Assert.True(EngineLoop.RunUntil(() => Shown<ResultsView>(), 30f));
+            Assert.Equal(game.GetLocalPlayerIndex(), game.GetIndexOfWinnerForGame());
+
+            // Back to the menu: the match's reward first, then the prompt (the age gate was passed).
+            Assert.True(Host.Player.Tap("TopBar/RightButton"));
+            Assert.True(EngineLoop.RunUntil(() => Host.Player.Buttons().Any(b => b.EndsWith("RewardView/Share")), 10f));
+            Assert.True(Host.Player.Tap("TopBar/RightButton"));
+            Assert.True(EngineLoop.RunUntil(() => Shown<EnjoyGameView>(), 10f));
+            Assert.Equal(3, PlayerPrefs.GetInt(PlayerPrefKeys.RATE_ME_WINS_TALLY));
+            Assert.True(Host.Player.Tap("FunButton"));
+            Assert.True(EngineLoop.RunUntil(() => Shown<RateMeView>(), 10f));
+            Assert.True(Host.Player.Tap("RateButton"));
+            Assert.True(EngineLoop.RunUntil(() => Shown<MenuView>(), 10f));
+            Assert.True(AppHub.playerStorage.Profile.data.hasRated);
+        }
+
         /// <summary>Types the word on the on-screen keyboard once the next question is up, then submits it.</summary>
         private static void AnswerWhenAsked(string word)
         {

@@ -17,6 +17,15 @@ namespace Jalnodor.Host
             return OnScreen().Select(b => PathOf(b) + (Label(b).Length > 0 ? " \"" + Label(b) + "\"" : "")).ToList();
         }
 
+        /// <summary>The texts on screen that are not on a button, by their paths, as the player reads them.</summary>
+        public static List<string> Texts()
+        {
+            var texts = Object.FindObjectsOfType<Text>().Where(t => t.isActiveAndEnabled).Select(t => (t.gameObject, t.text))
+                .Concat(Object.FindObjectsOfType<TMPro.TextMeshProUGUI>().Where(t => t.isActiveAndEnabled).Select(t => (t.gameObject, t.text)));
+            return texts.Where(t => !string.IsNullOrEmpty(t.text) && t.gameObject.GetComponentInParent<Canvas>() != null && t.gameObject.GetComponentInParent<Button>() == null)
+                .Select(t => PathOf(t.gameObject.transform) + " \"" + t.text + "\"").ToList();
+        }
+
         /// <summary>Taps the button on screen whose path ends in <paramref name="path"/>, or whose label it is or starts with; false if there is none.</summary>
         public static bool Tap(string path)
         {

@@ -65,11 +65,12 @@ namespace Jalnodor.Host
             }
         }
 
-        /// <summary>`tap` lists the buttons on screen, `tap PATH` taps one, `type TEXT` types; the rest goes to the debug console.</summary>
+        /// <summary>`look` lists the texts on screen, `tap` the buttons, `tap PATH` taps one, `type TEXT` types; the rest goes to the debug console.</summary>
         private static void Handle(string line)
         {
             string argument = line.Substring(line.IndexOf(' ') + 1), path = argument.Trim();
-            if (line == "tap") Console.WriteLine("[Host] on screen:\n  " + string.Join("\n  ", Player.Buttons()));
+            if (line == "look") Console.WriteLine("[Host] reads:\n  " + string.Join("\n  ", Player.Texts()));
+            else if (line == "tap") Console.WriteLine("[Host] on screen:\n  " + string.Join("\n  ", Player.Buttons()));
             else if (line.StartsWith("tap ")) Console.WriteLine(Player.Tap(path) ? "[Host] tapped " + path : "[Host] no button on screen ends in " + path);
             else if (line.StartsWith("type ")) Console.WriteLine(Player.Type(argument) ? "[Host] typed " + argument : "[Host] no field has focus and a key is missing for " + argument);
             else if (line.Length > 0) Unfuddle.CommandHandler(line);
