@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text.Json.Nodes;
 using Jalnodor.EventSystem;
 using Jalnodor.Facebook;
@@ -103,6 +104,26 @@ namespace Jalnodor.Tests
                 new OnCheckForForceUpdateCommand().Execute(null);
                 Assert.Equal(needed, forced);
             }
+        }
+
+        [Fact]
+        public void AGameServerThatStopsAnsweringBringsTheErrorViewWhoseRetryAfterTheAutomaticOnesGoesBackToPlay()
+        {
+            StandInServers servers = StartTheGame();
+            TestDevice.ToTheMainMenu();
+            int port = servers.Port;
+            servers.Stop();
+            // The quick match (first in the menu) asks the stopped server for a match.
+            Assert.True(Jalnodor.Host.Player.Tap("Content/MenuButton"));
+            Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap("PreviewListScreen/PlayButton"), 20f));
+            Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Layer.Main) == View.ErrorView, 30f));
+            Assert.DoesNotContain(Jalnodor.Host.Player.Buttons(), b => b.EndsWith("RetryButton"));
+            // The manifest's five waits (1, 2, 3, 5 and 8 s) retry on their own before the button shows.
+            Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Buttons().Any(b => b.EndsWith("ErrorView/Normal/RetryButton")), 60f));
+
+            using StandInServers again = StandInServers.Start(port);
+            Assert.True(Jalnodor.Host.Player.Tap("RetryButton"));
+            Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Layer.Main) is View view && view != View.ErrorView, 30f));
         }
 
         /// <summary>The start on the player loop, as StartTests has it, against new stand-in servers.</summary>

@@ -44,6 +44,8 @@ namespace Jalnodor.Tests
             ClearStatic(typeof(BELTEZA.BELTEZAHub), "m_BundleLoader");
             // No bank upload left in flight by an earlier test.
             ClearStatic(typeof(Jalnodor.Squash.Services.GameServer.SyncPlayerInventoryCommand), "_isSendingBankrollUpdates");
+            // No automatic retries used up by an earlier test's error view.
+            Jalnodor.Squash.Game.ErrorView.ResetRetryCount();
             // The game server client: no session, nothing queued or in flight from an earlier test.
             Jalnodor.GameServer.Services.GameServerService.RequireReinitialize();
             foreach (string field in new[] { "_SESSION", "_currentRequest", "_REQUEST_IN_PROGRESS", "_SERVER_TIME", "_DEVICE_TIME" })
