@@ -86,6 +86,26 @@ namespace Jalnodor.Tests
         }
 
         [Fact]
+        public void RestoringOnAnIPhoneFindsNothingToRestoreAndReportsTheRestoreDone()
+        {
+            AppHub.commandBinder.Bind(global::Squash.Services.IAP.IAPEvents.RESTORE_PURCHASES).To<global::Squash.Services.IAP.RestorePurchasesCommand>();
+            bool? done = null;
+            AppHub.eventDispatcher.AddListener(global::Squash.Services.IAP.IAPEvents.RESTORE_PURCHASES_COMPLETE, o => done = (bool)o);
+            long coins = AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS);
+            // Only Apple's store restores on request (IAP.RestoreApplePurchases).
+            System.Environment.SetEnvironmentVariable("UNITY_STANDIN_PLATFORM", "IPhonePlayer");
+            try
+            {
+                AppHub.eventDispatcher.Dispatch(global::Squash.Services.IAP.IAPEvents.RESTORE_PURCHASES);
+                Assert.True(EngineLoop.RunUntil(() => done.HasValue, 10f));
+            }
+            finally { System.Environment.SetEnvironmentVariable("UNITY_STANDIN_PLATFORM", null); }
+            Assert.True(done);
+            Assert.Equal(coins, AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
+            Assert.False(AppHub.playerStorage.Profile.HasPurchasedDisabledAds());
+        }
+
+        [Fact]
         public void TheRefillCountdownEndsWhenTheNextGrantIsDue()
         {
             // The manifest's coins: below 100, one "coin_refill" grant (25 coins) every 60 s of server time.

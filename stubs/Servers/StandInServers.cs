@@ -168,9 +168,11 @@ namespace StandIn.Servers
             return Reply.Json(new JsonObject { ["isValid"] = (string)receipt?["Payload"] == "valid" });
         }
 
-        // CDN: files under cdn/ beside this assembly, by the path after /cdn/.
+        // CDN: files under cdn/ beside this assembly, by the path after /cdn/. The stand-in bundles hold
+        // no art, so one set serves every platform's asset bundle folder (".../assetBundles/iOS/...").
         private Reply ServeCdn(string relative)
         {
+            relative = System.Text.RegularExpressions.Regex.Replace(relative, "/assetBundles/(Android|iOS|Tizen)/", "/assetBundles/");
             string root = Path.GetFullPath(Path.Combine(ContentRoot, "cdn"));
             string file = Path.GetFullPath(Path.Combine(root, Uri.UnescapeDataString(relative)));
             if (!file.StartsWith(root + Path.DirectorySeparatorChar) || !File.Exists(file))

@@ -88,7 +88,8 @@ namespace UnityEngine
         public static string dataPath { get { return AppContext.BaseDirectory; } }
         public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
 
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+        /// <summary>From the setting UNITY_STANDIN_PLATFORM (e.g. IPhonePlayer, with the host's stubs/iOS native side), else LinuxPlayer.</summary>
+        public static RuntimePlatform platform { get { string name = Environment.GetEnvironmentVariable("UNITY_STANDIN_PLATFORM"); return string.IsNullOrEmpty(name) ? RuntimePlatform.LinuxPlayer : Enum.Parse<RuntimePlatform>(name); } }
         public static bool isEditor { get { return false; } }
         public static bool isMobilePlatform { get { return false; } }
         public static bool isPlaying { get { return true; } }
