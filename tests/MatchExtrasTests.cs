@@ -93,7 +93,7 @@ namespace Jalnodor.Tests
             Jalnodor.UnfuddleSystem.Unfuddle.CommandHandler("Set Wins.2");
             GameModel game = MatchManager.Instance.currentGameModel;
             // The seed lists go from common to rare, and the rarest answer outscores the AI's.
-            var lists = System.Text.Json.Nodes.JsonNode.Parse(System.IO.File.ReadAllText(System.IO.Path.Combine(System.AppContext.BaseDirectory, "data", "rounds.json")))["lists"].AsArray();
+            var lists = System.Text.Json.Nodes.JsonNode.Parse(System.IO.File.ReadAllText(System.IO.Path.Combine(servers.ContentRoot, "data", "rounds.json")))["lists"].AsArray();
             for (int i = 0; i < 3; i++)
                 AnswerWhenAsked(lists.SelectMany(l => l["categories"].AsArray()).Single(c => (string)c["questionID"] == game.GetCurrentCategory().questionID)["answers"].AsArray().Last().ToString());
             Assert.True(EngineLoop.RunUntil(() => Shown<ResultsView>(), 30f));
@@ -181,10 +181,7 @@ namespace Jalnodor.Tests
         /// <summary>The start, as StartTests takes it: age gate, guest login, main menu.</summary>
         private static StandInServers StartToMainMenu()
         {
-            TestDevice.NewStart();
-            StandInServers servers = StandInServers.Start();
-            HostMap.Set("*", servers.BaseUrl);
-            Host.Program.SetUpScene();
+            StandInServers servers = TestDevice.StartTheGame();
             TestDevice.ToTheMainMenu();
             return servers;
         }

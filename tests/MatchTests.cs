@@ -20,10 +20,7 @@ namespace Jalnodor.Tests
         [Fact]
         public void AQuickMatchFromTheMainMenuIsScoredOnTheServerAndEndsOnItsResults()
         {
-            TestDevice.NewStart();
-            using StandInServers servers = StandInServers.Start();
-            HostMap.Set("*", servers.BaseUrl);
-            Jalnodor.Host.Program.SetUpScene();
+            using StandInServers servers = TestDevice.StartTheGame();
 
             TestDevice.ToTheMainMenu();
             Assert.True(EngineLoop.RunUntil(() => QuickMatchButton() != null, 60f));

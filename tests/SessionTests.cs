@@ -126,15 +126,11 @@ namespace Jalnodor.Tests
             Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Layer.Main) is View view && view != View.ErrorView, 30f));
         }
 
-        /// <summary>The start on the player loop, as StartTests has it, against new stand-in servers.</summary>
+        /// <summary>The start on the player loop, with no view manager left from an earlier test, so a wait for a view sees the one this start sets up.</summary>
         private static StandInServers StartTheGame()
         {
-            TestDevice.NewStart();
             TestDevice.ClearStatic(typeof(AppHub), "_viewManager");
-            StandInServers servers = StandInServers.Start();
-            HostMap.Set("*", servers.BaseUrl);
-            Jalnodor.Host.Program.SetUpScene();
-            return servers;
+            return TestDevice.StartTheGame();
         }
     }
 }

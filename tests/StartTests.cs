@@ -19,12 +19,7 @@ namespace Jalnodor.Tests
         [Fact]
         public void TheStartLogsInANewPlayerAndReachesTheMainMenuOnceTheAgeGateIsAnswered()
         {
-            TestDevice.NewStart();
-
-            using StandInServers servers = StandInServers.Start();
-            HostMap.Set("*", servers.BaseUrl);
-
-            Jalnodor.Host.Program.SetUpScene();
+            using StandInServers servers = TestDevice.StartTheGame();
 
             // The player's taps on January, on an adult's year, then on continue, then on the guest login.
             TestDevice.ToTheMainMenu();

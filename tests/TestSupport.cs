@@ -68,6 +68,16 @@ namespace Jalnodor.Tests
             ClearStatic(typeof(Jalnodor.Libraries.Magic.Manifest), "_instance");
         }
 
+        /// <summary>The start on the player loop against new stand-in servers: a new device, the servers for every host the game names, the scene.</summary>
+        public static StandInServers StartTheGame()
+        {
+            NewStart();
+            StandInServers servers = StandInServers.Start();
+            HostMap.Set("*", servers.BaseUrl);
+            Jalnodor.Host.Program.SetUpScene();
+            return servers;
+        }
+
         /// <summary>
         /// Does the start's part for a test of the game's services: a new device, Magic, the stand-in
         /// servers, the event dispatcher, command binder and analytics on AppHub, and the manifest
