@@ -279,7 +279,6 @@ namespace Jalnodor.Squash.Game
 		{
 			// A menu that names a store shows that store's active state on the buttons its items name.
 			StoreState<CoinStoreItem> store = string.IsNullOrEmpty(menu.storeID) ? null : AppHub.storeFront.CreateActiveStoreState<CoinStoreItem>(menu.storeID);
-			bool showsStore = false;
 			for (int i = 0; i < menu.elements.Count; i++)
 			{
 				List<ButtonModel> buttonModels = ButtonFactoryService.GetButtonModelsForKey(menu.elements[i]);
@@ -300,42 +299,12 @@ namespace Jalnodor.Squash.Game
 					if (storeItem != null && buttonController is StoreButtonController)
 					{
 						((StoreButtonController)buttonController).SetupStoreValues(storeItem);
-						showsStore = true;
 					}
 
 					if (buttonModels[j].lockButton.GetLockState() != LockState.STATE_INVISIBLE)
 					{
 						index++;
 					}
-				}
-			}
-			if (showsStore)
-			{
-				_storeSaleIds = SaleIds(store);
-			}
-		}
-
-		private string _storeSaleIds;
-
-		private static string SaleIds(StoreState<CoinStoreItem> store)
-		{
-			return string.Join(",", store.products.ConvertAll(item => item.saleProductId).ToArray());
-		}
-
-		/// <summary>
-		/// While store buttons are shown, a sale that starts or ends (the store's active state changes
-		/// with its Chronos timers) sets the buttons up again.
-		/// </summary>
-		private IEnumerator RefreshOnStoreStateChange(MenuModel menu)
-		{
-			while (_menuState != MenuState.TRANS_OUT_VIEW && _menuState != MenuState.OUT_VIEW)
-			{
-				yield return new WaitForSeconds(1f);
-				if (_menuState == MenuState.IN_VIEW && SaleIds(AppHub.storeFront.CreateActiveStoreState<CoinStoreItem>(menu.storeID)) != _storeSaleIds)
-				{
-					ClearButtons();
-					InitializeDynamicButtons(menu);
-					AnimateInButtons();
 				}
 			}
 		}
@@ -596,10 +565,6 @@ namespace Jalnodor.Squash.Game
 			// Buttons wait until every top bar has had one entry duration, e.g. 2 bars at 0.3s
 			// gives a 0.6s delay.
 			StartCoroutine(SlideInButtonsAfterDelay(_perTopBarEntryDuration * _topBars.Count));
-			if (_storeSaleIds != null)
-			{
-				StartCoroutine(RefreshOnStoreStateChange(menuModel));
-			}
 			
 			AppHub.eventDispatcher.AddListener(TopBarEvents.BUTTON_PRESSED, OnTopBarButtonPress);
 			AppHub.eventDispatcher.Dispatch(TopBarEvents.SHOW);
