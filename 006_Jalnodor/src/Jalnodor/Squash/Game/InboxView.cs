@@ -22,8 +22,9 @@ namespace Jalnodor.Squash.Game
     /// built for a message carry the message's id under ACTION_BODY_MESSAGE_ID.
     /// It lists the inbox's messages, newest loaded on opening, one row each: a challenge is played
     /// (as the main menu's active challenge button starts it), a finished challenge's results are
-    /// viewed, an ended tournament's reward paid, any other message is accepted and deleted; each row can be deleted. Messages older
-    /// than the manifest's InboxAutoDeleteNumberOfDays are deleted when the inbox opens.
+    /// viewed, an ended tournament's reward paid, any other message is accepted and deleted; each
+    /// row can be deleted. Messages older than the manifest's InboxAutoDeleteNumberOfDays are
+    /// deleted when the inbox opens.
     /// </summary>
     public class InboxView : SquashView
     {
