@@ -150,9 +150,11 @@ namespace Jalnodor.Tests
             Assert.InRange(clockStart, start, start + 1000);
             Assert.Equal(clockStart + hour, SquashManifest.Instance.tempStoreButtonConfig.endTime);
 
+            // Two and a half intervals later: two grants, and the countdown runs to the end of the third.
             GameServerService.SetServerTime(clockStart + hour * 5 / 2);
             AppHub.eventDispatcher.Dispatch(BaseEvents.ON_RESUME_COMPLETE);
             Assert.Equal(50, AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
+            Assert.Equal(clockStart + hour * 3, SquashManifest.Instance.tempStoreButtonConfig.endTime);
             Assert.True(AppHub.freemiumModel.IsRefillActive());
 
             // Three more intervals would pass the threshold: only the grants that reach it are made, and the refill ends.

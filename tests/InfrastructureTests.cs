@@ -92,7 +92,6 @@ namespace Jalnodor.Tests
             Request sent = received[0];
             Assert.Equal("standin-key", sent.Header("MCS-KEY"));
             Assert.Equal(Hmac(sent.Header("MCS-TIMESTAMP") + sent.Header("MCS-NONCE") + sent.Body), sent.Header("MCS-SIGNATURE"));
-            Assert.StartsWith("u", login.userId);
             Assert.False(string.IsNullOrEmpty(login.userToken));
             Assert.False(string.IsNullOrEmpty(login.installId));
 

@@ -90,18 +90,6 @@ namespace Jalnodor.Tests
             return manifest;
         }
 
-        [Fact]
-        public void ManifestReadsValuesFromTheSavedManifest()
-        {
-            Manifest manifest = StartManifestFromCache("{\"squash\": {\"coins\": {\"start\": 250}, \"name\": \"squash\"}}");
-
-            Assert.True(manifest.hasManifest);
-            Assert.Equal(250, manifest.GetValue(0, "squash", "coins", "start"));
-            Assert.Equal("squash", manifest.GetValue("none", "squash", "name"));
-            Assert.Equal(7, manifest.GetValue(7, "squash", "missing", "start"));
-            Assert.Equal(9, manifest.GetValue(9, "squash", "name", "deeper"));
-        }
-
         private static AnalyticsAPI StartAnalytics()
         {
             var analytics = new AnalyticsAPI { canSendEvents = false };

@@ -10,6 +10,7 @@ using StandIn.Servers;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Jalnodor.Tests.TestDevice;
 
 namespace Jalnodor.Tests
 {
@@ -156,33 +157,11 @@ namespace Jalnodor.Tests
         /// <summary>From the start to the first question of a quick match, through the main menu's button and the category preview.</summary>
         private static StandInServers StartQuickMatchRound()
         {
-            StandInServers servers = StartToMainMenu();
+            StandInServers servers = StartToTheMainMenu();
             Assert.True(EngineLoop.RunUntil(() => QuickMatchButton() != null, 30f));
             Host.Player.Tap(QuickMatchButton().gameObject);
             Assert.True(EngineLoop.RunUntil(() => Host.Player.Tap("PreviewListScreen/PlayButton"), 20f));
             Assert.True(EngineLoop.RunUntil(() => Shown<InGameView>() && Object.FindObjectOfType<QuestionsPanel>() is QuestionsPanel panel && panel.skipButton.interactable, 30f));
-            return servers;
-        }
-
-        /// <summary>The main menu's quick match button (its action body names the button "quick_match").</summary>
-        private static ButtonController QuickMatchButton()
-        {
-            var model = typeof(ButtonController).GetField("buttonModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-            return Object.FindObjectsOfType<ButtonController>().FirstOrDefault(b => b.isActiveAndEnabled
-                && (model.GetValue(b) as ButtonModel)?.buttonAction?.body is { } body && body.TryGetValue("buttonId", out object id) && (string)id == "quick_match");
-        }
-
-        private static bool Shown<T>() where T : SquashView
-        {
-            T view = Object.FindObjectOfType<T>();
-            return view != null && view.isActiveAndEnabled && !view.IsTransitioning();
-        }
-
-        /// <summary>The start, as StartTests takes it: age gate, guest login, main menu.</summary>
-        private static StandInServers StartToMainMenu()
-        {
-            StandInServers servers = TestDevice.StartTheGame();
-            TestDevice.ToTheMainMenu();
             return servers;
         }
     }

@@ -11,6 +11,7 @@ using StandIn.Servers;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Jalnodor.Tests.TestDevice;
 
 namespace Jalnodor.Tests
 {
@@ -20,9 +21,7 @@ namespace Jalnodor.Tests
         [Fact]
         public void AQuickMatchFromTheMainMenuIsScoredOnTheServerAndEndsOnItsResults()
         {
-            using StandInServers servers = TestDevice.StartTheGame();
-
-            TestDevice.ToTheMainMenu();
+            using StandInServers servers = StartToTheMainMenu();
             Assert.True(EngineLoop.RunUntil(() => QuickMatchButton() != null, 60f));
 
             // The quick match's button, then play on the category preview; the versus screen leads into the round.
@@ -79,12 +78,6 @@ namespace Jalnodor.Tests
             Assert.Equal((settings.newUserHintCharges - 1).ToString(), (string)bank["power_hint_charges"]);
         }
 
-        private static ButtonController QuickMatchButton()
-        {
-            return Object.FindObjectsOfType<ButtonController>().FirstOrDefault(b => b.isActiveAndEnabled && ButtonModelOf(b)?.buttonAction?.body != null
-                && ButtonModelOf(b).buttonAction.body.TryGetValue("buttonId", out object id) && (string)id == "quick_match");
-        }
-
         private static HashSet<string> OpponentAnswers(GameModel game)
         {
             string question = game.GetCurrentCategory().questionID;
@@ -99,17 +92,6 @@ namespace Jalnodor.Tests
                 && Object.FindObjectOfType<AnswerField>().GetComponentInChildren<InputField>().text == typed.ToUpperInvariant(), 20f));
             Assert.True(Jalnodor.Host.Player.Type(word));
             Assert.True(Jalnodor.Host.Player.Tap("Key GO"));
-        }
-
-        private static bool Shown<T>() where T : SquashView
-        {
-            T view = Object.FindObjectOfType<T>();
-            return view != null && view.isActiveAndEnabled && !view.IsTransitioning();
-        }
-
-        private static ButtonModel ButtonModelOf(ButtonController b)
-        {
-            return (ButtonModel)typeof(ButtonController).GetField("buttonModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(b);
         }
     }
 }

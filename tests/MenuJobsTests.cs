@@ -19,10 +19,9 @@ namespace Jalnodor.Tests
         [Fact]
         public void TheProfileSavesACleanNameToTheServerAndRefusesAFilteredOne()
         {
-            using StandInServers servers = StandInServers.Start();
+            using StandInServers servers = TestDevice.StartToTheMainMenu();
             int saves = 0;
             servers.Served += (r, status) => { if (r.Method == "POST" && r.Path.EndsWith("/storage/playerProfile")) System.Threading.Interlocked.Increment(ref saves); };
-            StartToTheMainMenu(servers);
 
             Assert.True(Jalnodor.Host.Player.Tap("ProfileButton"));
             Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<ProfileView>() != null && !Object.FindObjectOfType<ProfileView>().IsTransitioning(), 10f));
@@ -44,8 +43,7 @@ namespace Jalnodor.Tests
         [Fact]
         public void TheOptionsSoundAndMusicTogglesAreSavedAndAppliedAndCloseReturnsToTheMainMenu()
         {
-            using StandInServers servers = StandInServers.Start();
-            StartToTheMainMenu(servers);
+            using StandInServers servers = TestDevice.StartToTheMainMenu();
 
             Assert.True(Jalnodor.Host.Player.Tap("TopBar/RightButton"));
             Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Buttons().Any(b => b.EndsWith("OptionsPanel/SoundToggle")), 10f));
@@ -63,15 +61,6 @@ namespace Jalnodor.Tests
             Assert.True(EngineLoop.RunUntil(() => !Object.FindObjectOfType<MenuOptionsView>().IsTransitioning(), 10f));
             Assert.True(Jalnodor.Host.Player.Tap("TopBar/RightButton"));
             Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Layer.Main) == View.MainMenu, 10f));
-        }
-
-        /// <summary>The start on the player loop, the age gate answered with an adult's year, then the guest login.</summary>
-        private static void StartToTheMainMenu(StandInServers servers)
-        {
-            TestDevice.NewStart();
-            HostMap.Set("*", servers.BaseUrl);
-            Jalnodor.Host.Program.SetUpScene();
-            TestDevice.ToTheMainMenu();
         }
 
         private static string ServerPlayerName(StandInServers servers)

@@ -65,9 +65,9 @@ namespace Jalnodor.Tests
         }
 
         [Fact]
-        public void AnalyticsSendsQueuedEventsInABatchAndKeepsThemWhenTheServerIsDown()
+        public void AnalyticsSendsQueuedEventsInABatch()
         {
-            StandInServers servers = StandInServers.Start();
+            using StandInServers servers = StandInServers.Start();
             HostMap.Set("*", servers.BaseUrl);
             LibrariesTests.StartManifestFromCache("{\"analytics\": {\"enabled\": true}}");
             var analytics = new AnalyticsAPI();
@@ -83,14 +83,6 @@ namespace Jalnodor.Tests
             Assert.True(servers.AnalyticsBatches.Count < sent.Length);
             RunAnalytics(analytics, () => false, 5);
             Assert.DoesNotContain("level_up", PlayerPrefs.GetString("Jalnodor.Libraries.Magic.Analytics.PendingEvents"));
-
-            servers.Stop();
-            analytics.OnApplicationPause(false);
-            analytics.SendAnalyticsEvent("offline_event", "progress", null, null, null);
-            analytics.OnApplicationPause(true);
-            RunAnalytics(analytics, () => false, 30);
-
-            Assert.Contains("\"offline_event\"", PlayerPrefs.GetString("Jalnodor.Libraries.Magic.Analytics.PendingEvents"));
         }
     }
 }

@@ -47,8 +47,7 @@ namespace Jalnodor.Tests
         [Fact]
         public void AResumeWithinTheManifestsTimeOutSyncsTheProfileAndOneAfterItRestartsTheSession()
         {
-            using StandInServers servers = StartTheGame();
-            TestDevice.ToTheMainMenu();
+            using StandInServers servers = TestDevice.StartToTheMainMenu();
             // Shorter frames, so that a request's time-out (in game time) outlasts a slow answer.
             EngineLoop.FixedFrameTime = 0.01f;
             bool resumed = false, reloading = false;
@@ -82,7 +81,7 @@ namespace Jalnodor.Tests
             Environment.SetEnvironmentVariable(ManifestService.FileVariable, file);
             try
             {
-                using StandInServers servers = StartTheGame();
+                using StandInServers servers = TestDevice.StartTheGame();
                 Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager != null && AppHub.viewManager.GetViewOnLayer(Layer.Main) == View.ForceUpdateView, 30f));
                 EngineLoop.RunUntil(() => false, 5f);
                 Assert.Equal(View.ForceUpdateView, AppHub.viewManager.GetViewOnLayer(Layer.Main));
@@ -109,8 +108,7 @@ namespace Jalnodor.Tests
         [Fact]
         public void AGameServerThatStopsAnsweringBringsTheErrorViewWhoseRetryAfterTheAutomaticOnesGoesBackToPlay()
         {
-            StandInServers servers = StartTheGame();
-            TestDevice.ToTheMainMenu();
+            StandInServers servers = TestDevice.StartToTheMainMenu();
             int port = servers.Port;
             servers.Stop();
             // The quick match (first in the menu) asks the stopped server for a match.
@@ -124,13 +122,6 @@ namespace Jalnodor.Tests
             using StandInServers again = StandInServers.Start(port);
             Assert.True(Jalnodor.Host.Player.Tap("RetryButton"));
             Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Layer.Main) is View view && view != View.ErrorView, 30f));
-        }
-
-        /// <summary>The start on the player loop, with no view manager left from an earlier test, so a wait for a view sees the one this start sets up.</summary>
-        private static StandInServers StartTheGame()
-        {
-            TestDevice.ClearStatic(typeof(AppHub), "_viewManager");
-            return TestDevice.StartTheGame();
         }
     }
 }

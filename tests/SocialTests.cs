@@ -12,6 +12,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 using Tap = Jalnodor.Host.Player;
+using static Jalnodor.Tests.TestDevice;
 
 namespace Jalnodor.Tests
 {
@@ -171,12 +172,6 @@ namespace Jalnodor.Tests
             var field = typeof(ButtonController).GetField("buttonModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             return Object.FindObjectsOfType<ButtonController>().FirstOrDefault(b => b.isActiveAndEnabled && field.GetValue(b) is ButtonModel m
                 && m.buttonAction?.body != null && match(m));
-        }
-
-        private static bool Shown<T>() where T : SquashView
-        {
-            T view = Object.FindObjectOfType<T>();
-            return view != null && view.isActiveAndEnabled && !view.IsTransitioning();
         }
     }
 }

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using Jalnodor.EventSystem;
-using Jalnodor.GameServer.Services;
 using Jalnodor.Libraries.Magic;
 using Jalnodor.Libraries.StoreFront;
 using Jalnodor.Player;
-using Jalnodor.Squash.Configurations;
 using Jalnodor.Squash.Game;
 using Jalnodor.Squash.Services.Analytics;
 using StandIn.Servers;
@@ -14,7 +12,7 @@ using Xunit;
 
 namespace Jalnodor.Tests
 {
-    /// <summary>Buying through the billing and receipt validator stand-ins, and the free-coin refill's countdown.</summary>
+    /// <summary>Buying through the billing and receipt validator stand-ins.</summary>
     public class StoreTests : System.IDisposable
     {
         private readonly StandInServers _servers;
@@ -103,27 +101,6 @@ namespace Jalnodor.Tests
             Assert.True(done);
             Assert.Equal(coins, AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
             Assert.False(AppHub.playerStorage.Profile.HasPurchasedDisabledAds());
-        }
-
-        [Fact]
-        public void TheRefillCountdownEndsWhenTheNextGrantIsDue()
-        {
-            // The manifest's coins: below 100, one "coin_refill" grant (25 coins) every 60 s of server time.
-            AppHub.SetFreemiumModel(new FreemiumModel());
-            AppHub.playerStorage.Inventory.SetItem(InventoryType.COINS, 0);
-            GameServerService.SetServerTime(1700000000L);
-            AppHub.freemiumModel.Initialize();
-            long clockStart = AppHub.playerStorage.Profile.data.lastRefillTime;
-
-            // Two and a half intervals later: two grants, and the countdown runs to the end of the third.
-            GameServerService.SetServerTime(clockStart + 150);
-            AppHub.freemiumModel.UpdateRefill();
-            Assert.Equal(50, AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
-            Assert.Equal(clockStart + 180, SquashManifest.Instance.tempStoreButtonConfig.endTime);
-
-            GameServerService.SetServerTime(clockStart + 180);
-            AppHub.freemiumModel.UpdateRefill();
-            Assert.Equal(75, AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Jalnodor.EventSystem;
 using Jalnodor.Libraries.Magic;
@@ -8,6 +9,7 @@ using Jalnodor.Squash;
 using Jalnodor.Squash.Configurations;
 using Jalnodor.Squash.Game;
 using Jalnodor.Squash.Services.Analytics;
+using Jalnodor.Squash.Services.ViewManager;
 using StandIn.Servers;
 using UnityEngine;
 using Object = UnityEngine.Object;
@@ -72,6 +74,8 @@ namespace Jalnodor.Tests
         public static StandInServers StartTheGame()
         {
             NewStart();
+            // No view manager left from an earlier test, so a wait for a view sees the one this start sets up.
+            ClearStatic(typeof(AppHub), "_viewManager");
             StandInServers servers = StandInServers.Start();
             HostMap.Set("*", servers.BaseUrl);
             Jalnodor.Host.Program.SetUpScene();
@@ -133,6 +137,29 @@ namespace Jalnodor.Tests
             Assert.True(Jalnodor.Host.Player.Tap("GuestButton"));
             Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Jalnodor.Squash.Services.ViewManager.Layer.Main) == Jalnodor.Squash.Services.ViewManager.View.MainMenu
                 && !Object.FindObjectOfType<MenuView>().IsTransitioning(), 60f));
+        }
+
+        /// <summary>The start as StartTests takes it: age gate, guest login, main menu.</summary>
+        public static StandInServers StartToTheMainMenu()
+        {
+            StandInServers servers = StartTheGame();
+            ToTheMainMenu();
+            return servers;
+        }
+
+        /// <summary>Whether the view is on screen and not moving in or out.</summary>
+        public static bool Shown<T>() where T : SquashView
+        {
+            T view = Object.FindObjectOfType<T>();
+            return view != null && view.isActiveAndEnabled && !view.IsTransitioning();
+        }
+
+        /// <summary>The main menu's quick match button (its action body names the button "quick_match").</summary>
+        public static ButtonController QuickMatchButton()
+        {
+            var model = typeof(ButtonController).GetField("buttonModel", BindingFlags.Instance | BindingFlags.NonPublic);
+            return Object.FindObjectsOfType<ButtonController>().FirstOrDefault(b => b.isActiveAndEnabled
+                && (model.GetValue(b) as ButtonModel)?.buttonAction?.body is { } body && body.TryGetValue("buttonId", out object id) && (string)id == "quick_match");
         }
 
         /// <summary>Sets a private static back to its default, as a new process would have it.</summary>

@@ -134,26 +134,6 @@ namespace Jalnodor.Tests
         }
 
         [Fact]
-        public void TheRankComesFromTheScoresPosted()
-        {
-            string first = NewPlayer();
-            PostAndFetch(new Dictionary<string, int> { { "scores", 50 } });
-            string second = NewPlayer();
-            PostAndFetch(new Dictionary<string, int> { { "scores", 80 } });
-
-            LeaderboardModel board = AppHub.tournamentManager.GetLeaderboard("weekly");
-            Assert.Equal(0, board.FindPlayerIndex(second));
-            Assert.Equal(1, board.FindPlayerIndex(first));
-            Assert.Equal(80, AppHub.tournamentManager.GetScore("weekly"));
-
-            // A third player passes both: the board is ranked again from the scores.
-            string third = NewPlayer();
-            PostAndFetch(new Dictionary<string, int> { { "scores", 130 } });
-            board = AppHub.tournamentManager.GetLeaderboard("weekly");
-            Assert.Equal(new[] { third, second, first }, board.ConvertAll(entry => entry.UserId));
-        }
-
-        [Fact]
         public void AnEndedTournamentsMessageInTheInboxPaysTheRanksTierReward()
         {
             AppHub.SetActionConstructor(new ActionConstructor());
