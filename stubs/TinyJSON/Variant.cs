@@ -58,8 +58,6 @@ namespace TinyJSON
 		public static implicit operator float(Variant v) => (float)To(v, typeof(float));
 
 		public static implicit operator double(Variant v) => (double)To(v, typeof(double));
-
-		public static implicit operator decimal(Variant v) => (decimal)To(v, typeof(decimal));
 	}
 
 	public sealed class ProxyString : Variant
@@ -119,16 +117,6 @@ namespace TinyJSON
 				return item;
 			}
 			set { dict[key] = value; }
-		}
-
-		public int Count => dict.Count;
-
-		public IEnumerable<string> Keys => dict.Keys;
-
-		/// <summary>Throws if the key is already there.</summary>
-		public void Add(string key, Variant item)
-		{
-			dict.Add(key, item);
 		}
 
 		public bool ContainsKey(string key) => dict.ContainsKey(key);

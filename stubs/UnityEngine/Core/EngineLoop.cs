@@ -1,5 +1,5 @@
 // Stand-in for the Unity player loop: it sends Awake/OnEnable/Start/Update/LateUpdate/OnDisable/
-// OnDestroy to live MonoBehaviours, runs coroutines and Invoke calls, advances Time and calls the
+// OnDestroy to live MonoBehaviours, runs coroutines, advances Time and calls the
 // [RuntimeInitializeOnLoadMethod] methods. The host (or a test) drives it with Step/RunUntil.
 using System;
 using System.Collections;
@@ -16,7 +16,6 @@ namespace UnityEngine
         private static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
         private static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
         private static readonly List<(Object obj, float time)> s_PendingDestroy = new List<(Object, float)>();
-        private static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
         private static readonly List<(float time, Action action)> s_Delayed = new List<(float, Action)>();
         private static readonly Dictionary<(Type, string, int), MethodInfo> s_Methods = new Dictionary<(Type, string, int), MethodInfo>();
         private static readonly Stopwatch s_Clock = Stopwatch.StartNew();
@@ -25,8 +24,6 @@ namespace UnityEngine
 
         /// <summary>When set, each frame advances game time by this many seconds instead of the real time elapsed.</summary>
         public static float? FixedFrameTime { get; set; }
-
-        private class InvokeEntry { public MonoBehaviour target; public string method; public float time; public float repeat; }
 
         /// <summary>Calls every [RuntimeInitializeOnLoadMethod] of the loaded assemblies once, as Unity does after the first scene loads.</summary>
         public static void RunRuntimeInitializers()
@@ -55,7 +52,7 @@ namespace UnityEngine
 
             foreach (MonoBehaviour mb in s_Behaviours.ToArray()) RunStart(mb);
             foreach (MonoBehaviour mb in s_Behaviours.ToArray()) if (Live(mb)) Send(mb, "Update", null);
-            RunInvokes();
+            RunDelayed();
             foreach (Coroutine c in s_Coroutines.ToArray()) if (!c.m_Done && !c.m_AtEndOfFrame && c.m_Frame != Time.frameCount) c.Resume();
             foreach (MonoBehaviour mb in s_Behaviours.ToArray()) if (Live(mb)) Send(mb, "LateUpdate", null);
             foreach (Coroutine c in s_Coroutines.ToArray()) if (!c.m_Done && c.m_AtEndOfFrame) { c.m_AtEndOfFrame = false; c.Resume(); }
@@ -82,14 +79,13 @@ namespace UnityEngine
 
         /// <summary>Sends OnApplicationPause/OnApplicationQuit to every live MonoBehaviour, as the device would.</summary>
         public static void SendApplicationPause(bool paused) { foreach (MonoBehaviour mb in s_Behaviours.ToArray()) if (Live(mb)) Send(mb, "OnApplicationPause", paused); }
-        public static void SendApplicationQuit() { foreach (MonoBehaviour mb in s_Behaviours.ToArray()) if (Live(mb)) Send(mb, "OnApplicationQuit", null); }
 
         /// <summary>Destroys every scene object and forgets all coroutines (for a new start in the same process).</summary>
         public static void Reset()
         {
             foreach (GameObject go in GameObject.s_Scene.ToArray()) if (go.transform.parent == null && Object.IsAlive(go)) go.DestroyNow();
             GameObject.s_Scene.Clear();
-            s_Behaviours.Clear(); s_Coroutines.Clear(); s_PendingDestroy.Clear(); s_Invokes.Clear(); s_Delayed.Clear();
+            s_Behaviours.Clear(); s_Coroutines.Clear(); s_PendingDestroy.Clear(); s_Delayed.Clear();
             s_RuntimeInitialized = false;
         }
 
@@ -161,7 +157,6 @@ namespace UnityEngine
             foreach (Coroutine c in mb.m_Coroutines.ToArray()) c.Stop();
             if (mb.m_Awoken) Send(mb, "OnDestroy", null);
             s_Behaviours.Remove(mb);
-            s_Invokes.RemoveAll(i => i.target == mb);
         }
 
         internal static void ScheduleDestroy(Object obj, float delay)
@@ -239,23 +234,8 @@ namespace UnityEngine
             foreach (Coroutine c in owner.m_Coroutines.ToArray()) if (c.m_Root.GetType().Name.Contains("<" + name + ">")) c.Stop();
         }
 
-        // ---- Invoke ----
-
-        internal static void Invoke(MonoBehaviour target, string method, float time, float repeat)
+        private static void RunDelayed()
         {
-            s_Invokes.Add(new InvokeEntry { target = target, method = method, time = Time.time + time, repeat = repeat });
-        }
-        internal static void CancelInvoke(MonoBehaviour target, string method) { s_Invokes.RemoveAll(i => i.target == target && (method == null || i.method == method)); }
-        internal static bool IsInvoking(MonoBehaviour target, string method) { return s_Invokes.Any(i => i.target == target && (method == null || i.method == method)); }
-
-        private static void RunInvokes()
-        {
-            foreach (InvokeEntry e in s_Invokes.ToArray())
-            {
-                if (e.time > Time.time || !s_Invokes.Contains(e)) continue;
-                if (e.repeat > 0f) e.time += e.repeat; else s_Invokes.Remove(e);
-                if (Live(e.target)) Send(e.target, e.method, null);
-            }
             foreach (var d in s_Delayed.ToArray())
                 if (d.time <= Time.time) { s_Delayed.Remove(d); d.action(); }
         }
@@ -344,8 +324,6 @@ namespace UnityEngine
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
 
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-
     public sealed class WaitForSeconds : YieldInstruction
     {
         internal readonly float m_Seconds;
@@ -364,31 +342,24 @@ namespace UnityEngine
     {
         public float waitTime { get; set; }
         private readonly float m_Until;
-        public WaitForSecondsRealtime(float time) { waitTime = time; m_Until = Time.realtimeSinceStartup + time; }
         public override bool keepWaiting { get { return Time.realtimeSinceStartup < m_Until; } }
     }
 
     public sealed class WaitUntil : CustomYieldInstruction
     {
         private readonly Func<bool> m_Predicate;
-        public WaitUntil(Func<bool> predicate) { m_Predicate = predicate; }
         public override bool keepWaiting { get { return !m_Predicate(); } }
     }
 
     public sealed class WaitWhile : CustomYieldInstruction
     {
         private readonly Func<bool> m_Predicate;
-        public WaitWhile(Func<bool> predicate) { m_Predicate = predicate; }
         public override bool keepWaiting { get { return m_Predicate(); } }
     }
 
     public class AsyncOperation : YieldInstruction
     {
         public virtual bool isDone { get; protected internal set; } = true;
-        public virtual float progress { get { return isDone ? 1f : 0f; } }
-        public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
-        public event Action<AsyncOperation> completed { add { value(this); } remove { } }
     }
 
     public static class Time
@@ -397,9 +368,6 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
-        public static float timeSinceLevelLoad { get { return time; } }
-        public static float smoothDeltaTime { get { return deltaTime; } }
-        public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
         public static float realtimeSinceStartup { get { return (float)s_Start.Elapsed.TotalSeconds; } }

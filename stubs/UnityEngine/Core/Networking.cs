@@ -53,8 +53,6 @@ namespace UnityEngine
         private readonly Hash128? m_BundleHash;
 
         public WWW(string url) : this(url, null, null) { }
-        public WWW(string url, WWWForm form) : this(url, form?.data, form?.headers) { }
-        public WWW(string url, byte[] postData) : this(url, postData, null) { }
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
             this.url = url;
@@ -105,17 +103,12 @@ namespace UnityEngine
         public string url { get; }
         public bool isDone { get { return m_Task.IsCompleted; } }
         public float progress { get { return isDone ? 1f : 0f; } }
-        public float uploadProgress { get { return isDone ? 1f : 0f; } }
-        public int bytesDownloaded { get { return isDone ? m_Bytes.Length : 0; } }
         public string error { get; private set; }
         public byte[] bytes { get { return m_Bytes; } }
         public string text { get { return isDone ? Encoding.UTF8.GetString(m_Bytes) : ""; } }
         public Dictionary<string, string> responseHeaders { get; private set; } = new Dictionary<string, string>();
         public Texture2D texture { get { var t = new Texture2D(2, 2); t.LoadImage(m_Bytes); return t; } }
-        public Texture2D textureNonReadable { get { return texture; } }
         public AudioClip audioClip { get { return new AudioClip { name = Path.GetFileNameWithoutExtension(url) }; } }
-        public AudioClip GetAudioClip(bool threeD = false) { return audioClip; }
-        public void LoadImageIntoTexture(Texture2D tex) { tex.LoadImage(m_Bytes); }
         public AssetBundle assetBundle
         {
             get
@@ -130,18 +123,7 @@ namespace UnityEngine
         public void Dispose() { }
 
         public static WWW LoadFromCacheOrDownload(string url, Hash128 hash) { return new WWW(url, hash); }
-        public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url, new Hash128(0, 0, 0, (uint)version)); }
         public static string EscapeURL(string s) { return Uri.EscapeDataString(s ?? "").Replace("%20", "+"); }
-        public static string UnEscapeURL(string s) { return Uri.UnescapeDataString((s ?? "").Replace("+", " ")); }
-    }
-
-    public class WWWForm
-    {
-        private readonly List<string> m_Fields = new List<string>();
-        public void AddField(string fieldName, string value) { m_Fields.Add(WWW.EscapeURL(fieldName) + "=" + WWW.EscapeURL(value)); }
-        public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-        public byte[] data { get { return Encoding.UTF8.GetBytes(string.Join("&", m_Fields)); } }
-        public Dictionary<string, string> headers { get { return new Dictionary<string, string> { { "Content-Type", "application/x-www-form-urlencoded" } }; } }
     }
 
     /// <summary>A downloaded bundle: it knows its name and hands out blank assets of the asked type under any name.</summary>
@@ -152,11 +134,7 @@ namespace UnityEngine
         private readonly Dictionary<string, Object> m_Assets = new Dictionary<string, Object>();
 
         internal AssetBundle(string bundleName, byte[] data) { name = bundleName; m_Data = data; s_Loaded.Add(this); }
-
-        public bool Contains(string assetName) { return !m_Destroyed; }
-        public string[] GetAllAssetNames() { return m_Assets.Keys.ToArray(); }
         public T LoadAsset<T>(string assetName) where T : Object { return LoadAsset(assetName, typeof(T)) as T; }
-        public Object LoadAsset(string assetName) { return LoadAsset(assetName, typeof(Object)); }
         public Object LoadAsset(string assetName, Type type)
         {
             if (m_Destroyed) return null;
@@ -165,25 +143,12 @@ namespace UnityEngine
             return asset;
         }
         public T[] LoadAssetWithSubAssets<T>(string assetName) where T : Object { T a = LoadAsset<T>(assetName); return a == null ? new T[0] : new[] { a }; }
-        public Object[] LoadAssetWithSubAssets(string assetName, Type type) { Object a = LoadAsset(assetName, type); return a == null ? new Object[0] : new[] { a }; }
-        public AssetBundleRequest LoadAssetAsync<T>(string assetName) where T : Object { return new AssetBundleRequest(LoadAsset<T>(assetName)); }
-        public T[] LoadAllAssets<T>() where T : Object { return m_Assets.Values.OfType<T>().ToArray(); }
         public void Unload(bool unloadAllLoadedObjects)
         {
             if (unloadAllLoadedObjects) foreach (Object o in m_Assets.Values) if (IsAlive(o)) o.DestroyNow();
             m_Assets.Clear();
             s_Loaded.Remove(this);
         }
-        public static AssetBundle[] GetAllLoadedAssetBundles() { return s_Loaded.ToArray(); }
-        public static AssetBundle LoadFromMemory(byte[] binary) { return new AssetBundle("memory", binary); }
-        public static AssetBundle LoadFromFile(string path) { return File.Exists(path) ? new AssetBundle(Path.GetFileName(path), File.ReadAllBytes(path)) : null; }
-    }
-
-    public class AssetBundleRequest : AsyncOperation
-    {
-        internal AssetBundleRequest(Object asset) { this.asset = asset; }
-        public Object asset { get; }
-        public Object[] allAssets { get { return asset == null ? new Object[0] : new[] { asset }; } }
     }
 
     /// <summary>The bundle cache: which URL and hash were downloaded, kept in a file under temporaryCachePath.</summary>
@@ -202,18 +167,12 @@ namespace UnityEngine
         }
 
         public static bool IsVersionCached(string url, Hash128 hash) { return Entries.Contains(url + " " + hash); }
-        public static bool IsVersionCached(string url, int version) { return IsVersionCached(url, new Hash128(0, 0, 0, (uint)version)); }
-        public static bool ClearCache() { if (File.Exists(FilePath)) File.Delete(FilePath); return true; }
-        public static bool CleanCache() { return ClearCache(); }
-        public static bool ready { get { return true; } }
-        public static long spaceOccupied { get { return File.Exists(FilePath) ? new FileInfo(FilePath).Length : 0; } }
     }
 
     public struct Hash128 : IEquatable<Hash128>
     {
         private readonly uint m_U0, m_U1, m_U2, m_U3;
         public Hash128(uint u0, uint u1, uint u2, uint u3) { m_U0 = u0; m_U1 = u1; m_U2 = u2; m_U3 = u3; }
-        public bool isValid { get { return m_U0 != 0 || m_U1 != 0 || m_U2 != 0 || m_U3 != 0; } }
 
         /// <summary>Reads up to 32 hex digits, as Unity does; other characters end the read.</summary>
         public static Hash128 Parse(string hashString)
@@ -228,7 +187,5 @@ namespace UnityEngine
         public bool Equals(Hash128 other) { return m_U0 == other.m_U0 && m_U1 == other.m_U1 && m_U2 == other.m_U2 && m_U3 == other.m_U3; }
         public override bool Equals(object obj) { return obj is Hash128 h && Equals(h); }
         public override int GetHashCode() { return (int)(m_U0 ^ m_U1 ^ m_U2 ^ m_U3); }
-        public static bool operator ==(Hash128 a, Hash128 b) { return a.Equals(b); }
-        public static bool operator !=(Hash128 a, Hash128 b) { return !a.Equals(b); }
     }
 }

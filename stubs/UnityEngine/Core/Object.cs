@@ -24,8 +24,6 @@ namespace UnityEngine
         private string m_Name;
         public virtual string name { get { return m_Name; } set { m_Name = value; } }
         public HideFlags hideFlags { get; set; }
-
-        public int GetInstanceID() { return m_Id; }
         public override int GetHashCode() { return m_Id; }
         public override bool Equals(object other) { return other is Object o ? this == o : other == null && !IsAlive(this); }
         public override string ToString() { return (name ?? "") + " (" + GetType().FullName + ")"; }
@@ -58,27 +56,9 @@ namespace UnityEngine
         internal virtual void DestroyNow() { m_Destroyed = true; }
 
         public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Instantiate(original, null, false); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Cloner.Instantiate(original, parent, false); }
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Cloner.Instantiate(original, parent, worldPositionStays); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            T clone = (T)Cloner.Instantiate(original, null, false);
-            Transform t = clone is GameObject g ? g.transform : (clone as Component)?.transform;
-            if (t != null) { t.position = position; t.rotation = rotation; }
-            return clone;
-        }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            T clone = Instantiate(original, parent);
-            Transform t = clone is GameObject g ? g.transform : (clone as Component)?.transform;
-            if (t != null) { t.position = position; t.rotation = rotation; }
-            return clone;
-        }
         public static Object Instantiate(Object original) { return Cloner.Instantiate(original, null, false); }
-        public static Object Instantiate(Object original, Transform parent) { return Cloner.Instantiate(original, parent, false); }
 
         public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
-        public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
         public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
         public static Object[] FindObjectsOfType(Type type)
         {
@@ -126,7 +106,6 @@ namespace UnityEngine
         {
             get { return m_ActiveSelf && !m_Destroyed && (m_Transform.parent == null || m_Transform.parent.gameObject.activeInHierarchy); }
         }
-        public bool isStatic { get; set; }
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
         public bool CompareTag(string t) { return tag == t; }
@@ -158,29 +137,16 @@ namespace UnityEngine
             foreach (Component c in m_Components) if (type.IsInstanceOfType(c) && IsAlive(c)) return c;
             return null;
         }
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in m_Components) if (c.GetType().Name == type && IsAlive(c)) return c;
-            return null;
-        }
         public T[] GetComponents<T>() { return m_Components.Where(c => c is T && IsAlive(c)).Cast<T>().ToArray(); }
-        public Component[] GetComponents(Type type) { return m_Components.Where(c => type.IsInstanceOfType(c) && IsAlive(c)).ToArray(); }
         public T GetComponentInChildren<T>() { return m_Transform.GetComponentInChildren<T>(); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return m_Transform.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>() { return m_Transform.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_Transform.GetComponentsInChildren<T>(includeInactive); }
         public T GetComponentInParent<T>() { return m_Transform.GetComponentInParent<T>(); }
-
-        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             foreach (Component c in m_Components.ToArray())
                 if (c is MonoBehaviour mb) EngineLoop.Send(mb, methodName, value);
-        }
-        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            foreach (MonoBehaviour mb in GetComponentsInChildren<MonoBehaviour>()) EngineLoop.Send(mb, methodName, value);
         }
 
         public static GameObject Find(string name)
@@ -198,9 +164,6 @@ namespace UnityEngine
             }
             return s_Scene.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         }
-        public static GameObject FindWithTag(string tag) { return s_Scene.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
-        public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
-        public static GameObject[] FindGameObjectsWithTag(string tag) { return s_Scene.Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
 
         internal override void DestroyNow()
         {
@@ -224,7 +187,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return m_GameObject; } }
         public Transform transform { get { return m_GameObject?.transform; } }
         public override string name { get { return m_GameObject?.name; } set { if (m_GameObject != null) m_GameObject.name = value; } }
-        public string tag { get { return m_GameObject.tag; } set { m_GameObject.tag = value; } }
         public bool CompareTag(string t) { return m_GameObject.CompareTag(t); }
 
         public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
@@ -254,15 +216,6 @@ namespace UnityEngine
             }
             return default(T);
         }
-        public T[] GetComponentsInParent<T>()
-        {
-            var list = new List<T>();
-            for (Transform t = transform; t != null; t = t.parent) list.AddRange(t.gameObject.GetComponents<T>());
-            return list.ToArray();
-        }
-        public void SendMessage(string methodName, object value = null) { m_GameObject.SendMessage(methodName, value); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { m_GameObject.SendMessage(methodName, value, options); }
-        public void BroadcastMessage(string methodName, object value = null) { m_GameObject.BroadcastMessage(methodName, value); }
 
         internal override void DestroyNow()
         {
@@ -295,9 +248,6 @@ namespace UnityEngine
         internal bool m_Awoken, m_Started, m_OnEnableCalled;
         internal readonly List<Coroutine> m_Coroutines = new List<Coroutine>();
 
-        public bool useGUILayout { get; set; }
-        public static void print(object message) { Debug.Log(message); }
-
         public Coroutine StartCoroutine(IEnumerator routine) { return EngineLoop.StartCoroutine(this, routine); }
         public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
         public Coroutine StartCoroutine(string methodName, object value)
@@ -309,14 +259,6 @@ namespace UnityEngine
         public void StopCoroutine(IEnumerator routine) { EngineLoop.StopCoroutine(this, routine); }
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Stop(); }
         public void StopCoroutine(string methodName) { EngineLoop.StopCoroutineByName(this, methodName); }
-        public void StopAllCoroutines() { foreach (Coroutine c in m_Coroutines.ToArray()) c.Stop(); }
-
-        public void Invoke(string methodName, float time) { EngineLoop.Invoke(this, methodName, time, -1f); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineLoop.Invoke(this, methodName, time, repeatRate); }
-        public void CancelInvoke() { EngineLoop.CancelInvoke(this, null); }
-        public void CancelInvoke(string methodName) { EngineLoop.CancelInvoke(this, methodName); }
-        public bool IsInvoking() { return EngineLoop.IsInvoking(this, null); }
-        public bool IsInvoking(string methodName) { return EngineLoop.IsInvoking(this, methodName); }
     }
 
     public class ScriptableObject : Object
@@ -327,18 +269,11 @@ namespace UnityEngine
         {
             name = "";
         }
-
-        public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
         public static ScriptableObject CreateInstance(Type type)
         {
             var so = (ScriptableObject)Activator.CreateInstance(type, true);
             so.Enable();
             return so;
-        }
-        public static ScriptableObject CreateInstance(string className)
-        {
-            Type type = EngineLoop.FindType(className);
-            return type == null ? null : CreateInstance(type);
         }
 
         internal void Enable()

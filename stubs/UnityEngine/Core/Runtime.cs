@@ -24,8 +24,6 @@ namespace UnityEngine
         Hungarian = Hugarian
     }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-
     public static class Debug
     {
         /// <summary>A development build unless the setting UNITY_DEBUG_BUILD is "0" or "false".</summary>
@@ -39,20 +37,11 @@ namespace UnityEngine
         }
 
         public static void Log(object message) { Write(LogType.Log, message, null); }
-        public static void Log(object message, Object context) { Write(LogType.Log, message, null); }
-        public static void LogFormat(string format, params object[] args) { Write(LogType.Log, string.Format(format, args), null); }
         public static void LogWarning(object message) { Write(LogType.Warning, message, null); }
-        public static void LogWarning(object message, Object context) { Write(LogType.Warning, message, null); }
-        public static void LogWarningFormat(string format, params object[] args) { Write(LogType.Warning, string.Format(format, args), null); }
         public static void LogError(object message) { Write(LogType.Error, message, null); }
-        public static void LogError(object message, Object context) { Write(LogType.Error, message, null); }
-        public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args), null); }
         public static void LogException(Exception exception) { Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.StackTrace); }
-        public static void LogException(Exception exception, Object context) { LogException(exception); }
-        public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed", null); }
         public static void Assert(bool condition, object message) { if (!condition) Write(LogType.Assert, message, null); }
         public static void Break() { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color = default(Color), float duration = 0f) { }
 
         private static void Write(LogType type, object message, string stackTrace)
         {
@@ -85,32 +74,20 @@ namespace UnityEngine
         public static string persistentDataPath { get { return Setting("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "jalnodor-standin", "persistent")); } }
         /// <summary>From the setting UNITY_TEMPORARY_CACHE_PATH, else a folder under the temp folder.</summary>
         public static string temporaryCachePath { get { return Setting("UNITY_TEMPORARY_CACHE_PATH", Path.Combine(Path.GetTempPath(), "jalnodor-standin", "cache")); } }
-        public static string dataPath { get { return AppContext.BaseDirectory; } }
-        public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
 
         /// <summary>From the setting UNITY_STANDIN_PLATFORM (e.g. IPhonePlayer, with the host's stubs/iOS native side), else LinuxPlayer.</summary>
         public static RuntimePlatform platform { get { string name = Environment.GetEnvironmentVariable("UNITY_STANDIN_PLATFORM"); return string.IsNullOrEmpty(name) ? RuntimePlatform.LinuxPlayer : Enum.Parse<RuntimePlatform>(name); } }
-        public static bool isEditor { get { return false; } }
-        public static bool isMobilePlatform { get { return false; } }
         public static bool isPlaying { get { return true; } }
-        public static bool isFocused { get { return true; } }
         public static string unityVersion { get { return "5.6.0f3"; } }
         public static string version { get; set; } = "1.0.0";
         public static string identifier { get; set; } = "com.example.game";
-        public static string bundleIdentifier { get { return identifier; } }
         public static string productName { get; set; } = "Game";
-        public static string companyName { get; set; } = "Company";
         public static string loadedLevelName { get { return "Main"; } }
-        public static int loadedLevel { get { return 0; } }
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
-        public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
-        public static int targetFrameRate { get; set; } = 60;
-        public static bool runInBackground { get; set; }
 
         /// <summary>The URLs that the game asked to open, in order (there is no browser here).</summary>
         public static readonly List<string> OpenedUrls = new List<string>();
         public static void OpenURL(string url) { OpenedUrls.Add(url); Debug.Log("OpenURL: " + url); }
-        public static void Quit() { Debug.Log("Application.Quit"); }
     }
 
     public static class PlayerPrefs
@@ -143,18 +120,12 @@ namespace UnityEngine
         public static void Reload() { s_Values = null; }
 
         public static void SetInt(string key, int value) { Set(key, value); }
-        public static void SetFloat(string key, float value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
 
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue)
         {
             return Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.Number && e.TryGetInt32(out int v) ? v : defaultValue;
-        }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-        public static float GetFloat(string key, float defaultValue)
-        {
-            return Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.Number ? e.GetSingle() : defaultValue;
         }
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue)
@@ -163,14 +134,10 @@ namespace UnityEngine
         }
     }
 
-    public enum DeviceType { Unknown, Handheld, Console, Desktop }
-
     public static class SystemInfo
     {
         public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
         public static string deviceModel { get { return "Stand-in device"; } }
-        public static string deviceName { get { return Environment.MachineName; } }
-        public static DeviceType deviceType { get { return DeviceType.Desktop; } }
         public static string deviceUniqueIdentifier
         {
             get
@@ -180,8 +147,6 @@ namespace UnityEngine
                 return PlayerPrefs.GetString("UnityEngine.SystemInfo.deviceUniqueIdentifier");
             }
         }
-        public static int systemMemorySize { get { return 4096; } }
-        public static int processorCount { get { return Environment.ProcessorCount; } }
     }
 
     public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = LandscapeLeft }
@@ -190,41 +155,28 @@ namespace UnityEngine
     {
         public static int width { get; set; } = 750;
         public static int height { get; set; } = 1334;
-        public static float dpi { get; set; } = 326f;
         public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
         public static bool autorotateToPortrait { get; set; } = true;
         public static bool autorotateToPortraitUpsideDown { get; set; }
         public static bool autorotateToLandscapeLeft { get; set; }
         public static bool autorotateToLandscapeRight { get; set; }
-        public static int sleepTimeout { get; set; }
-        public static bool fullScreen { get; set; }
     }
-
-    public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
     // ---- attributes ----
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field | AttributeTargets.Delegate)] public sealed class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
     [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
     [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class MinAttribute : Attribute { public MinAttribute(float min) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int minLines, int maxLines) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class MultilineAttribute : Attribute { public MultilineAttribute() { } public MultilineAttribute(int lines) { } }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class CreateAssetMenuAttribute : Attribute { public string menuName { get; set; } public string fileName { get; set; } public int order { get; set; } }
+    [AttributeUsage(AttributeTargets.Class)] public sealed class CreateAssetMenuAttribute : Attribute { public string menuName { get; set; } public string fileName { get; set; } }
     [AttributeUsage(AttributeTargets.Method)] public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } public RequireComponent(Type t, Type t2) { } }
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } }
     [AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
     [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } public AddComponentMenu(string menuName, int order) { } }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class DefaultExecutionOrder : Attribute { public DefaultExecutionOrder(int order) { } }
-    public enum RuntimeInitializeLoadType { AfterSceneLoad, BeforeSceneLoad }
     [AttributeUsage(AttributeTargets.Method)]
     public sealed class RuntimeInitializeOnLoadMethodAttribute : Attribute
     {
         public RuntimeInitializeOnLoadMethodAttribute() { }
-        public RuntimeInitializeOnLoadMethodAttribute(RuntimeInitializeLoadType loadType) { }
     }
 }
 
@@ -248,23 +200,14 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
     public abstract class PropertyAttribute : Attribute
     {
-        public int order { get; set; }
     }
 
     public class Renderer : Component
     {
-        public bool enabled { get; set; } = true;
-        public Material material { get; set; }
-        public Material sharedMaterial { get; set; }
-        public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
     }
 
     public sealed class SpriteRenderer : Renderer
     {
         public Sprite sprite { get; set; }
-        public Color color { get; set; } = Color.white;
-        public bool flipX { get; set; }
-        public bool flipY { get; set; }
     }
 }

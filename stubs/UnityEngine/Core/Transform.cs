@@ -6,8 +6,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum Space { World, Self }
-
     public class Transform : Component, IEnumerable
     {
         private Transform m_Parent;
@@ -16,19 +14,13 @@ namespace UnityEngine
         public Vector3 localPosition { get; set; }
         public Vector3 localScale { get; set; } = Vector3.one;
         public Quaternion localRotation { get; set; } = Quaternion.identity;
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
-        public Vector3 lossyScale { get { return m_Parent == null ? localScale : Vector3.Scale(m_Parent.lossyScale, localScale); } }
         public Vector3 position
         {
             get { return m_Parent == null ? localPosition : m_Parent.position + localPosition; }
             set { localPosition = m_Parent == null ? value : value - m_Parent.position; }
         }
-        public Vector3 up { get { return Vector3.up; } }
-        public Vector3 right { get { return Vector3.right; } }
-        public Vector3 forward { get { return Vector3.forward; } }
-        public bool hasChanged { get; set; }
 
         public Transform parent { get { return m_Parent; } set { SetParent(value); } }
         public Transform root { get { Transform t = this; while (t.m_Parent != null) t = t.m_Parent; return t; } }
@@ -49,7 +41,6 @@ namespace UnityEngine
         }
 
         public Transform GetChild(int index) { return Children[index]; }
-        public int GetSiblingIndex() { return m_Parent == null ? 0 : m_Parent.Children.IndexOf(this); }
         public void SetSiblingIndex(int index)
         {
             if (m_Parent == null) return;
@@ -58,8 +49,6 @@ namespace UnityEngine
         }
         public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
         public void SetAsFirstSibling() { SetSiblingIndex(0); }
-        public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.m_Parent) if (t == p) return true; return false; }
-        public void DetachChildren() { foreach (Transform c in Children.ToArray()) c.SetParent(null); }
 
         public Transform Find(string n)
         {
@@ -73,25 +62,15 @@ namespace UnityEngine
             }
             return current;
         }
-        public Transform FindChild(string n) { return Find(n); }
-
-        public void Translate(Vector3 translation) { localPosition += translation; }
-        public void Translate(float x, float y, float z) { localPosition += new Vector3(x, y, z); }
         public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-        public void LookAt(Transform target) { }
         public Vector3 TransformPoint(Vector3 p) { return position + p; }
         public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
-        public Vector3 InverseTransformPoint(Vector3 p) { return p - position; }
-        public Vector3 TransformDirection(Vector3 d) { return d; }
 
         public IEnumerator GetEnumerator() { return Children.ToArray().GetEnumerator(); }
     }
 
     public class RectTransform : Transform
     {
-        public enum Axis { Horizontal, Vertical }
-        public enum Edge { Left, Right, Top, Bottom }
 
         public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
@@ -142,18 +121,5 @@ namespace UnityEngine
             corners[0] = new Vector3(r.xMin, r.yMin); corners[1] = new Vector3(r.xMin, r.yMax);
             corners[2] = new Vector3(r.xMax, r.yMax); corners[3] = new Vector3(r.xMax, r.yMin);
         }
-        public void SetSizeWithCurrentAnchors(Axis axis, float size)
-        {
-            Vector2 parentSize = Vector2.Scale(ParentSize, anchorMax - anchorMin);
-            Vector2 sd = sizeDelta;
-            if (axis == Axis.Horizontal) sd.x = size - parentSize.x; else sd.y = size - parentSize.y;
-            sizeDelta = sd;
-        }
-        public void SetInsetAndSizeFromParentEdge(Edge edge, float inset, float size)
-        {
-            bool horizontal = edge == Edge.Left || edge == Edge.Right;
-            SetSizeWithCurrentAnchors(horizontal ? Axis.Horizontal : Axis.Vertical, size);
-        }
-        public void ForceUpdateRectTransforms() { }
     }
 }

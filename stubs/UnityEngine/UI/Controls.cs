@@ -55,8 +55,6 @@ namespace UnityEngine.UI
             }
         }
         public Text textComponent { get { return m_TextComponent; } set { m_TextComponent = value; } }
-        public OnChangeEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
-        public SubmitEvent onEndEdit { get { return m_OnEndEdit; } set { m_OnEndEdit = value; } }
         public OnValidateInput onValidateInput { get; set; }
         public TouchScreenKeyboardType keyboardType { get; set; }
         public bool shouldHideMobileInput { get; set; }

@@ -47,7 +47,6 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         [SerializeField] internal List<PersistentCall> m_PersistentCalls = new List<PersistentCall>();
-        public int GetPersistentEventCount() { return m_PersistentCalls.Count; }
         protected void InvokePersistent(params object[] args) { foreach (PersistentCall p in m_PersistentCalls.ToArray()) p.Invoke(args); }
     }
 
@@ -56,8 +55,6 @@ namespace UnityEngine.Events
     {
         private readonly List<UnityAction> m_Calls = new List<UnityAction>();
         public void AddListener(UnityAction call) { m_Calls.Add(call); }
-        public void RemoveListener(UnityAction call) { m_Calls.Remove(call); }
-        public void RemoveAllListeners() { m_Calls.Clear(); }
         public void Invoke() { InvokePersistent(); foreach (UnityAction c in m_Calls.ToArray()) c(); }
     }
 
@@ -67,17 +64,6 @@ namespace UnityEngine.Events
         private readonly List<UnityAction<T0>> m_Calls = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) { m_Calls.Add(call); }
         public void RemoveListener(UnityAction<T0> call) { m_Calls.Remove(call); }
-        public void RemoveAllListeners() { m_Calls.Clear(); }
         public void Invoke(T0 arg0) { InvokePersistent(arg0); foreach (UnityAction<T0> c in m_Calls.ToArray()) c(arg0); }
-    }
-
-    [Serializable]
-    public abstract class UnityEvent<T0, T1> : UnityEventBase
-    {
-        private readonly List<UnityAction<T0, T1>> m_Calls = new List<UnityAction<T0, T1>>();
-        public void AddListener(UnityAction<T0, T1> call) { m_Calls.Add(call); }
-        public void RemoveListener(UnityAction<T0, T1> call) { m_Calls.Remove(call); }
-        public void RemoveAllListeners() { m_Calls.Clear(); }
-        public void Invoke(T0 arg0, T1 arg1) { InvokePersistent(arg0, arg1); foreach (UnityAction<T0, T1> c in m_Calls.ToArray()) c(arg0, arg1); }
     }
 }

@@ -11,11 +11,6 @@ namespace UnityEngine.iOS
 
     public class LocalNotification
     {
-        public DateTime fireDate { get; set; }
-        public string alertBody { get; set; }
-        public string alertAction { get; set; }
-        public int applicationIconBadgeNumber { get; set; }
-        public Dictionary<string, object> userInfo { get; set; } = new Dictionary<string, object>();
     }
 
     public static class NotificationServices
@@ -25,15 +20,11 @@ namespace UnityEngine.iOS
         public static readonly List<LocalNotification> ScheduledLocalNotifications = new List<LocalNotification>();
 
         public static byte[] deviceToken { get; set; }
-        public static string registrationError { get; set; }
-
-        public static void RegisterForNotifications(NotificationType notificationTypes) { RegisterForNotifications(notificationTypes, true); }
         public static void RegisterForNotifications(NotificationType notificationTypes, bool registerForRemote)
         {
             Registrations.Add((notificationTypes, registerForRemote));
             if (registerForRemote && deviceToken == null) deviceToken = System.Security.Cryptography.RandomNumberGenerator.GetBytes(32);
         }
-        public static void ScheduleLocalNotification(LocalNotification notification) { ScheduledLocalNotifications.Add(notification); }
         public static void CancelLocalNotification(LocalNotification notification) { ScheduledLocalNotifications.Remove(notification); }
         public static void CancelAllLocalNotifications() { ScheduledLocalNotifications.Clear(); }
         public static LocalNotification[] scheduledLocalNotifications { get { return ScheduledLocalNotifications.ToArray(); } }
