@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
 using Jalnodor.Libraries.Magic;
@@ -63,6 +64,35 @@ namespace Jalnodor.Tests
             Assert.True(EngineLoop.RunUntil(() => !Object.FindObjectOfType<MenuOptionsView>().IsTransitioning(), 10f));
             Assert.True(Jalnodor.Host.Player.Tap("TopBar/RightButton"));
             Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Layer.Main) == View.MainMenu, 10f));
+        }
+
+        [Fact]
+        public void EachPurchaseSendsItsUpdateEventWithThePricesTheSkuTheOutcomeAndTheSaleState()
+        {
+            using StandInServers servers = TestDevice.StartTheGame();
+            TestDevice.ToTheMainMenu();
+
+            // As a store button asks in the store's sale state (the sale product bought in the product's place), left unpaid;
+            // then a plain product, paid with a receipt the validator finds valid.
+            AppHub.eventDispatcher.Dispatch(global::Squash.Services.IAP.IAPEvents.ATTEMPT_PURCHASE, new Dictionary<string, object> { { "productID", "coins_small" }, { "saleProductID", "coins_small_sale" } });
+            Assert.True(EngineLoop.RunUntil(() => MutuallyExclusiveAction.mutuallyExclusiveActionInstance == null, 10f));
+            UnityEngine.Purchasing.StandInStore.PayNextPurchase(true);
+            AppHub.eventDispatcher.Dispatch(global::Squash.Services.IAP.IAPEvents.ATTEMPT_PURCHASE, new Dictionary<string, object> { { "productID", "coins_large" } });
+            Assert.True(EngineLoop.RunUntil(() => MutuallyExclusiveAction.mutuallyExclusiveActionInstance == null, 10f));
+            // Going to the background makes analytics send what it holds.
+            EngineLoop.SendApplicationPause(true);
+            Assert.True(EngineLoop.RunUntil(() => servers.Analytics.Events.Count(e => (string)e["n"] == "iapu") == 2, 30f));
+
+            // source (the attempt's milliseconds), sku, default price, price, then the outcome and the sale state.
+            JsonObject[] updates = servers.Analytics.Events.Where(e => (string)e["n"] == "iapu").ToArray();
+            Assert.All(updates, u => Assert.True(long.Parse((string)u["st1"]) >= 0));
+            Assert.Equal("[\"coins_small_sale\",\"0.99\",\"0.99\",[\"failed\",\"sale\"]]", Fields(updates[0]));
+            Assert.Equal("[\"coins_large\",\"2.99\",\"2.99\",[\"success\",\"default\"]]", Fields(updates[1]));
+        }
+
+        private static string Fields(JsonObject update)
+        {
+            return new JsonArray(update["st2"].DeepClone(), update["st3"].DeepClone(), update["v"].DeepClone(), update["cp"].DeepClone()).ToJsonString();
         }
 
         /// <summary>The start on the player loop, the age gate answered with an adult's year, then the guest login.</summary>

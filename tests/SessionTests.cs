@@ -126,6 +126,53 @@ namespace Jalnodor.Tests
             Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Layer.Main) is View view && view != View.ErrorView, 30f));
         }
 
+        [Fact]
+        public void MinimizingSchedulesEachManifestNotificationMovedIntoItsWindowAndTheCoinNoteAtTheRefillsEndAndResumingClearsThem()
+        {
+            // A one-hour window that the time now is outside of: after noon it opens at 01:00, before noon at 13:00.
+            int opens = DateTime.Now.Hour >= 12 ? 1 : 13;
+            JsonNode manifest = JsonNode.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(StandInServers).Assembly.Location), "data", "manifest.json")));
+            manifest["squash"]["notifications"]["minimumShowTime"] = opens + ":00";
+            manifest["squash"]["notifications"]["maximumShowTime"] = (opens + 1) + ":00";
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, manifest.ToJsonString());
+            Environment.SetEnvironmentVariable(ManifestService.FileVariable, file);
+            var logged = new System.Collections.Generic.List<string>();
+            Application.LogCallback log = (text, stack, type) => logged.Add(text);
+            Application.logMessageReceived += log;
+            Jalnodor.Libraries.Magic.Push.Push.VERBOSE = true;
+            try
+            {
+                using StandInServers servers = StartTheGame();
+                TestDevice.ToTheMainMenu();
+                AppHub.playerStorage.Inventory.SetItem(InventoryType.COINS, 0);
+                AppHub.freemiumModel.UpdateRefill();
+                DateTime now = DateTime.Now;
+                long tillFull = AppHub.freemiumModel.GetTimeTillFull();
+                logged.Clear();
+
+                EngineLoop.SendApplicationPause(true);
+                var scheduled = logged.Select(l => System.Text.RegularExpressions.Regex.Match(l, "Scheduling a notification with the following info: Date: (.+) @ (.+), Title: Play, Message: (.+)</b>"))
+                    .Where(m => m.Success).ToDictionary(m => m.Groups[3].Value, m => DateTime.Parse(m.Groups[1].Value + " " + m.Groups[2].Value));
+                Assert.Equal(3, scheduled.Count);
+                foreach (LocalNotification note in SquashManifest.Instance.notifications.local)
+                {
+                    DateTime due = now.AddSeconds(note.tag == "COIN_NOTE_TAG" ? tillFull : note.timeAway);
+                    DateTime moved = due.Date.AddHours(due.Hour < opens ? opens : opens + 24);
+                    Assert.InRange(scheduled[note.description], moved.AddSeconds(-1), moved.AddSeconds(1));
+                }
+                Assert.DoesNotContain(logged, l => l.Contains("Cancelling local notifications"));
+
+                EngineLoop.SendApplicationPause(false);
+                Assert.Contains(logged, l => l.Contains("Cancelling local notifications"));
+            }
+            finally
+            {
+                Application.logMessageReceived -= log;
+                Environment.SetEnvironmentVariable(ManifestService.FileVariable, null);
+            }
+        }
+
         /// <summary>The start on the player loop, with no view manager left from an earlier test, so a wait for a view sees the one this start sets up.</summary>
         private static StandInServers StartTheGame()
         {

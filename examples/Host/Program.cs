@@ -1,6 +1,6 @@
 // The host example: it does what Unity's player and the game's scene do before the game's own code
 // runs. It starts the stand-in servers (unless UNITY_STANDIN_HOSTS points at running ones), points the hosts the game names at them, preloads the Hive
-// (a preloaded asset in Unity), creates the scene objects the start looks up ("Managers", the view
+// (a preloaded asset in Unity), creates the scene objects the start looks up ("Managers" with the MoreFunManager, the view
 // Canvas and the object carrying SquashInitializer), runs the after-scene-load initializers and then
 // the player loop at about 60 frames a second. A line typed on standard input taps or types as the
 // player (`tap`, `tap PATH`, `type TEXT`) or goes to the debug console's command handler; what the
@@ -9,7 +9,9 @@ using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Text.Json.Nodes;
 using System.Threading;
 using Jalnodor.Squash;
 using Jalnodor.UnfuddleSystem;
@@ -35,11 +37,14 @@ namespace Jalnodor.Host
             if (string.IsNullOrEmpty(baseUrl))
             {
                 StandInServers servers = StandInServers.Start();
-                servers.Served += (request, status) => Console.WriteLine("[Server] " + request.Method + " " + request.Path + " -> " + status);
+                servers.Served += (request, status) => Console.WriteLine("[Server] " + request.Method + " " + request.Path + " -> " + status
+                    + (request.Json?["events"] is JsonArray events ? ": " + string.Join(", ", events.Select(e => e.ToJsonString())) : ""));
                 HostMap.Set("*", baseUrl = servers.BaseUrl);
             }
             Console.WriteLine("Stand-in servers at " + baseUrl + "; type `tap`, `tap PATH`, `type TEXT` or debug console commands (e.g. echo.hello).");
 
+            // The push library logs what it schedules and cancels.
+            Jalnodor.Libraries.Magic.Push.Push.VERBOSE = true;
             SetUpScene();
 
             var typed = new ConcurrentQueue<string>();
@@ -81,7 +86,8 @@ namespace Jalnodor.Host
         {
             Resources.Load<Nucleus.Hive.HiveManager>("Hive");
 
-            new GameObject("Managers");
+            // The cross-promo's listener sits under the managers object, on its own object, which it destroys off an iPhone.
+            new GameObject("MoreFunManager").AddComponent<MoreFunManager>().transform.SetParent(new GameObject("Managers").transform);
             Canvas canvas = new GameObject("Canvas").AddComponent<Canvas>();
 
             // Inactive until its serialized field is set, so Awake sees the field as it would in a scene.

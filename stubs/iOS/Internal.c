@@ -62,6 +62,15 @@ void _MagicPush_RegisterLocalNotification(const char *id, int secondsTillNotif, 
 }
 void _MagicPush_DeregisterLocalNotification(const char *id) { say("local notification %s removed", id); }
 
+void _MoreFun_Init(const char *listenerName, const char *bgIPadPort, const char *bgIPhonePort, const char *playDownIPad, const char *playDownIPhone, const char *playUpIPad, const char *playUpIPhone,
+    const char *bgIPadLand, const char *bgIPhoneLand, const char *port, const char *portDown, const char *landLeft, const char *landRight, const char *debugString)
+{
+    say("MoreFun set up for listener %s (portrait %s, upside down %s, landscape left %s, right %s, debug %s)", listenerName, port, portDown, landLeft, landRight, debugString);
+}
+void _MoreFun_ShowOnLaunch(void) { say("MoreFun shows its launch panel"); }
+void _MoreFun_ShowOnResume(void) { say("MoreFun shows its resume panel"); }
+void _MoreFun_ShowUserInvoked(void) { say("MoreFun shows its panel, as the player asked"); }
+
 void _UserVoice_Initialize(const char *config) { say("UserVoice set up with %s", config); }
 void _UserVoice_PresentInterface(void) { say("UserVoice shows its welcome screen"); }
 void _UserVoice_PresentForum(void) { say("UserVoice shows its forum"); }

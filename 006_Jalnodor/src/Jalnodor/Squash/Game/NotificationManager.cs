@@ -1,5 +1,6 @@
 using System;
 using Jalnodor.Libraries.Magic;
+using Jalnodor.Libraries.Magic.Push;
 using Jalnodor.EventSystem;
 using Jalnodor.Squash.Configurations;
 using UnityEngine;
@@ -75,10 +76,31 @@ namespace Jalnodor.Squash.Game
 
         void OnMinimize( System.Object obj )
         {
+            // Under-thirteens get local notifications only where the manifest allows them.
+            if( PlayerPrefs.GetInt( PlayerPrefKeys.AGE_CHECK_KEY, 0 ) == 0 && !SquashManifest.Instance.gameSettings.underThirteenLocalNotifications )
+                return;
+
+            foreach( LocalNotification note in SquashManifest.Instance.notifications.local )
+            {
+                // The coin note tells of the free-coin refill's end (in server time's seconds), so it is only set while a refill runs.
+                if( note.tag != COIN_NOTE_TAG )
+                    AttemptNotification( note.tag, true, note.timeAway, true );
+                else if( AppHub.freemiumModel.IsRefillActive() )
+                    AttemptNotification( note.tag, true, AppHub.freemiumModel.GetTimeTillFull(), false );
+            }
         }
 
         void AttemptNotification( string tag, bool boundingTime, long seconds, bool awayHours )
         {
+            LocalNotification note = SquashManifest.Instance.notifications.local.Find( n => n.tag == tag );
+            if( note == null || !note.active )
+                return;
+
+            DateTime time = DateTime.Now.AddSeconds( seconds );
+            if( boundingTime )
+                MoveDateTimeToValidHours( ref time );
+
+            Push.RegisterLocalNotification( tag, time, note.actionTitle, note.title, note.description );
         }
 
         /// <summary>
@@ -121,6 +143,8 @@ namespace Jalnodor.Squash.Game
 
         void ClearAllNotifications( System.Object obj )
         {
+            Push.ClearAndCancelLocalNotifications();
+            Push.CancelLocalNotifications();
         }
 
         #region Notification Permissions
@@ -132,6 +156,8 @@ namespace Jalnodor.Squash.Game
 
         public void AskForPermissions()
         {
+            Push.RequestNotificationRights();
+            PlayerPrefs.SetInt( PlayerPrefKeys.NOTIFICATION_PERMISSION_SET, 1 );
         }
         #endregion
         #endregion

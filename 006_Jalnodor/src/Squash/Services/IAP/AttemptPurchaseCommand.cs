@@ -118,12 +118,18 @@ namespace Squash.Services.IAP
 		
 		private void SendPurchaseAnalyticEvent(bool success, ProductData product)
 		{
+			// The default price is the product's own, which a sale product stands in for.
+			string defaultPrice = AppHub.storeFront.GetProductForId(_productID).costItems[0].amount.ToString();
+			string transactionTime = ((Time.realtimeSinceStartup - _transactionStartTime) * MILLISECONDS_PER_SECOND).ToString("0");
+			AppHub.analyticsManager.IAPUpdate(product.costItems[0].amount.ToString(), defaultPrice, transactionTime, product.GetSku(),
+				success ? "success" : "failed", string.IsNullOrEmpty(_saleProductID) ? "default" : "sale");
 		}	
 		
 		private void OnPurchaseSuccess (string productId, ProductData product, bool isRestoring)
 		{
 			SetListenersActive(false);
 			
+			SendPurchaseAnalyticEvent(true, product);
 			HandlePurchaseSuccess(productId, product, isRestoring);
 		}
 		
