@@ -793,6 +793,7 @@ namespace Jalnodor.Accordian
                 var actualHeight = _blocks[i].GetContentDisplayHeight();
                 var maxHeight = _blocks[i].GetMaxContentDisplayHeight();
                 var expandedHeight = _blocks[i].GetExpandedBlockHeight();
+                UnfuddleSystem.Unfuddle.LogNote(string.Format("block {0}: user {1}, actual {2}, max {3}, expanded {4}", i, userHeight, actualHeight, maxHeight, expandedHeight));
             }
         }
     }

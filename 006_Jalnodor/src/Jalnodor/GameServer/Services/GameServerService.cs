@@ -140,6 +140,7 @@ namespace Jalnodor.GameServer.Services
 
 		public static void printQueue() {
 			foreach (AbstractHttpRequest request in httpRequestQueue) {
+				UnfuddleSystem.Unfuddle.LogNote(request.ToString());
 			}
 		}
 

@@ -14,12 +14,13 @@ namespace Jalnodor.UnfuddleSystem.Commands
 
         public void PrintVariable(string name, object val)
         {
+            Unfuddle.LogNote(name + ": " + val);
         }
 
-        public void PrintVariable(string name, int val) { }
-        public void PrintVariable(string name, Vector2 val) { }
-        public void PrintVariable(string name, Vector3 val) { }
-        public void PrintVariable(string name, Rect val) { }
+        public void PrintVariable(string name, int val) { Unfuddle.LogNote(name + ": " + val); }
+        public void PrintVariable(string name, Vector2 val) { Unfuddle.LogNote(name + ": " + val); }
+        public void PrintVariable(string name, Vector3 val) { Unfuddle.LogNote(name + ": " + val); }
+        public void PrintVariable(string name, Rect val) { Unfuddle.LogNote(name + ": " + val); }
 
         /// <summary>
         /// Throws if trans is null, unlike PrintRectTransform.
@@ -28,6 +29,7 @@ namespace Jalnodor.UnfuddleSystem.Commands
         {
             if (trans.parent != null)
             {
+                PrintVariable("trans.parent", trans.parent.name);
             }
 
             PrintVariable("trans.childCount", trans.childCount);
@@ -58,6 +60,7 @@ namespace Jalnodor.UnfuddleSystem.Commands
 
             foreach (Component component in names)
             {
+                PrintVariable("component", component.GetType().Name);
                 if(component.GetType() == typeof(AudioSource))
                 {
                 }

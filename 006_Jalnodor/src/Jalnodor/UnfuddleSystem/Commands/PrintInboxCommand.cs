@@ -6,7 +6,7 @@ using Jalnodor.Squash.Game;
 namespace Jalnodor.UnfuddleSystem.Commands
 {
     /// <summary>
-    /// Console command that walks the local inbox model's messages; it makes no server call.
+    /// Console command that logs the local inbox model's messages; it makes no server call.
     /// </summary>
     class PrintInboxCommand : UnfuddleCommand
     {
@@ -17,6 +17,7 @@ namespace Jalnodor.UnfuddleSystem.Commands
             for (int i = 0; i < InboxModel.instance.messages.Count; i++)
             {
                 GetMessagesResponse.MessageData messageData = InboxModel.instance.messages[i];
+                Unfuddle.LogNote(TinyJSON.JSON.Dump(messageData));
             }
         }
 

@@ -6,7 +6,7 @@ using Jalnodor.Squash.Game;
 namespace Jalnodor.UnfuddleSystem.Commands
 {
     /// <summary>
-    /// Console command that walks the local inbox messages in order, one by one.
+    /// Console command that logs the local inbox messages' ids in order, one by one.
     /// </summary>
     class PrintInboxIdsCommand : UnfuddleCommand
     {
@@ -17,6 +17,7 @@ namespace Jalnodor.UnfuddleSystem.Commands
             for (int i = 0; i < InboxModel.instance.messages.Count; i++)
             {
                 GetMessagesResponse.MessageData messageData = InboxModel.instance.messages[i];
+                Unfuddle.LogNote(messageData.id);
             }
         }
 

@@ -3,8 +3,7 @@ using Jalnodor.Squash.Configurations;
 namespace Jalnodor.UnfuddleSystem.Commands
 {
     /// <summary>
-    /// Walks the reward assets under one key such as avatar or frame, counting entries; the count
-    /// is not printed.
+    /// Logs the reward assets' keys under one key such as avatars or frames, each with its index.
     /// </summary>
     class PrtRewardKeysCommand : UnfuddleCommand
     {
@@ -24,6 +23,7 @@ namespace Jalnodor.UnfuddleSystem.Commands
                     var c = 0;
                     foreach (var pair in SquashManifest.Instance.rewardAssets[args[0]])
                     {
+                        Unfuddle.LogNote(c + ": " + pair.Key);
                         c++;
                     }
                 }

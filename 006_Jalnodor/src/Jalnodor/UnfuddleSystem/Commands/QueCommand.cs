@@ -3,7 +3,7 @@ using Jalnodor.GameServer.Services;
 namespace Jalnodor.UnfuddleSystem.Commands
 {
     /// <summary>
-    /// Prints the game server request queue; the help text it returns belongs to ExcCommand.
+    /// Prints the game server request queue.
     /// </summary>
     class QueCommand : UnfuddleCommand
     {
@@ -20,7 +20,7 @@ namespace Jalnodor.UnfuddleSystem.Commands
 
         public override string HelpInfo()
         {
-            const string help = "Throws an unhandled expeption, meant to test Crittercism can likely be removed once tested..";
+            const string help = "Prints the requests waiting in the game server queue.";
             return help;
         }
 

@@ -4,7 +4,7 @@ using Jalnodor.Squash.Configurations;
 namespace Jalnodor.UnfuddleSystem.Commands
 {
     /// <summary>
-    /// Walks the inventory keys; the loop body is empty, so nothing is printed.
+    /// Logs each inventory key with its amount.
     /// </summary>
     class ViewInvCommand : UnfuddleCommand
     {
@@ -18,6 +18,7 @@ namespace Jalnodor.UnfuddleSystem.Commands
         {
             foreach (string key in AppHub.playerStorage.Inventory.Storage.Keys)
             {
+                Unfuddle.LogNote(key + ": " + AppHub.playerStorage.Inventory.Storage[key]);
             }
         }
 
