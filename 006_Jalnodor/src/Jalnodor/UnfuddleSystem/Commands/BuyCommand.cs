@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using global::Squash.Services.IAP;
 
 namespace Jalnodor.UnfuddleSystem.Commands
@@ -18,7 +19,7 @@ namespace Jalnodor.UnfuddleSystem.Commands
         {
             if (args.Length == 1)
             {
-                AppHub.eventDispatcher.Dispatch(IAPEvents.ATTEMPT_PURCHASE, args[0]);
+                AppHub.eventDispatcher.Dispatch(IAPEvents.ATTEMPT_PURCHASE, new Dictionary<string, object> { { AttemptPurchaseCommand.productID, args[0] } });
             }
         }
 

@@ -5,8 +5,7 @@ using Jalnodor.Squash.Game;
 namespace Jalnodor.UnfuddleSystem.Commands
 {
     /// <summary>
-    /// Builds an action holding the url for the WWW action command; the data is built here and goes
-    /// nowhere else.
+    /// Hands an action holding the url to the URL action command, which opens it.
     /// </summary>
     class WwwCommand : UnfuddleCommand
     {
@@ -25,10 +24,11 @@ namespace Jalnodor.UnfuddleSystem.Commands
 
             ActionData data = new ActionData
             {
-                actionName = "Jalnodor.Squash.Game.WWWActionCommand",
+                actionName = "Jalnodor.Squash.Game.URLActionCommand",
                 body = new Dictionary<string, object>()
             };
             data.body.Add("url", args[0]);
+            AppHub.actionConstructor.PerformAction(data);
         }
 
         public override string HelpInfo()
