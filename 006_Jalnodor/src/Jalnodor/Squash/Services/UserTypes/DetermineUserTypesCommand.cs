@@ -23,6 +23,7 @@ public class DetermineUserTypesCommand : Command
 
 			// The listener is added before BeginDeterminingType, so a result raised during that
 			// call is not missed.
+			AppHub.userTypeManager.OnUserTypeDetermined.Reset();
 			AppHub.userTypeManager.OnUserTypeDetermined.AddListener(UserTypeDetermined, true);
 			AppHub.userTypeManager.BeginDeterminingType(hasConnection);
         }
