@@ -73,6 +73,22 @@ namespace Jalnodor.Tests
         }
 
         [Fact]
+        public void ARestartedSessionGivesTheManifestTheUserTypesDeterminedInIt()
+        {
+            using StandInServers servers = StartTheGame();
+            TestDevice.ToTheMainMenu();
+            Assert.Equal(new[] { "new_guest", UserTypeManager.DEFAULT_TYPE }, Manifest.Instance.userTypes);
+            bool loaded = false;
+            AppHub.eventDispatcher.AddListener(LoadingEvents.LOADING_COMPLETE, o => loaded = true);
+
+            // Rich from here on: the restart's user types follow.
+            Jalnodor.UnfuddleSystem.Unfuddle.CommandHandler("set inv.coins.600");
+            AppHub.eventDispatcher.Dispatch(BaseEvents.FORCE_SESSION_TIMEOUT);
+            Assert.True(EngineLoop.RunUntil(() => loaded, 60f));
+            Assert.Equal(new[] { "big_spender", UserTypeManager.DEFAULT_TYPE }, Manifest.Instance.userTypes);
+        }
+
+        [Fact]
         public void AManifestMinimumVersionAboveTheGamesOpensTheForcedUpdateAndStopsTheLoading()
         {
             JsonNode manifest = JsonNode.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(StandInServers).Assembly.Location), "data", "manifest.json")));

@@ -62,6 +62,19 @@ namespace Jalnodor.Tests
         }
 
         [Fact]
+        public void TheConsolesBuyReachesTheBillingWhichLeavesItUnpaid()
+        {
+            (string, FailReason)? failed = null;
+            AppHub.storeFront.OnPurchaseFailed += (id, product, reason, restored) => failed = (id, reason);
+
+            Jalnodor.UnfuddleSystem.Unfuddle.CommandHandler("buy.coins_small");
+
+            Assert.True(EngineLoop.RunUntil(() => failed.HasValue, 10f));
+            // The billing stand-in's answer to a purchase nobody pays.
+            Assert.Equal(("coins_small", FailReason.USER_CANCELLED), failed);
+        }
+
+        [Fact]
         public void APaidPurchaseGrantsItsCoinsOnlyWhenTheValidatorFindsTheReceiptValid()
         {
             AppHub.playerStorage.Inventory.SetItem(InventoryType.COINS, 40);
