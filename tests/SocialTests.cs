@@ -103,6 +103,27 @@ namespace Jalnodor.Tests
             Assert.True(EngineLoop.RunUntil(() => Shown<InboxView>() && Messages(servers, me).Count == 0 && GameObject.Find("EmptyText").activeSelf, 20f));
         }
 
+        [Fact]
+        public void AnApprovedDisputesRowShowsTheWordAndAcceptingItPaysTheDisputeReward()
+        {
+            using StandInServers servers = StandInServers.Start();
+            StartDevice(servers);
+            Object.FindObjectOfType<LoginView>().OnGuestButtonClicked();
+            Assert.True(EngineLoop.RunUntil(() => MainMenuShown(), 60f));
+            string me = UserDataModel.instance.userId;
+            Jalnodor.UnfuddleSystem.Unfuddle.CommandHandler("dispute app");
+            Assert.True(EngineLoop.RunUntil(() => Messages(servers, me).Count == 1, 20f));
+
+            long coins = AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS);
+            Assert.True(Tap.Tap("FreemiumBar/MessagesButton"));
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("msg1") != null, 20f));
+            Assert.Contains("TEST WORD", GameObject.Find("msg1").transform.Find("Text").GetComponent<TMPro.TextMeshProUGUI>().text);
+            Assert.True(Tap.Tap("msg1/ActionButton"));
+            // Paid through the reward award and shown, and the message deleted on the server.
+            Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Layer.Main) == View.RewardView && Messages(servers, me).Count == 0, 30f));
+            Assert.Equal(coins + SquashManifest.Instance.genericRewards.dispute_accepted_reward.items[0].amount, AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
+        }
+
         /// <summary>Nobody stays signed in to Facebook, nor an inbox cached, for the tests that follow.</summary>
         public void Dispose()
         {

@@ -55,12 +55,14 @@ namespace Jalnodor.Tests
                 .GetField("httpRequestQueue", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
         }
 
-        /// <summary>A new device before the start: what Reset clears, no loaded assets, no Chronos, no squash manifest made.</summary>
+        /// <summary>A new device before the start: what Reset clears, no loaded assets, no Chronos, no language loaded, no squash manifest made.</summary>
         public static void NewStart()
         {
             Reset();
             ForgetLoadedAssets();
             ClearStatic(typeof(Chronos.ChronosManager), "_instance");
+            // No language loaded nor kept by the downloader, so that the start loads it anew.
+            if (Jalnodor.Services.Localization.LocalizationManager.hasLoadedALanguage) Jalnodor.Services.Localization.LocalizationManager.Reset();
             // The squash manifest's statics are set back with a manifest instance present, as its type initializer reads it.
             new Jalnodor.Libraries.Magic.Manifest().PreInitialize();
             ClearStatic(typeof(Jalnodor.Squash.Configurations.SquashManifest), "HasSquashManifestBeenMade");

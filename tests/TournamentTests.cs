@@ -74,7 +74,7 @@ namespace Jalnodor.Tests
             TestDevice.ToTheMainMenu();
 
             // The main menu's button (title and time left) opens the tournament screen; its play button plays a match.
-            // (by path: the weekly tournament's button comes first; labels hang on the localization an earlier test may have left)
+            // (by path: the weekly tournament's button comes first)
             Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap("MainMenu/ScrollView/Content/TournamentMenuButton"), 60f));
             Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap("BottomPanel/TournamentMenuButton(Clone)"), 20f));
             Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap("PreviewListScreen/PlayButton"), 20f));
@@ -92,7 +92,8 @@ namespace Jalnodor.Tests
             Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LeaderboardButton>() != null, 20f));
             string board = new System.Net.Http.HttpClient().GetStringAsync(_servers.BaseUrl + "/leaders/tournaments/weekly/scores/" + uid).Result;
             string points = (string)System.Text.Json.Nodes.JsonNode.Parse(board)["leaderboard"][0][uid];
-            Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Buttons().Contains("Canvas/MainLayer/TournamentScreen/ScrollView/Content/TournamentButton \"1 | 1 | " + points + " | 500\""), 20f));
+            string name = "Guest " + AppHub.playerStorage.Profile.data.playerName;
+            Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Buttons().Contains("Canvas/MainLayer/TournamentScreen/ScrollView/Content/TournamentButton \"1 | " + name + " | 1 | " + points + " | 500\""), 20f));
         }
 
         [Fact]

@@ -22,7 +22,7 @@ namespace Jalnodor.Squash.Game
     /// built for a message carry the message's id under ACTION_BODY_MESSAGE_ID.
     /// It lists the inbox's messages, newest loaded on opening, one row each: a challenge is played
     /// (as the main menu's active challenge button starts it), a finished challenge's results are
-    /// viewed, an ended tournament's reward paid, any other message is accepted and deleted; each row can be deleted. Messages older
+    /// viewed, an ended tournament's or an approved dispute's reward paid, any other message is accepted and deleted; each row can be deleted. Messages older
     /// than the manifest's InboxAutoDeleteNumberOfDays are deleted when the inbox opens.
     /// </summary>
     public class InboxView : SquashView
@@ -35,7 +35,7 @@ namespace Jalnodor.Squash.Game
         [SerializeField]
         private RectTransform _messageList;
 
-        /// <summary>A row: "Title" text, "ActionButton" and "DeleteButton" with a text each.</summary>
+        /// <summary>A row: "Title" and "Text" texts, "ActionButton" and "DeleteButton" with a text each.</summary>
         [SerializeField]
         private GameObject _messagePrefab;
 
@@ -97,6 +97,7 @@ namespace Jalnodor.Squash.Game
             action.body = new Dictionary<string, object>();
             action.body.Add(ACTION_BODY_MESSAGE_ID, message.id);
             StringEnums title, actionText;
+            string text = string.Empty;
             if (message.action == MessageActions.Challenge || message.action == MessageActions.ChallengeComplete)
             {
                 bool play = message.action == MessageActions.Challenge;
@@ -119,15 +120,33 @@ namespace Jalnodor.Squash.Game
                 action.body.Add(ExecuteShowTournamentRewardActionCommand.ACTION_BODY_KEY_TOURNAMENT_REWARD_DATA,
                     new ExecuteShowTournamentRewardData(new List<string> { (string)data["id"] }, message.id, Convert.ToInt64(data["rank"])));
             }
+            else if (message.action == MessageActions.DisputeApproved)
+            {
+                // An approved dispute pays the manifest's dispute reward as a tournament's tier is paid.
+                DisputeApprovedMessageModel dispute;
+                JSON.MakeInto<DisputeApprovedMessageModel>(JSON.Load(JSON.Dump(message.data)), out dispute);
+                title = StringEnums.MESSAGE_DISPUTE_APPROVED_TITLE;
+                text = LocalizationManager.GetStringForKey(StringEnums.MESSAGE_DISPUTE_APPROVED_TEXT, dispute.word);
+                actionText = StringEnums.MESSAGE_DISPUTE_APPROVED_OK;
+                action.actionName = "Jalnodor.Squash.Game.ShowTournamentRewardActionCommand";
+                action.body.Add(ShowTournamentRewardActionCommand.ACTION_BODY_KEY_TOURNAMENT_REWARD_DATA, new ShowTournamentRewardData(SquashManifest.Instance.genericRewards.dispute_accepted_reward,
+                    message.id, new ShareReward { rewardReason = ShareReason.DISPUTE_APPROVED, firstParameter = dispute.word }));
+            }
             else
             {
-                title = message.action == MessageActions.DisputeApproved ? StringEnums.MESSAGE_DISPUTE_APPROVED_TITLE
-                    : message.action == MessageActions.DisputeDenied ? StringEnums.MESSAGE_DISPUTE_DENIED_TITLE : StringEnums.END_TOURNAMENT_TITLE_MESSAGE;
+                title = message.action == MessageActions.DisputeDenied ? StringEnums.MESSAGE_DISPUTE_DENIED_TITLE : StringEnums.END_TOURNAMENT_TITLE_MESSAGE;
+                if (message.action == MessageActions.DisputeDenied)
+                {
+                    DisputeDeniedMessageModel dispute;
+                    JSON.MakeInto<DisputeDeniedMessageModel>(JSON.Load(JSON.Dump(message.data)), out dispute);
+                    text = LocalizationManager.GetStringForKey(StringEnums.MESSAGE_DISPUTE_DENIED_TEXT, dispute.word, dispute.reason);
+                }
                 actionText = StringEnums.MESSAGE_DISPUTE_APPROVED_OK;
                 action.actionName = "Jalnodor.Squash.Game.AcceptAndDeleteMessageActionCommand";
             }
 
             row.transform.Find("Title").GetComponent<TextMeshProUGUI>().text = LocalizationManager.GetStringForKey(title);
+            row.transform.Find("Text").GetComponent<TextMeshProUGUI>().text = text;
             Button actionButton = row.transform.Find("ActionButton").GetComponent<Button>();
             actionButton.GetComponentInChildren<TextMeshProUGUI>().text = LocalizationManager.GetStringForKey(actionText);
             actionButton.onClick.AddListener(() =>
