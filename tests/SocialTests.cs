@@ -54,7 +54,10 @@ namespace Jalnodor.Tests
             Assert.True(Tap.Tap("FreemiumBar/MessagesButton"));
             Assert.True(EngineLoop.RunUntil(() => Tap.Tap(complete["id"] + "/ActionButton"), 20f));
             Assert.True(EngineLoop.RunUntil(() => Shown<ResultsView>() && MatchManager.Instance.isChallengeResults && Messages(servers, alice).Count == 0, 30f));
-            Assert.Equal(matchId, MatchManager.Instance.currentGameModel.matchID);
+            GameModel results = MatchManager.Instance.currentGameModel;
+            Assert.Equal(matchId, results.matchID);
+            // Her own recording first, then Bob's.
+            Assert.Equal((2, alice, bob), (results.playerCount, results.GetPlayerUserIDByIndex(0), results.GetPlayerUserIDByIndex(1)));
         }
 
         [Fact]

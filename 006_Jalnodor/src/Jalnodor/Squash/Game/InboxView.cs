@@ -107,7 +107,8 @@ namespace Jalnodor.Squash.Game
 
                 ChallengeMessageModel challenge;
                 JSON.MakeInto<ChallengeMessageModel>(JSON.Load(JSON.Dump(message.data)), out challenge);
-                action.body.Add(StartGameActionCommand.ACTION_BODY_KEY_OPPONENT_IDS, challenge.usersInChallenge.FindAll(id => id != UserDataModel.instance.userId));
+                // A finished challenge's results read the player's own recording among the opponents'.
+                action.body.Add(StartGameActionCommand.ACTION_BODY_KEY_OPPONENT_IDS, play ? challenge.usersInChallenge.FindAll(id => id != UserDataModel.instance.userId) : challenge.usersInChallenge);
                 action.body.Add(StartGameActionCommand.ACTION_BODY_KEY_MATCH_ID, challenge.matchID);
             }
             else if (message.action == MessageActions.TournamentComplete)
