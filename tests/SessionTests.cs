@@ -89,11 +89,7 @@ namespace Jalnodor.Tests
         [Fact]
         public void AManifestMinimumVersionAboveTheGamesOpensTheForcedUpdateAndStopsTheLoading()
         {
-            JsonNode manifest = JsonNode.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(StandInServers).Assembly.Location), "data", "manifest.json")));
-            manifest["squash"]["forceUpdate"] = new JsonObject { ["minimumVersion"] = "9.0.0.0" };
-            string file = Path.GetTempFileName();
-            File.WriteAllText(file, manifest.ToJsonString());
-            Environment.SetEnvironmentVariable(ManifestService.FileVariable, file);
+            ServeTheManifestWith(squash => squash["forceUpdate"] = new JsonObject { ["minimumVersion"] = "9.0.0.0" });
             try
             {
                 using StandInServers servers = TestDevice.StartTheGame();
@@ -144,12 +140,11 @@ namespace Jalnodor.Tests
         {
             // A one-hour window that the time now is outside of: after noon it opens at 01:00, before noon at 13:00.
             int opens = DateTime.Now.Hour >= 12 ? 1 : 13;
-            JsonNode manifest = JsonNode.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(StandInServers).Assembly.Location), "data", "manifest.json")));
-            manifest["squash"]["notifications"]["minimumShowTime"] = opens + ":00";
-            manifest["squash"]["notifications"]["maximumShowTime"] = (opens + 1) + ":00";
-            string file = Path.GetTempFileName();
-            File.WriteAllText(file, manifest.ToJsonString());
-            Environment.SetEnvironmentVariable(ManifestService.FileVariable, file);
+            ServeTheManifestWith(squash =>
+            {
+                squash["notifications"]["minimumShowTime"] = opens + ":00";
+                squash["notifications"]["maximumShowTime"] = (opens + 1) + ":00";
+            });
             var logged = new System.Collections.Generic.List<string>();
             Application.LogCallback log = (text, stack, type) => logged.Add(text);
             Application.logMessageReceived += log;
@@ -183,6 +178,16 @@ namespace Jalnodor.Tests
                 Application.logMessageReceived -= log;
                 Environment.SetEnvironmentVariable(ManifestService.FileVariable, null);
             }
+        }
+
+        /// <summary>The servers started next serve the stand-in manifest with its "squash" section edited (STANDIN_MANIFEST names the edited copy).</summary>
+        private static void ServeTheManifestWith(Action<JsonNode> edit)
+        {
+            JsonNode manifest = JsonNode.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(StandInServers).Assembly.Location), "data", "manifest.json")));
+            edit(manifest["squash"]);
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, manifest.ToJsonString());
+            Environment.SetEnvironmentVariable(ManifestService.FileVariable, file);
         }
     }
 }

@@ -88,10 +88,7 @@ namespace Jalnodor.Tests
         public void TheInboxDeletesAMessageOnRequestAndThoseOlderThanTheManifestsDaysOnOpening()
         {
             using StandInServers servers = StandInServers.Start();
-            StartDevice(servers);
-            Object.FindObjectOfType<LoginView>().OnGuestButtonClicked();
-            Assert.True(EngineLoop.RunUntil(() => MainMenuShown(), 60f));
-            string me = UserDataModel.instance.userId;
+            string me = LogInAsGuest(servers);
             Jalnodor.UnfuddleSystem.Unfuddle.CommandHandler("send msg.2");
             Assert.True(EngineLoop.RunUntil(() => Messages(servers, me).Count == 2, 20f));
 
@@ -111,10 +108,7 @@ namespace Jalnodor.Tests
         public void AnApprovedDisputesRowShowsTheWordAndAcceptingItPaysTheDisputeReward()
         {
             using StandInServers servers = StandInServers.Start();
-            StartDevice(servers);
-            Object.FindObjectOfType<LoginView>().OnGuestButtonClicked();
-            Assert.True(EngineLoop.RunUntil(() => MainMenuShown(), 60f));
-            string me = UserDataModel.instance.userId;
+            string me = LogInAsGuest(servers);
             Jalnodor.UnfuddleSystem.Unfuddle.CommandHandler("dispute app");
             Assert.True(EngineLoop.RunUntil(() => Messages(servers, me).Count == 1, 20f));
 
@@ -149,6 +143,15 @@ namespace Jalnodor.Tests
             ageGate.transform.Find("YearList/Content").GetChild(30).GetComponent<Button>().onClick.Invoke();
             ageGate.OnConfirmDate();
             Assert.True(EngineLoop.RunUntil(() => Shown<LoginView>(), 30f));
+        }
+
+        /// <summary>Logs in on a new device with the login view's guest button, to the main menu; the player's id.</summary>
+        private static string LogInAsGuest(StandInServers servers)
+        {
+            StartDevice(servers);
+            Object.FindObjectOfType<LoginView>().OnGuestButtonClicked();
+            Assert.True(EngineLoop.RunUntil(() => MainMenuShown(), 60f));
+            return UserDataModel.instance.userId;
         }
 
         /// <summary>Logs in on a new device with the login view's Facebook button, to the main menu; the player's id.</summary>
