@@ -93,7 +93,7 @@ namespace Jalnodor.Tests
             LogInGuest();
             string me = UserDataModel.instance.userId;
             GameModel game = StartMatch(true, Opponent("ai-bo", ("furniture-c", "Cot", 4f), ("kitchen-s", "Salt", 6f)));
-            game.RecordAnswer("Sieve", 2f);   // last of the seed list: legendary, 80
+            game.RecordAnswer("Sieve", 2f);   // last of the seed list: ultra rare, 80
             game.RecordAnswer("Knife", 3f);   // a kitchen thing, but not with S
             game.RecordAnswer("Spoon", 5f);   // first of the list: common, 10
             game.PrepareNextQuestion(true);
@@ -103,13 +103,13 @@ namespace Jalnodor.Tests
 
             Assert.Equal(new List<int> { 90, 40 }, game.GetPlayerScores(0));
             Dictionary<string, GetScoresModel.ScoreInfo> mine = game.GetGameAnswers().playerGameScores[0].answers[me].ToDictionary(s => s.answer);
-            Assert.Equal("legendary", mine["Sieve"].finalScoreInfo.GetRarityString());
+            Assert.Equal("RARITY_ULTRA_RARE", mine["Sieve"].finalScoreInfo.GetRarityString());
             Assert.Equal(80, mine["Sieve"].finalScoreInfo.score);
-            Assert.Equal("common", mine["Spoon"].finalScoreInfo.GetRarityString());
+            Assert.Equal("RARITY_COMMON", mine["Spoon"].finalScoreInfo.GetRarityString());
             Assert.False(mine["Knife"].validAnswer);
             Assert.Null(mine["Knife"].finalScoreInfo);
             Assert.False(mine["Cot"].finalScoreInfo.isUnique);
-            Assert.Equal("rare", mine["Cot"].finalScoreInfo.GetRarityString());
+            Assert.Equal("RARITY_RARE", mine["Cot"].finalScoreInfo.GetRarityString());
             Assert.Equal(80, game.GetPlayerRanks(0).Single(r => r.playerID == me).highestAnswerScore);
         }
 

@@ -87,6 +87,26 @@ namespace Jalnodor.Tests
             Assert.Equal("[\"coins_large\",\"2.99\",\"2.99\",[\"success\",\"default\"]]", Fields(updates[1]));
         }
 
+        [Fact]
+        public void TheEnjoyPromptsNoFunOpensTheFeedbackScreenAndSendsItsEventWithTheViewItWasOpenedFrom()
+        {
+            using StandInServers servers = TestDevice.StartToTheMainMenu();
+
+            // As a counted win asks for it, with the welcome config's level and wins met; the prompt waits for the main menu.
+            Jalnodor.UnfuddleSystem.Unfuddle.CommandHandler("Add Exp.level.3");
+            PlayerPrefs.SetInt(PlayerPrefKeys.RATE_ME_WINS_TALLY, 3);
+            AppHub.actionConstructor.PerformCommand("Jalnodor.Squash.Game.ShowRateMeActionCommand");
+            Assert.True(Jalnodor.Host.Player.Tap("TopBar/RightButton"));
+            Assert.True(EngineLoop.RunUntil(() => TestDevice.Shown<MenuOptionsView>(), 10f));
+            Assert.True(Jalnodor.Host.Player.Tap("TopBar/RightButton"));
+            Assert.True(EngineLoop.RunUntil(() => TestDevice.Shown<EnjoyGameView>(), 10f));
+
+            Assert.True(Jalnodor.Host.Player.Tap("NoFunButton"));
+            EngineLoop.SendApplicationPause(true);
+            Assert.True(EngineLoop.RunUntil(() => servers.Analytics.Events.Any(e => (string)e["n"] == "usvo"), 30f));
+            Assert.Equal("EnjoyGameScreen", (string)servers.Analytics.Events.Single(e => (string)e["n"] == "usvo")["st1"]);
+        }
+
         private static string Fields(JsonObject update)
         {
             return new JsonArray(update["st2"].DeepClone(), update["st3"].DeepClone(), update["v"].DeepClone(), update["cp"].DeepClone()).ToJsonString();

@@ -29,5 +29,29 @@ namespace Jalnodor.Tests
             Assert.Equal(SquashManifest.Instance.gameSettings.newUserCoins, serverCoins);
             Assert.Equal(serverCoins, AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
         }
+
+        [Fact]
+        public void ALinkThatOpensTheGameReachesTheActionHandlerOnlyWhenItIsTheGamesOwn()
+        {
+            var logged = new List<string>();
+            Application.LogCallback log = (text, stack, type) => logged.Add(text);
+            Application.logMessageReceived += log;
+            try
+            {
+                using StandInServers servers = TestDevice.StartTheGame();
+                EngineLoop.RunUntil(() => false, 1f);
+                Application.OpenedUrls.Clear();
+
+                // As the device's native side delivers a link, by the scene object's name.
+                GameObject.Find("URLHandler").SendMessage("OnOpenWithUrl", "https://example.com/x");
+                GameObject.Find("URLHandler").SendMessage("OnOpenWithUrl", "squash://reward?from=mail");
+                Assert.Empty(Application.OpenedUrls);
+                Assert.Contains("Actions contains reward is unused", logged);
+            }
+            finally
+            {
+                Application.logMessageReceived -= log;
+            }
+        }
     }
 }

@@ -63,6 +63,7 @@ namespace Jalnodor.Tests
             Reset();
             ForgetLoadedAssets();
             ClearStatic(typeof(Chronos.ChronosManager), "_instance");
+            WelcomeScreenConfig.RATE_ME_OPENED_THIS_SESSION = false;
             // No language loaded nor kept by the downloader, so that the start loads it anew.
             if (Jalnodor.Services.Localization.LocalizationManager.hasLoadedALanguage) Jalnodor.Services.Localization.LocalizationManager.Reset();
             // The squash manifest's statics are set back with a manifest instance present, as its type initializer reads it.

@@ -1,9 +1,9 @@
 // The host example: it does what Unity's player and the game's scene do before the game's own code
 // runs. It starts the stand-in servers (unless UNITY_STANDIN_HOSTS points at running ones), points the hosts the game names at them, preloads the Hive
-// (a preloaded asset in Unity), creates the scene objects the start looks up ("Managers" with the MoreFunManager, the view
-// Canvas and the object carrying SquashInitializer), runs the after-scene-load initializers and then
+// (a preloaded asset in Unity), creates the scene objects the start looks up ("Managers" with the MoreFunManager and
+// UserVoice's set-up, the URLHandler, the view Canvas and the object carrying SquashInitializer), runs the after-scene-load initializers and then
 // the player loop at about 60 frames a second. A line typed on standard input taps or types as the
-// player (`tap`, `tap PATH`, `type TEXT`) or goes to the debug console's command handler; what the
+// player (`tap`, `tap PATH`, `type TEXT`), delivers a message from the device (`send`) or goes to the debug console's command handler; what the
 // game logs is printed.
 using System;
 using System.Collections.Concurrent;
@@ -70,7 +70,7 @@ namespace Jalnodor.Host
             }
         }
 
-        /// <summary>`look` lists the texts on screen, `tap` the buttons, `tap PATH` taps one, `type TEXT` types; the rest goes to the debug console.</summary>
+        /// <summary>`look` lists the texts on screen, `tap` the buttons, `tap PATH` taps one, `type TEXT` types, `send` delivers a device message; the rest goes to the debug console.</summary>
         private static void Handle(string line)
         {
             string argument = line.Substring(line.IndexOf(' ') + 1), path = argument.Trim();
@@ -78,7 +78,16 @@ namespace Jalnodor.Host
             else if (line == "tap") Console.WriteLine("[Host] on screen:\n  " + string.Join("\n  ", Player.Buttons()));
             else if (line.StartsWith("tap ")) Console.WriteLine(Player.Tap(path) ? "[Host] tapped " + path : "[Host] no button on screen ends in " + path);
             else if (line.StartsWith("type ")) Console.WriteLine(Player.Type(argument) ? "[Host] typed " + argument : "[Host] no field has focus and a key is missing for " + argument);
+            else if (line.StartsWith("send ")) Send(argument.Split(' ', 3));
             else if (line.Length > 0) Unfuddle.CommandHandler(line);
+        }
+
+        /// <summary>`send OBJECT METHOD [ARGUMENT]`: the native side's UnitySendMessage, a string to the named scene object's method.</summary>
+        private static void Send(string[] words)
+        {
+            GameObject target = words.Length > 1 ? GameObject.Find(words[0]) : null;
+            if (target == null) Console.WriteLine("[Host] no object on the scene is named " + words[0] + ", or no method was given");
+            else target.SendMessage(words[1], words.Length > 2 ? words[2] : "");
         }
 
         /// <summary>The scene: what Unity loads and wakes before the first frame.</summary>
@@ -86,8 +95,12 @@ namespace Jalnodor.Host
         {
             Resources.Load<Nucleus.Hive.HiveManager>("Hive");
 
-            // The cross-promo's listener sits under the managers object, on its own object, which it destroys off an iPhone.
-            new GameObject("MoreFunManager").AddComponent<MoreFunManager>().transform.SetParent(new GameObject("Managers").transform);
+            // The cross-promo's listener sits under the managers object, on its own object, which it destroys off an iPhone; UserVoice's set-up beside it.
+            var managers = new GameObject("Managers");
+            new GameObject("MoreFunManager").AddComponent<MoreFunManager>().transform.SetParent(managers.transform);
+            new GameObject("UserVoice").AddComponent<UserVoiceInit>().transform.SetParent(managers.transform);
+            // The links that open the game reach it through this object's name.
+            new GameObject("URLHandler").AddComponent<Jalnodor.Squash.Game.URLHandler>();
             Canvas canvas = new GameObject("Canvas").AddComponent<Canvas>();
 
             // Inactive until its serialized field is set, so Awake sees the field as it would in a scene.
