@@ -47,7 +47,7 @@ namespace Jalnodor.Tests
             using StandInServers servers = TestDevice.StartToTheMainMenu();
 
             Assert.True(Jalnodor.Host.Player.Tap("TopBar/RightButton"));
-            Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Buttons().Any(b => b.EndsWith("OptionsPanel/SoundToggle")), 10f));
+            Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Buttons().Any(b => b.Contains("OptionsPanel/SoundToggle")), 10f));
             AudioSource music = Object.FindObjectOfType<SoundManager>().GetComponents<AudioSource>().Single(a => a.loop);
 
             Assert.True(Jalnodor.Host.Player.Tap("SoundToggle"));
@@ -102,6 +102,8 @@ namespace Jalnodor.Tests
             Assert.True(EngineLoop.RunUntil(() => TestDevice.Shown<EnjoyGameView>(), 10f));
 
             Assert.True(Jalnodor.Host.Player.Tap("NoFunButton"));
+            // The feedback screen opens after its short wait, which ends the action.
+            Assert.True(EngineLoop.RunUntil(() => MutuallyExclusiveAction.mutuallyExclusiveActionInstance == null, 10f));
             EngineLoop.SendApplicationPause(true);
             Assert.True(EngineLoop.RunUntil(() => servers.Analytics.Events.Any(e => (string)e["n"] == "usvo"), 30f));
             Assert.Equal("EnjoyGameScreen", (string)servers.Analytics.Events.Single(e => (string)e["n"] == "usvo")["st1"]);

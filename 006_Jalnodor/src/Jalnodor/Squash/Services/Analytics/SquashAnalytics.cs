@@ -124,7 +124,7 @@ namespace Jalnodor.Squash.Services.Analytics
             // The extra array is positional. The two nulls hold places 4 and 5, so gameStartSource
             // stays at index 6 and the unique id at index 7.
             AnalyticsAPI.Instance.SendAnalyticsEvent("gs", _gameMode, _gameType, _gameId, _gameName, new string[] { numberOfFriends, numberOfStrangers, costType.Value, costValue.ToString(), null, null, gameStartSource, gameStartSourceUniqueId });
-            FacebookEvent("user_voice_opened", null, new Dictionary<string, object> {
+            FacebookEvent("game_start", null, new Dictionary<string, object> {
                 { "game_mode", _gameMode },
                 { "game_type", _gameType },
                 { "game_id", _gameId },
