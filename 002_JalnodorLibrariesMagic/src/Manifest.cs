@@ -168,9 +168,9 @@ namespace Jalnodor.Libraries.Magic
 				}
 
 				if(!didChange) {
-					// A value that is not a List<string> becomes null here, which clears the
+					// A value that is not a List<string> is copied into a new list; null clears the
 					// stored user types.
-					_userTypes = value as List<string>;
+					_userTypes = value as List<string> ?? (value == null ? null : new List<string>(value));
 					// Any change persists the list and drops the cached hashes so the next request
 					// fetches a fresh manifest.
 					UserTypesChanged();
@@ -324,7 +324,15 @@ namespace Jalnodor.Libraries.Magic
 						Debug.Log("Manifest response: " + responseStr);
 					}
 
-					bool completedSuccessfully = HandleResponse(responseStr, out manifestChanged, out errorReason);
+					bool completedSuccessfully;
+					try {
+						completedSuccessfully = HandleResponse(responseStr, out manifestChanged, out errorReason);
+					}
+					catch(Exception ex) {
+						completedSuccessfully = false;
+						manifestChanged = false;
+						errorReason = ex.Message;
+					}
 
 					// Update time of last check
 					timeOfLastCheck = DateTime.UtcNow;
