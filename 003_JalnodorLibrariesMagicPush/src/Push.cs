@@ -17,8 +17,6 @@ namespace Jalnodor.Libraries.Magic.Push
 {
 	public class Push {
 
-		#if UNITY_IOS
-
 		public static bool VERBOSE = false;
 
         private static bool initialized = false;
@@ -28,6 +26,7 @@ namespace Jalnodor.Libraries.Magic.Push
         private static Dictionary<string, LocalNotification> _scheduledLocalNotifications =
                 new Dictionary<string, LocalNotification>();
 
+		#if UNITY_IOS
         [DllImport("__Internal")]
         private static extern void _MagicPush_ClearNotifications(bool keepBadgeNumber);
         
@@ -115,6 +114,13 @@ namespace Jalnodor.Libraries.Magic.Push
 				NotificationServices.CancelLocalNotification(localNotification);
 
 			}
+
+#if UNITY_IOS
+            if (Application.platform == RuntimePlatform.IPhonePlayer)
+            {
+                _MagicPush_DeregisterLocalNotification(id);
+            }
+#endif
 			
 			if(VERBOSE) {
 				Log(string.Format("Attempting to remove a notification of id type {0}", id));
