@@ -122,9 +122,10 @@ namespace BELTEZA.AssetBundles
 
             set
             {
-                // Setting this never changes the serialized field, and storageKeyPath reads the
-                // serialized field, not this override.
+                // Setting this never changes the serialized field; storageKeyPath reads this
+                // property, so the cached root is cleared to pick up the override.
                 m_OverriddenBundleVersion = value;
+                m_BundleRoot = null;
             }
         }
 
@@ -210,7 +211,7 @@ namespace BELTEZA.AssetBundles
                 // PlatformUtils).
                 url += BELTEZASettings.instance.productName;
                 url += '/';
-                url += m_AssetBundleVersion;
+                url += assetBundleVersion;
                 url += "/assetBundles/";
                 url += platform;
                 url += "/BELTEZA/";
