@@ -133,8 +133,7 @@ namespace BELTEZA.AssetBundles
 
         private Sprite LoadSpriteFromCacheOrBundle(string assetName)
         {
-            // The cache is keyed by the plain name's hash, so a sprite and a sprite sheet with the
-            // same name share one slot and the cast on return can fail.
+            // The cache is keyed by the plain name's hash; sprite sheets use a separate string key.
             int hash = assetName.GetHashCode();
             if (!m_CachedAssets.ContainsKey(hash))
             {
@@ -149,7 +148,7 @@ namespace BELTEZA.AssetBundles
 
         private Sprite[] LoadSpriteAndSubAssets(string assetName)
         {
-            var hash = assetName.GetHashCode();
+            var hash = "[]" + assetName;
             if (!m_CachedAssets.ContainsKey(hash))
             {
                 m_CachedAssets[hash] = m_AssetBundle.LoadAssetWithSubAssets<Sprite>(assetName + "_" + m_VarentOrPackageName);
@@ -415,6 +414,8 @@ namespace BELTEZA.AssetBundles
             bundleStatus = DownloadStatus.Complete;
             RefreshTargets();
             BELTEZAHub.OnBundleDownloadComplete(bundleName, m_VarentOrPackageName);
+            // Applies a package change that arrived while the download was running.
+            OnPackageChanged();
         }
 
         public void OnPackageChanged()
@@ -424,8 +425,15 @@ namespace BELTEZA.AssetBundles
             // package changes.
             if (!m_VarentOrPackageName.Equals(packageName))
             {
+                if (bundleStatus == DownloadStatus.Downloading_Manifest || bundleStatus == DownloadStatus.Downloading_Bundle)
+                {
+                    return;
+                }
                 m_VarentOrPackageName = packageName;
-                BELTEZAHub.StartCoroutine(DownloadManifest());
+                if (bundleStatus != DownloadStatus.NotStarted)
+                {
+                    BELTEZAHub.StartCoroutine(DownloadManifest());
+                }
             }
         }
 
