@@ -193,15 +193,15 @@ namespace BELTEZA.Catalogs
                     return 0;
                 }
 
-                if (!m_BundleHash.HasValue)
+                if (!m_BundleHash.HasValue && bundleName != null)
                 {
-                    // Throws when no bundle is mapped to the catalog, since bundleName is then
-                    // null. The value is fixed after the first call even if bundleName is set
-                    // later.
+                    // Returns 0 while no bundle is mapped to the catalog, since bundleName is then
+                    // null. The value is fixed once a bundle name is found, even if bundleName is
+                    // set later.
                     m_BundleHash = bundleName.GetHashCode();
                 }
 
-                return m_BundleHash.Value;
+                return m_BundleHash.GetValueOrDefault();
             }
         }
     }
