@@ -212,7 +212,7 @@ namespace BELTEZA.Catalogs
     public static bool IsAvailable(string catalogName) {
       var bundleName = BELTEZASettings.instance.bundleManifest.GetBundleNameForCatalog(catalogName);
 
-      return IsBundleAvailable(bundleName);
+      return GetBundleStatus(bundleName) == DownloadStatus.Complete;
     }
 
     /// <summary>
