@@ -149,7 +149,8 @@ public class SpriteSubstituter : MonoBehaviour
   }
 
   protected virtual void OnEnable() {
-    if((updatePhase & UpdatePhases.OnEnable) != 0) {
+    // OnEnable shares its bits with Awake and Start, so all of them must be set.
+    if((updatePhase & UpdatePhases.OnEnable) == UpdatePhases.OnEnable) {
       UpdateAssets();
     }
   }
@@ -170,6 +171,10 @@ public class SpriteSubstituter : MonoBehaviour
 
   protected virtual void OnDestory() {
     m_SpriteSubstituters.Remove(this);
+  }
+
+  private void OnDestroy() {
+    OnDestory();
   }
 
   protected virtual void Awake() {
