@@ -25,10 +25,9 @@ namespace Jalnodor.Libraries.Nucleus
         {
             rect.anchorMin = AnchorPositionMin;
             rect.anchorMax = AnchorPositionsMax;
-            // Casting a null nullable throws, so the four-argument overload needs both offsets
-            // even though they default to null.
-            rect.offsetMin = (Vector2)OffsetPositionMin;
-            rect.offsetMax = (Vector2)OffsetPositionMax;
+            // An omitted offset is treated as Vector2.zero.
+            rect.offsetMin = OffsetPositionMin.GetValueOrDefault();
+            rect.offsetMax = OffsetPositionMax.GetValueOrDefault();
         }
 
         /// <summary>
