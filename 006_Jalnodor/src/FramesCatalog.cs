@@ -279,7 +279,7 @@ public class FramesCatalog : ResourceCatalog
 	public static CatalogElement Frames_TrickorTreat_02_UD = new CatalogElement(true, "Frames_TrickorTreat_02", "UD", "Assets/Libraries/BELTEZA/Textures/Asset Bundles/Frames/UD/Frames_TrickorTreat_02_UD.png");
 	public static CatalogElement Frames_Valentine_00_UD = new CatalogElement(true, "Frames_Valentine_00", "UD", "Assets/Libraries/BELTEZA/Textures/Asset Bundles/Frames/UD/Frames_Valentine_00_UD.png");
 	public static CatalogElement Frames_Valentine_01_UD = new CatalogElement(true, "Frames_Valentine_01", "UD", "Assets/Libraries/BELTEZA/Textures/Asset Bundles/Frames/UD/Frames_Valentine_01_UD.png");
-	public static CatalogElement Frames_vip_00_UD = new CatalogElement(true, "Frames_vip_00", "UD", "Assets/Libraries/BELTEZA/Textures/Asset Bundles/Frames/UD/Frames_vip_00_UD.png");
+	public static CatalogElement Frames_vip_00_UD = new CatalogElement(true, "Frames_VIP_00", "UD", "Assets/Libraries/BELTEZA/Textures/Asset Bundles/Frames/UD/Frames_vip_00_UD.png");
 	public static CatalogElement Frames_vip_01_UD = new CatalogElement(true, "Frames_vip_01", "UD", "Assets/Libraries/BELTEZA/Textures/Asset Bundles/Frames/UD/Frames_vip_01_UD.png");
 	public static CatalogElement Frames_vip_02_UD = new CatalogElement(true, "Frames_vip_02", "UD", "Assets/Libraries/BELTEZA/Textures/Asset Bundles/Frames/UD/Frames_vip_02_UD.png");
 	public static CatalogElement Frames_vip_03_UD = new CatalogElement(true, "Frames_vip_03", "UD", "Assets/Libraries/BELTEZA/Textures/Asset Bundles/Frames/UD/Frames_vip_03_UD.png");
