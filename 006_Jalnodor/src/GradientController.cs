@@ -25,14 +25,26 @@ public class GradientController : MonoBehaviour {
 	void Start ()
     {
 	}
+
+	void OnDestroy()
+	{
+		if(shaderMaterial != null)
+		{
+			Destroy(shaderMaterial);
+		}
+	}
 	
 	void SetShaderValues()
     {
 		if(gradientMaterial != null)
         {
-			// Each update instantiates a fresh copy of the material, so the shared asset is never
-			// changed.
-			gameObject.GetComponent<Image> ().material = Instantiate(gradientMaterial);
+			// The first update instantiates a copy of the material, which later updates reuse, so the
+			// shared asset is never changed.
+			if(shaderMaterial == null)
+			{
+				shaderMaterial = Instantiate(gradientMaterial);
+			}
+			gameObject.GetComponent<Image> ().material = shaderMaterial;
 			gameObject.GetComponent<Image> ().material.SetColor ("_GradientColorOne", colourOne);
 			gameObject.GetComponent<Image> ().material.SetColor ("_GradientColorTwo", colourTwo);
 			gameObject.GetComponent<Image> ().material.SetColor ("_GradientColorThree", colourThree);
