@@ -341,7 +341,7 @@ namespace Jalnodor.Accordian
             }        
             
             int numExpandedBlocks = 0;
-            int lastVisibleIndex = _blocks.Count;
+            int lastVisibleIndex = _blocks.Count - 1;
             
             //set expanded blocks
             for (int i = startIndexOfVisibleContent; i < _blocks.Count ; i++)
@@ -599,7 +599,7 @@ namespace Jalnodor.Accordian
 
             // The collapse starts at the collapsing block and moves onward if that block runs out
             // of height.
-            while (segregateCursorHeight > EPSILON && collapsingBlockIter.MoveNext() )
+            while (segregateCursorHeight > EPSILON && collapsingBlockIter != null && collapsingBlockIter.MoveNext() )
             {
                 collapsingBlock = collapsingBlockIter.Current;
                 segregateCursorHeight = collapsingBlock.IncreaseDisplayHeight(segregateCursorHeight, collapsingAnchor, draggingUp);
