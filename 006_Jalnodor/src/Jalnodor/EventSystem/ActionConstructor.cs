@@ -24,6 +24,7 @@ namespace Jalnodor.EventSystem
 		public delegate void ActionFailedDelegate( ActionData action );
 
 		private List< CommandExecuter >					_commandExecuters			=	new List< CommandExecuter >();
+		private HashSet< CommandExecuter >				_completedBeforeAdd			=	new HashSet< CommandExecuter >();
 
 		public ActionConstructor()
 		{
@@ -57,8 +58,13 @@ namespace Jalnodor.EventSystem
 			actions[ 0 ].Add( type );
 
 			// The constructor starts execution at once. A command that completes synchronously
-			// removes its executer before the Add, which leaves a finished executer in the list.
-			_commandExecuters.Add( new CommandExecuter( actions, CommandExecuterComplete, action.body ) );
+			// reports completion before the Add, so such an executer is not added to the list.
+			CommandExecuter	executer	=	new CommandExecuter( actions, CommandExecuterComplete, action.body );
+
+			if ( !_completedBeforeAdd.Remove( executer ) )
+			{
+				_commandExecuters.Add( executer );
+			}
 		}
 
 	    public void PerformCommand( string command, Dictionary< string, object > body = null, ActionFailedDelegate failDelegate = null )
@@ -96,7 +102,10 @@ namespace Jalnodor.EventSystem
 
 		private void CommandExecuterComplete( CommandExecuter commandExecuter )
 		{
-			_commandExecuters.Remove( commandExecuter );
+			if ( !_commandExecuters.Remove( commandExecuter ) )
+			{
+				_completedBeforeAdd.Add( commandExecuter );
+			}
 		}
 	}
 }
