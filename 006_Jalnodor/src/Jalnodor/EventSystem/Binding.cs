@@ -15,6 +15,7 @@ namespace Jalnodor.EventSystem
 		private EventDispatcher								_eventDispatcher;
 		private List< List< Type > >						_commands					=	new List< List< Type > >();
 		private List< CommandExecuter >						_commandExecuters			=	new List< CommandExecuter >();
+		private HashSet< CommandExecuter >					_completedBeforeAdded		=	new HashSet< CommandExecuter >();
 
 		private List< object >								_eventsToFireOnComplete		=	new List< object >();
 
@@ -90,12 +91,19 @@ namespace Jalnodor.EventSystem
 
 			// Every Execute starts its own executer, so overlapping runs are allowed unless Once
 			// was set.
-			_commandExecuters.Add( new CommandExecuter( _commands, CommandExecuterComplete, param ) );
+			CommandExecuter	commandExecuter	=	new CommandExecuter( _commands, CommandExecuterComplete, param );
+			if ( !_completedBeforeAdded.Remove( commandExecuter ) )
+			{
+				_commandExecuters.Add( commandExecuter );
+			}
 		}
 
 		private void CommandExecuterComplete( CommandExecuter commandExecuter )
 		{
-			_commandExecuters.Remove( commandExecuter );
+			if ( !_commandExecuters.Remove( commandExecuter ) )
+			{
+				_completedBeforeAdded.Add( commandExecuter );
+			}
 
 			// A cancelled executer has had its command list cleared, so it reaches here with zero
 			// commands and fires no completion events.
