@@ -220,8 +220,11 @@ namespace Jalnodor.Facebook
 				LogMessage("Logging in with read permissions: " + joinedPermissions);
 				FB.LogInWithReadPermissions(permissions, (ILoginResult result) => 
 				{
-					_previousScope = joinedPermissions;
-					PlayerPrefs.SetString(_PERMISSION_PREFS_KEY, _previousScope);
+					if (!result.Cancelled && string.IsNullOrEmpty(result.Error))
+					{
+						_previousScope = joinedPermissions;
+						PlayerPrefs.SetString(_PERMISSION_PREFS_KEY, _previousScope);
+					}
 					callback(ResponseHandler<TResponse>(result));
 				});
 			}
