@@ -121,6 +121,8 @@ namespace TinyJSON
 
 		public bool ContainsKey(string key) => dict.ContainsKey(key);
 
+		public Dictionary<string, Variant>.KeyCollection Keys => dict.Keys;
+
 		public bool TryGetValue(string key, out Variant item) => dict.TryGetValue(key, out item);
 
 		/// <summary>

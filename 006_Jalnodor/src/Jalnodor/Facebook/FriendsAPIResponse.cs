@@ -25,9 +25,8 @@ namespace Jalnodor.Facebook
                 ProxyObject friendData = (ProxyObject)fullList[friendIndex];
                 string friendId = (string)friendData["id"];
                 List<IFieldHandler> friendFields = new List<IFieldHandler>();
-                // Every value converts to a string just to list the keys; the handlers then read
-                // the original entry.
-                string[] graphAPIFields = friendData.Make<Dictionary<string, string>>().Keys.ToArray();
+                // Only the keys are listed here; the handlers then read the original entry.
+                string[] graphAPIFields = friendData.Keys.ToArray();
 
                 foreach (string field in graphAPIFields)
                 {
