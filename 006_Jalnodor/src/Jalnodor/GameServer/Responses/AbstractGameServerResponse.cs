@@ -42,22 +42,19 @@ namespace Jalnodor.GameServer.Responses
     success = ContainsKey(jsonData, "success") ? jsonData["success"] : false;
     // The timestamp is read as a string and parsed; a missing key gives 0, which maps to
     // 1970-01-01.
-    timeStampUTC = ContainsKey(jsonData, "timestamp") ? System.Convert.ToDouble((string)jsonData["timestamp"]) : 0;
+    timeStampUTC = ContainsKey(jsonData, "timestamp") ? System.Convert.ToDouble((string)jsonData["timestamp"], System.Globalization.CultureInfo.InvariantCulture) : 0;
     timeStampDateTimeUTC = UnixTimeStampToDateTime(timeStampUTC);
    }
   }
 
   /// <summary>
-  /// Probes a key by converting its value to bool and treating any exception as absent, so a
-  /// present value that cannot become a bool also reads as missing.
+  /// Probes a key by reading its value; a null value or any exception counts as absent.
   /// </summary>
   private static bool ContainsKey(Variant jsonData, string key)
   {
    try
    {
-    bool val = jsonData[key];
-
-    return true;
+    return (object)jsonData[key] != null;
    }
    catch
    {
