@@ -25,7 +25,14 @@ namespace Jalnodor.GameServer.Responses
     ownerUserId = jsonData["user_id"];
     storageName = jsonData["item_name"];
     // A missing data_timestamp becomes an empty string rather than null.
-    storageSetTimeStampUTC = (object)jsonData["data_timestamp"] != null ? jsonData["data_timestamp"] : string.Empty;
+    try
+    {
+     storageSetTimeStampUTC = (object)jsonData["data_timestamp"] != null ? jsonData["data_timestamp"] : string.Empty;
+    }
+    catch(KeyNotFoundException)
+    {
+     storageSetTimeStampUTC = string.Empty;
+    }
     storageData = jsonData["storage_data"];
    }
   }
