@@ -17,7 +17,9 @@ namespace Jalnodor.GameServer.Responses
    ownerUserId = jsonData["user_id"];			
    items = new Dictionary<string, long>();
 
-   if((object)jsonData[dictionaryName] != null)
+   object dictionaryData = null;
+   try { dictionaryData = jsonData[dictionaryName]; } catch(KeyNotFoundException) {}
+   if(dictionaryData != null)
    {
     var dic =  jsonData[dictionaryName].Make<Dictionary<string, string>>();
 
