@@ -49,6 +49,7 @@ namespace Jalnodor.GameServer.Responses
 
  public class FriendServerData
  {
+  [Include]
   private Dictionary<string, Dictionary<string, string>> users;
   public IDictionary<string,string> details;
   public IDictionary<string,string> bank;
