@@ -24,7 +24,7 @@ namespace Jalnodor.GameServer.Responses
    {
     try
     {
-     serverTimeUTC = System.Convert.ToDouble((string)jsonData["timestamp"]);
+     serverTimeUTC = System.Convert.ToDouble((string)jsonData["timestamp"], System.Globalization.CultureInfo.InvariantCulture);
      serverDateTimeUTC = UnixTimeStampToDateTime(serverTimeUTC);
      success = true;
     }
