@@ -353,7 +353,7 @@ namespace Jalnodor.GameServer.Services
             if (!_IS_INSTANTIATED)
             {
                 LogError("Call Initialize before attempting any game server calls.");
-                HandleFailedResponse<TResponse>(-1, "service not initialized", null, callback);
+                HandleLocalFailure<TResponse>(-1, "service not initialized", callback);
                 return;
             }
 
@@ -397,7 +397,7 @@ namespace Jalnodor.GameServer.Services
                 else
                 {
                     LogError("You must login before making any post requests");
-                    HandleFailedResponse<TResponse>(-1, "user not logged in", null, callback);
+                    HandleLocalFailure<TResponse>(-1, "user not logged in", callback);
                 }
             }
             else
@@ -499,6 +499,8 @@ namespace Jalnodor.GameServer.Services
             if (GameServerService.GetTerminalErrorCodes().Contains(httpErrorCode))
             {
                 //cancel all remaining queue.
+                // Cancel reports each request failed through HandleFailedResponse, which dequeues
+                // it, so Peek always finds the next one.
                 int count = httpRequestQueue.Count;
                 for (int i = 0; i < count; i++)
                 {
@@ -515,6 +517,16 @@ namespace Jalnodor.GameServer.Services
             {
                 SendNextHttpRequest();
             }
+        }
+
+        /// <summary>
+        /// Reports a request refused before it was queued, leaving the queue untouched.
+        /// </summary>
+        private static void HandleLocalFailure<TResponse>(short httpErrorCode, string errorMessage, GameServerResponse<TResponse> callback) where TResponse : AbstractGameServerResponse, new()
+        {
+            TResponse response = new TResponse();
+            response.OnResponse(false, string.Empty, httpErrorCode, errorMessage, null);
+            callback(response);
         }
 
         /// <summary>
