@@ -93,7 +93,7 @@ namespace Jalnodor.Libraries.StoreFront
 		/// </summary>
 		public TValue GetMetadataValue<TValue>(string key, TValue defaultValue)
 		{
-			if (metadata.ContainsKey(key))
+			if (metadata != null && metadata.ContainsKey(key))
 			{
 				return (TValue)metadata[key];
 			}
