@@ -3,7 +3,7 @@ using TMPro;
 
 namespace Jalnodor.Services.Localization {
 	[ExecuteInEditMode]
-	public class LocalizedTextMeshPro : TextMeshProUGUI {
+	public class LocalizedTextMeshPro : TextMeshPro {
 		[SerializeField]
 		public StringEnums stringKey;
 		private bool alreadyAddedCallback;
