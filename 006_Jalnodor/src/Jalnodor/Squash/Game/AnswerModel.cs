@@ -21,8 +21,8 @@ namespace Jalnodor.Squash.Game
         public List<GetScoresModel> playerGameScores = new List<GetScoresModel>();
 
         /// <summary>
-        /// Each entry is keyed by player ID. One dictionary is added per call to
-        /// CalculateScoreForAllAnswers.
+        /// Each entry is keyed by player ID. CalculateScoreForAllAnswers adds dictionaries so
+        /// that each scored round index has one.
         /// </summary>
         public List<Dictionary<string, float>> _playersScorePerRound = new List<Dictionary<string, float>>();
         public List<Dictionary<string, float>> _playersBestQuestionScorePerRound = new List<Dictionary<string, float>>();
@@ -179,8 +179,14 @@ namespace Jalnodor.Squash.Game
 
         public void CalculateScoreForAllAnswers(List<RecordingDataModel.RecordingData> playData, GetScoresModel serverAnswerData, int currentRound)
         {
-            _playersScorePerRound.Add(new Dictionary<string, float>());
-            _playersBestQuestionScorePerRound.Add(new Dictionary<string, float>());
+            while (_playersScorePerRound.Count <= currentRound)
+            {
+                _playersScorePerRound.Add(new Dictionary<string, float>());
+            }
+            while (_playersBestQuestionScorePerRound.Count <= currentRound)
+            {
+                _playersBestQuestionScorePerRound.Add(new Dictionary<string, float>());
+            }
 
             // Iterates the players registered for the round. Players missing from the server
             // response get a round total of 0 but no best-question entry.
@@ -252,12 +258,12 @@ namespace Jalnodor.Squash.Game
 
                     score.finalScoreInfo = new GetScoresModel.FinalScoreInfo();
                     score.finalScoreInfo.rarityIndex = highestRarity;
-                    score.finalScoreInfo.rarityValue = regionInfo.rarityValues[highestRarity];
+                    score.finalScoreInfo.rarityValue = highestRarity >= 0 ? regionInfo.rarityValues[highestRarity] : null;
                     score.finalScoreInfo.region = regionInfo.id;
 
                     // finalScoreInfo.score includes the region multiplier, while the round total
                     // below uses the unmultiplied rarity score.
-                    score.finalScoreInfo.score = score.finalScoreInfo.rarityValue.score * regionInfo.multiplier;
+                    score.finalScoreInfo.score = score.finalScoreInfo.rarityValue != null ? score.finalScoreInfo.rarityValue.score * regionInfo.multiplier : 0;
                 }
                 else
                 {
@@ -265,7 +271,7 @@ namespace Jalnodor.Squash.Game
                     // isUnique is set to false, so it adds 0 to the round total.
                     int highestRarity = PlaceRarity(score.regionScores[0].score, 0);
                     score.finalScoreInfo = new GetScoresModel.FinalScoreInfo();
-                    score.finalScoreInfo.rarityValue = scoreMatrix.regions[0].rarityValues[highestRarity];
+                    score.finalScoreInfo.rarityValue = highestRarity >= 0 ? scoreMatrix.regions[0].rarityValues[highestRarity] : null;
                     score.finalScoreInfo.isUnique = false;
                     score.finalScoreInfo.region = scoreMatrix.regions[0].id;
                 }

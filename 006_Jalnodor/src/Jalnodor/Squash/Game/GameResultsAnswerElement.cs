@@ -279,7 +279,7 @@ namespace Jalnodor.Squash.Game
             }
             else
             {
-                rarityBubble = Instantiate(_scoreInfo.rarityValue.showBubble ? scoreBubbleRarePrefab : scoreBubblePrefab);
+                rarityBubble = Instantiate(_scoreInfo.rarityValue != null && _scoreInfo.rarityValue.showBubble ? scoreBubbleRarePrefab : scoreBubblePrefab);
             }
 
             rarityBubble.GetComponent<RectTransform>().SetParent(answerLabel.transform.parent);
@@ -303,7 +303,7 @@ namespace Jalnodor.Squash.Game
 
             Color colours_first = Color.white;
             Color colours_second = Color.white;
-            if (_scoreInfo.rarityValue.colour != null)
+            if (_scoreInfo.rarityValue != null && _scoreInfo.rarityValue.colour != null)
             {
                 colours_first = _scoreInfo.rarityValue.colour.startColour;
                 colours_second = _scoreInfo.rarityValue.colour.endColour;
@@ -382,7 +382,7 @@ namespace Jalnodor.Squash.Game
             // GetNames and GetValues both list members in the same order, so an index found in
             // names is valid for values.
             StringEnums[] values = System.Enum.GetValues(typeof(StringEnums)) as StringEnums[];
-            int index = System.Array.FindIndex(names, (string s) => { return s.Equals(_scoreInfo.rarityValue.rarity); });
+            int index = System.Array.FindIndex(names, (string s) => { return s.Equals(_scoreInfo.GetRarityString()); });
 
             return index < 0 ? StringEnums.Undefined : values[index];
         }
