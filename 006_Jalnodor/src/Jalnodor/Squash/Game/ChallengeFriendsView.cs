@@ -39,6 +39,10 @@ namespace Jalnodor.Squash.Game
         private SortedDictionary<string, string> _sortedVisibleList;
         private ButtonModel _sendToFriendsViewData;
         private bool _queueInProgress = false;
+        private bool _titleLayoutStored = false;
+        private Vector2 _titleAnchorMin;
+        private Vector2 _titleAnchorMax;
+        private Vector2 _titleAnchoredPos;
 
         public void Start()
         {
@@ -79,11 +83,22 @@ namespace Jalnodor.Squash.Game
 
         private void SetCost(ItemInfo costInfo)
         {
-            // A cost of zero or less hides the cost box and centres the title vertically; the box
-            // is not shown again here when a later cost is positive.
+            // A cost of zero or less hides the cost box and centres the title vertically; a later
+            // positive cost shows the box and restores the title layout.
+            if (!_titleLayoutStored)
+            {
+                _titleAnchorMin = _titleTrans.anchorMin;
+                _titleAnchorMax = _titleTrans.anchorMax;
+                _titleAnchoredPos = _titleTrans.anchoredPosition;
+                _titleLayoutStored = true;
+            }
             if (costInfo.quantity > 0)
             {
                 _costLabel.text = costInfo.quantity.ToString();
+                _costContainerObj.SetActive(true);
+                _titleTrans.anchorMin = _titleAnchorMin;
+                _titleTrans.anchorMax = _titleAnchorMax;
+                _titleTrans.anchoredPosition = _titleAnchoredPos;
             }
             else
             {
@@ -161,6 +176,12 @@ namespace Jalnodor.Squash.Game
                 // built only once all have arrived.
                 AppHub.userInfoManager.GetUserInfo(friendID, OnUserInfoLoaded);
             }
+
+            if (_visibleFriendIDs.Count == 0)
+            {
+                AnimateInButtons();
+                AppHub.eventDispatcher.Dispatch(SpinnerEvents.HIDE);
+            }
         }
 
         public void OnUserInfoLoaded(UserProfileInfo user)
@@ -169,14 +190,14 @@ namespace Jalnodor.Squash.Game
             user.userInfoLoaded -= OnUserInfoLoaded;
             string upperCaseName = user.playerProfileData.playerName.ToUpperInvariant();
 
-            // Keyed by upper-cased name for alphabetical order; a second friend with the same name
-            // replaces the first, so the count may then never reach the visible total and no
-            // buttons are built.
-            if (_sortedVisibleList.ContainsKey(upperCaseName))
+            // Keyed by upper-cased name plus user id for alphabetical order; friends with the same
+            // name each keep their own entry.
+            string sortKey = upperCaseName + " " + user.userId;
+            if (_sortedVisibleList.ContainsKey(sortKey))
             {
-                _sortedVisibleList.Remove(upperCaseName);
+                _sortedVisibleList.Remove(sortKey);
             }
-            _sortedVisibleList.Add(upperCaseName, user.userId);
+            _sortedVisibleList.Add(sortKey, user.userId);
 
             // Selected friends are listed first, then the rest, each group in name order.
             if (_sortedVisibleList.Count == _visibleFriendIDs.Count)
