@@ -156,7 +156,7 @@ namespace Jalnodor.Squash.Game
             {
                 // We are already max level
                 newLevel = currentLevel;
-                newXpTowardsNextLevel = xpGained;
+                newXpTowardsNextLevel = currentXpTowardsNextLevel + xpGained;
                 return;
             }
 
