@@ -101,6 +101,11 @@ namespace Jalnodor.Squash.Game
         private Jalnodor.Sound.IAudioSourceController     _experienceBarSoundLoop;
 
         /// <summary>
+        /// The level animation sequence currently playing, so it can be killed on destroy.
+        /// </summary>
+        private Sequence                        _levelSequence;
+
+        /// <summary>
         /// Index of the round that just finished. With zero completed rounds this is -1.
         /// </summary>
         private int roundIndex
@@ -123,6 +128,12 @@ namespace Jalnodor.Squash.Game
         /// </summary>
         public void OnDestroy()
         {
+            if (_levelSequence != null)
+            {
+                _levelSequence.Kill();
+                _levelSequence = null;
+            }
+
             // Stop any experience bar loop
             if (_experienceBarSoundLoop != null)
             {
@@ -250,7 +261,7 @@ namespace Jalnodor.Squash.Game
         public void OnAnimatedGainedXp(object obj)
         {
             // Points arriving at max level are dropped and not stored.
-            if (IsMaxLevel(_initialLevel))
+            if (IsMaxLevel((int)AppHub.playerStorage.Experience.GetItemAmount(ExperienceType.LEVEL)))
                 return;
 
             int amount = (int)obj;
@@ -334,9 +345,9 @@ namespace Jalnodor.Squash.Game
                 //Calculate the xp played out in this round
                 float playedOutXP = newXpPercent - _initialXpPercent;
                 Sequence seq = DOTween.Sequence();
+                _levelSequence = seq;
 
-                // Both branches leave the sequence to play on its own. Nothing keeps a reference
-                // to kill it early.
+                // Both branches keep the sequence in _levelSequence, so OnDestroy can kill it.
                 seq.AppendInterval(pauseDuration); // Pause before any animation
 
                 //Play out the XP that the player gained at the end of the game
@@ -352,6 +363,7 @@ namespace Jalnodor.Squash.Game
             else if (newLevel > _initialLevel)
             {
                 Sequence seq = DOTween.Sequence();
+                _levelSequence = seq;
 
                 seq.AppendInterval(pauseDuration); // Pause before any animation
 
