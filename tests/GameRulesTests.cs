@@ -149,6 +149,11 @@ namespace Jalnodor.Tests
             long clockStart = AppHub.playerStorage.Profile.data.lastRefillTime;
             Assert.InRange(clockStart, start, start + 1000);
             Assert.Equal(clockStart + hour, SquashManifest.Instance.tempStoreButtonConfig.endTime);
+            // A third of the interval later, the countdown (the timer counts down its end less its start) shows the two thirds left.
+            GameServerService.SetServerTime(clockStart + hour / 3);
+            AppHub.eventDispatcher.Dispatch(BaseEvents.ON_RESUME_COMPLETE);
+            TimerModel countdown = SquashManifest.Instance.tempStoreButtonConfig;
+            Assert.Equal(hour - hour / 3, countdown.endTime - countdown.startTime);
 
             // Two and a half intervals later: two grants, and the countdown runs to the end of the third.
             GameServerService.SetServerTime(clockStart + hour * 5 / 2);

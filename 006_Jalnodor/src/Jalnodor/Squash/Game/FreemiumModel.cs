@@ -195,8 +195,8 @@ namespace Jalnodor.Squash.Game
 
                 long durationSinceLastRefill = GetTimeSinceLastRefill();
 
-                // The cast to int fails for durations past about 24.8 days in milliseconds.
-                durationSinceLastRefill = UnityEngine.Mathf.Clamp((int)durationSinceLastRefill, 0, int.MaxValue);
+                // Negative durations are treated as zero.
+                durationSinceLastRefill = Math.Max(durationSinceLastRefill, 0);
 
                 // Award a ticket for every [coinConfig.refillInterval] milliseconds
                 // since the last refill.
@@ -241,8 +241,9 @@ namespace Jalnodor.Squash.Game
                 // Otherwise, update the countdown timer for the next refill.
                 else
                 {
-                    // The countdown keeps the original start time. For example, with an interval
-                    // of 60000 and 20000 elapsed, the grant is due at start + 60000.
+                    // The timer counts down endTime - startTime from when it is set up, so the end
+                    // is the start plus the time left. For example, with an interval of 60000 and
+                    // 20000 elapsed, the bar shows 40000 until the grant at start + 60000.
                     _timer.endTime = _refillTriggerLast + (coinsConfig.refillInterval - durationSinceLastRefill);
                     _timer.startTime = _refillTriggerLast;
                 }
