@@ -46,6 +46,7 @@ namespace Jalnodor.Squash.Game
         GetScoresModel.FinalScoreInfo _scoreInfo;
 
         GameObject _button;
+        GameObject _shareButton;
 
         List<GameObject> crossOutObjects = new List<GameObject>();
 
@@ -405,8 +406,8 @@ namespace Jalnodor.Squash.Game
             buttonObj.GetComponent<RectTransform>().offsetMin = new Vector2(0.0f, buttonObj.GetComponent<RectTransform>().offsetMin.y);
             buttonObj.GetComponent<RectTransform>().offsetMax = new Vector2(0.0f, buttonObj.GetComponent<RectTransform>().offsetMax.y);
 
-            // Only the most recent button is kept. When share and dispute both exist, this holds
-            // the dispute button.
+            // Only the most recent button is kept in _button. When share and dispute both exist,
+            // this holds the dispute button; _shareButton keeps the share button.
             _button = buttonObj;
 
             if (buttonPrefab == disputeButtonPrefab)
@@ -415,6 +416,7 @@ namespace Jalnodor.Squash.Game
             }
             else if (buttonPrefab == shareButtonPrefab)
             {
+                _shareButton = buttonObj;
                 _button.GetComponent<GameResultsAnswerButton>().buttonPressed = ShareButtonPressed;
             }
         }
@@ -460,14 +462,14 @@ namespace Jalnodor.Squash.Game
             
             // Disabled until the callback reports a failure, which stops double sharing. It stays
             // disabled after a success.
-            _button.GetComponentInChildren<Button>().interactable = false;
+            _shareButton.GetComponentInChildren<Button>().interactable = false;
         }
 
         void ShareButtonCallback(OpenGraphShareResponse response)
         {
             if(!response.success)
             {
-                _button.GetComponentInChildren<Button>().interactable = true;
+                _shareButton.GetComponentInChildren<Button>().interactable = true;
             }
         }
         void DisputeComplete(object data)
