@@ -189,13 +189,8 @@ namespace Jalnodor.Squash.Game
 				}
 				return new ItemInfo();
 			}
-			if (this.standard.Count > 0)
-			{
-				// With both lists non-empty, a sale entry whose quantity is above zero returns the
-				// standard entry, and a sale entry of zero (or below) is the one returned. For
-				// example, sale 0 and standard 50 returns the sale entry of 0.
-				return (this.sale[0].quantity > 0)? this.standard[0]: this.sale[0];
-			}
+			// A non-empty sale list wins, as GetMatchCost charges the sale list. For example, sale 0
+			// and standard 50 returns the sale entry of 0.
 			return this.sale[0];
 		}
 	}
