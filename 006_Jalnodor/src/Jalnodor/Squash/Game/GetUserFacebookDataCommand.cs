@@ -47,9 +47,10 @@ namespace Jalnodor.Squash.Game
             if (response.success)
             {
                 AppHub.analyticsManager.UsernameUpdate(AppHub.playerStorage.Profile.data.playerName, response.GetFieldData<FirstNameField>().firstName + " " + response.GetFieldData<LastNameField>().lastName, "network name");
-                // The stored name is the first name plus the last initial; Substring throws if the
-                // last name is empty.
-                AppHub.playerStorage.Profile.data.playerName = response.GetFieldData<FirstNameField>().firstName + " " + response.GetFieldData<LastNameField>().lastName.Substring(0, 1) + ".";
+                // The stored name is the first name plus the last initial, or the first name alone
+                // when the last name is empty.
+                string lastName = response.GetFieldData<LastNameField>().lastName;
+                AppHub.playerStorage.Profile.data.playerName = response.GetFieldData<FirstNameField>().firstName + (string.IsNullOrEmpty(lastName) ? "" : " " + lastName.Substring(0, 1) + ".");
                 AppHub.facebookService.GetUserPicture(SquashManifest.Instance.gameSettings.facebookPictureWidth, SquashManifest.Instance.gameSettings.facebookPictureHeight, OnUserPictureResponse);
             }
             else
