@@ -155,9 +155,9 @@ namespace Jalnodor.Squash.Game {
                 return;
             }
             var powerUp = _gameModel.powerUps[index];
-            // A power-up that is not AVAILABLE is still allowed when the current round has data
-            // for it. It is refused only when both checks fail.
-            if (powerUp.state != PowerUpStateEnum.AVAILABLE && _gameModel.HasPowerupDataForCurrentRound(index)==false) {
+            // A used power-up is always refused. Any other power-up that is not AVAILABLE is still
+            // allowed when the current round has data for it.
+            if (powerUp.state == PowerUpStateEnum.USED || (powerUp.state != PowerUpStateEnum.AVAILABLE && _gameModel.HasPowerupDataForCurrentRound(index)==false)) {
                 return;
             }
             // do we have charges of this powerup?
