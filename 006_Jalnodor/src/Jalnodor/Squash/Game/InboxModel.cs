@@ -264,7 +264,7 @@ namespace Jalnodor.Squash.Game
 
             if (response.responseModel.tournaments == null)
             {
-                messages = new List<GetMessagesResponse.MessageData>();
+                OnMessageProcessingComplete();
                 return;
             }
 
@@ -305,6 +305,7 @@ namespace Jalnodor.Squash.Game
 
         void OnMessageProcessingComplete()
         {
+            _requestInProgress = false;
             _validMessageCount = MessageActions.ComputeNumValidMessages(messages);
 
             // Fires the caller's callback plus the default event dispatch, then resets to the
@@ -358,6 +359,7 @@ namespace Jalnodor.Squash.Game
 
                 if (_tournamentMessages.Count > 0)
                 {
+                    _requestInProgress = true;
                     GameServerService.SendRequest<GetTournamentsDetailsResponse>(new GetTournamentsDetailsRequest(_tournamentMessages.Keys.ToList()), ExtractTournamentData);
                 }
                 else
