@@ -173,13 +173,6 @@ namespace Jalnodor.Squash.Game
 
             PlayerPrefs.SetInt(PlayerPrefKeys.MOREFUN_FIRST_LAUNCH, 0);
 
-            if (PlayerPrefs.GetInt(PlayerPrefKeys.MOREFUN_FIRST_LAUNCH, 1) == 0)
-            {
-                MoreFun.ShowOnLaunch();
-            }
-
-            PlayerPrefs.SetInt(PlayerPrefKeys.MOREFUN_FIRST_LAUNCH, 0);
-
             AppHub.eventDispatcher.Dispatch(LoadingEvents.LOADING_VIEW_ENTERING);
         }
         #endregion
