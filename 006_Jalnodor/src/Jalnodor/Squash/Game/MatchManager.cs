@@ -186,14 +186,11 @@ namespace Jalnodor.Squash.Game
                     #pragma warning disable 219 //Disable unused warnings
                     #pragma warning disable 414 //Disable unused warnings
                     List<RecordingDataModel.RecordingData> foundDuplicates = new List<RecordingDataModel.RecordingData>();
-                    // For each ordered pair (num, subnum) that shares a user id, the recording at
-                    // subnum is collected. With two copies of one user, both copies end up
-                    // collected, and List.Remove then removes both, so that user has no recording
-                    // left. With three copies, each copy is collected twice, and the six Remove
-                    // calls take out all three.
+                    // A recording is collected once when an earlier recording shares its user id,
+                    // so only the first copy for each user is kept.
                     for ( int num = 0 ; num < matchDetailsModel.opponentRecordings.Count ; num++ )
                     {
-                        for ( int subnum = 0 ; subnum < matchDetailsModel.opponentRecordings.Count ; subnum++ )
+                        for ( int subnum = 0 ; subnum < num ; subnum++ )
                         {
                             if ( num == subnum )
                             {
@@ -205,7 +202,8 @@ namespace Jalnodor.Squash.Game
 
                             if ( opponentUserID == subOpponentUserID )
                             {
-                                foundDuplicates.Add( matchDetailsModel.opponentRecordings [ subnum ] );
+                                foundDuplicates.Add( matchDetailsModel.opponentRecordings [ num ] );
+                                break;
                             }
                         }
                     }
