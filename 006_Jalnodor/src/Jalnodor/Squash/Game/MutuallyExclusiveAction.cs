@@ -25,8 +25,12 @@ namespace Jalnodor.Squash.Game
 		
 		public override void Execute (object param)
 		{
-			// Ignored actions return before the dispatch at the end, so they raise no event.
-			if (mutuallyExclusiveActionInstance != null) return;
+			// Ignored actions raise the Failed event and return.
+			if (mutuallyExclusiveActionInstance != null)
+			{
+				AppHub.eventDispatcher.Dispatch(ActionEvent.Failed, this);
+				return;
+			}
 			PerformAction(param);
 			if (! isWaiting)
 			{
@@ -40,7 +44,6 @@ namespace Jalnodor.Squash.Game
 				// not cut short.
 				completeDelegate += ActionDidComplete;
 			}
-			AppHub.eventDispatcher.Dispatch(ActionEvent.Failed, this);
 		}
 		
 		private void ActionDidComplete()
