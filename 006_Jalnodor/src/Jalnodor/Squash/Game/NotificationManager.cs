@@ -122,7 +122,8 @@ namespace Jalnodor.Squash.Game
                 ( time.Hour == _earliestHour && time.Minute < _earliestMinute ) )
             {
                 // Is this before SOB?
-                if( time.Hour < _earliestHour )
+                if( time.Hour < _earliestHour ||
+                    ( time.Hour == _earliestHour && time.Minute < _earliestMinute ) )
                 {
                     // Before Start of Business
                     TimeSpan timeInDay = new TimeSpan( _earliestHour, _earliestMinute, 0 );
