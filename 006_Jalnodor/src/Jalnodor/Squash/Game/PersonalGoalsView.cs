@@ -73,6 +73,7 @@ namespace Jalnodor.Squash.Game
 
         public OnDisplayRewardDelegate onDisplayReward;
         private IAudioSourceController _personalGoalBarSoundLoop;
+        private Sequence _winAnimSequence;
 
         private void Awake()
         {
@@ -145,6 +146,11 @@ namespace Jalnodor.Squash.Game
         /// </summary>
         public void OnDestroy()
         {
+            if (_winAnimSequence != null)
+            {
+                _winAnimSequence.Kill();
+                _winAnimSequence = null;
+            }
             StopPersonalGoalProgessFillSound();
         }
 
@@ -173,9 +179,10 @@ namespace Jalnodor.Squash.Game
                 return;
             }
 
-            // The sequence is not kept in a field, so it cannot be killed from here. Its callbacks
-            // can still run after OnDestroy.
+            // The sequence is kept in a field so that OnDestroy can kill it before its callbacks
+            // run on a destroyed view.
             Sequence winAnimSequence = DOTween.Sequence();
+            _winAnimSequence = winAnimSequence;
 
             if (_useSpawnWinBubbleAnimation)
             {
