@@ -559,6 +559,7 @@ namespace Jalnodor.Squash.Game
 			else
 			{
 				ideaDialogTransform = ideaDialog.transform as RectTransform;
+				ideaDialog.GetComponent<IdeaDialogBox>().SetIdea(currentIdea);
 			}
 
 			ideaDialogBoxCreated = true;
