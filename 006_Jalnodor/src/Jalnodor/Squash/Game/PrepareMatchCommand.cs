@@ -108,10 +108,10 @@ namespace Jalnodor.Squash.Game
                     float deviations = activeMatchConfig.match.gameTypeConfig.matchmakingData.skill.deviations;
                     SkillRestrictions restrictions = activeMatchConfig.match.gameTypeConfig.matchmakingData.skill;
                     SkillModel skillModel = MatchManager.Instance.skillModel;
-                    // Mathf.Min caps the range at minimumDeviation, so that setting acts as an
-                    // upper bound. For example, a deviation of 50 with 2 deviations gives 100, and
+                    // Mathf.Max raises the range to minimumDeviation, so that setting acts as a
+                    // lower bound. For example, a deviation of 30 with 2 deviations gives 60, and
                     // a minimumDeviation of 80 makes the range 80.
-                    float range = Mathf.Min(skillModel.GetDeviation() * deviations, SquashManifest.Instance.matchmakingConfig.skill.minimumDeviation);
+                    float range = Mathf.Max(skillModel.GetDeviation() * deviations, SquashManifest.Instance.matchmakingConfig.skill.minimumDeviation);
 
                     single.skill = new SkillFilters();
                     // The rating is clamped into the allowed skill band before the range is
