@@ -30,6 +30,8 @@ namespace Jalnodor.Squash.Game
 
         private float _requestDelay = 0.1f;
 
+        private bool _isComplete = false;
+
         //--------------------------------------------------------------------------------
         public PrepareMatchForAllConfigurationsCommand()
         {
@@ -88,10 +90,6 @@ namespace Jalnodor.Squash.Game
 
                     if (!matchConfig.Value.gameTypeConfig.isChallenge)
                     {
-                        // This counts even when a fetch is already in flight, unlike
-                        // IsDataRequired, which skips fetching entries.
-                        _cacheDataTotal.getMatchDetailsCount++;
-
                         if (!data.fetching)
                         {
                             requiresData = true;
@@ -264,6 +262,12 @@ namespace Jalnodor.Squash.Game
         //------------------------------------------------------------------------------------------
         public void OnMatchCacheComplete(MatchMakingCommandError errorObj = null)
         {
+            if (_isComplete)
+            {
+                return;
+            }
+            _isComplete = true;
+
             // Both listeners are removed here, since early error exits skip the per-counter
             // removal.
             AppHub.eventDispatcher.RemoveListener(GameEvents.PREPARE_MATCHES_COMPLETE, OnPrepareMatchesComplete);
