@@ -125,12 +125,16 @@ namespace Jalnodor.Squash.Game
             {
                 _changeListValue = _matchConfig.gameTypeConfig.flowData.changeList;
                 SetWatchAdChances();
+
+                // Set only when a config exists, since the key comes from it.
+                challengeName.stringKey = (ConvertEnum.ConvertStringToEnum(_matchConfig.gameTypeConfig.challengeName));
+
+                SetupAdViewSection();
             }
-
-            // Runs outside the null check above, so a null config fails here.
-            challengeName.stringKey = (ConvertEnum.ConvertStringToEnum(_matchConfig.gameTypeConfig.challengeName));
-
-			SetupAdViewSection();
+            else
+            {
+                watchAdSectionObject.SetActive(false);
+            }
 
 			AppHub.eventDispatcher.Dispatch(FreemiumEvents.SET_STATE, FreemiumBarState.OFF_SCREEN);
             
@@ -309,8 +313,10 @@ namespace Jalnodor.Squash.Game
 
         public void OnRewardedVideoAdFailedToLoad()
         {
+			SetupAdViewSection();
 			_isWatchingAnAd = false;
 			AppHub.analyticsManager.FinishWatchAd("incentivized", "no ad", null, null);
+			AppHub.eventDispatcher.Dispatch(SpinnerEvents.HIDE);
 		}
 
 		public void OnRewardedVideoAdFailedToPlay()
@@ -318,6 +324,7 @@ namespace Jalnodor.Squash.Game
 			SetupAdViewSection();
 			_isWatchingAnAd = false;
             AppHub.analyticsManager.FinishWatchAd("incentivized", "no ad", null, null);
+            AppHub.eventDispatcher.Dispatch(SpinnerEvents.HIDE);
         }
 
         public void OnRewardedVideoAdShown()
