@@ -110,9 +110,9 @@ namespace Jalnodor.Squash.Game
 		public void SetFrameImage(string key, string image)
 		{
 			_frameImage.sprite = BELTEZA.Catalogs.CatalogUtility.GetResourceByName(image);
-			// The click handler passes along the stored image name, not the key argument, so the
-			// selection callback receives the image name.
-			_frameKey = image;
+			// The click handler passes along the stored key, so the selection callback receives
+			// the frame key.
+			_frameKey = key;
 		}
 
 		public void SetSelected(bool selected)
