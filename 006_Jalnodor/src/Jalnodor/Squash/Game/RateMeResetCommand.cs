@@ -51,10 +51,10 @@ namespace Jalnodor.Squash.Game
                     return;
                 }
                 // The newer of the profile and device versions decides which one is compared
-                // against the running bundle; when they are equal no case matches and nothing is
-                // reset.
+                // against the running bundle; when they are equal the profile version is used.
                 switch (CompareVersions(AppHub.playerStorage.Profile.data.versionOfRate, UtilFunctions.VersionOfRateLocalStorage))
                 {
+                    case EQUAL:
                     case VERSION1_NEWER:
                         if(CompareVersions(AppHub.playerStorage.Profile.data.versionOfRate,CurrentBundleVersion.version) == VERSION2_NEWER)
                         {
