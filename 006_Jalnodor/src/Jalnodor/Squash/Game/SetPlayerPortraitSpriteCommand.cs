@@ -50,8 +50,11 @@ namespace Jalnodor.Squash.Game
 
         private void OnUserInfoLoaded(UserProfileInfo profileInfo)
         {
-            // profileInfo is dereferenced here before the null check below.
-            profileInfo.userInfoLoaded -= OnUserInfoLoaded;
+            // profileInfo may be null, so it is checked before unsubscribing.
+            if (profileInfo != null)
+            {
+                profileInfo.userInfoLoaded -= OnUserInfoLoaded;
+            }
 
             // Clears the placeholder so a stale image is not shown while the download is pending.
             data.portrait.sprite = null; // Clear the placeholder
