@@ -93,7 +93,7 @@ namespace Jalnodor.Squash.Game
 			bool hasFrame = false;
 
 			// Each item is sorted as inventory, frame or unknown. An unknown type finishes the
-			// action at once as a failure, and this can happen more than once in the same loop.
+			// action at once as a failure, and nothing is awarded.
 			foreach ( var tmpConfig in data.rewardConfig.items ) {
 				if ( SquashManifest.Instance.rewardAssets [ "inventory" ].ContainsKey( tmpConfig.rewardType ) )
 				{
@@ -110,6 +110,7 @@ namespace Jalnodor.Squash.Game
 				else
 				{
 					OnCompleteAddingRewards( false );
+					return;
 				}
 			}
 
