@@ -133,6 +133,7 @@ namespace Jalnodor.Squash.Game
             _SaleQuanityObject.SetActive(false);
             _SalePriceObject.SetActive(false);
             _BonusText.transform.gameObject.SetActive(false);
+            _BasePrice.transform.gameObject.SetActive(true);
 
             if (info.title != null && info.title.Length > 0)
             {
@@ -149,6 +150,7 @@ namespace Jalnodor.Squash.Game
             else
             {
                 _setTitle = false;
+                _BaseQuantity.gameObject.SetActive(true);
                 if (_TitleText != null)
                 {
                     _TitleText.gameObject.SetActive(false);
