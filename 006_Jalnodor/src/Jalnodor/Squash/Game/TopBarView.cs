@@ -194,6 +194,11 @@ namespace Jalnodor.Squash.Game
 			AppHub.eventDispatcher.AddListener(MenuEvents.FREEMIUM_BUTTON_ENABLED, SetButtonsEnabled);
 		}
 
+		private void OnDestroy()
+		{
+			Destroy();
+		}
+
 		private void Destroy()
 		{
 			AppHub.eventDispatcher.RemoveListener(BaseEvents.ANDROID_BACK_BUTTON_PRESSED, BackButtonPressed);
