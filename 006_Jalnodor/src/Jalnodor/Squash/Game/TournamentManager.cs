@@ -52,8 +52,8 @@ namespace Jalnodor.Squash.Game
         /// </summary>
         private Dictionary<string,int> _currentScoreSettingDictionary = new Dictionary<string, int>();
         /// <summary>
-        /// Set once registration succeeds and cleared after the last score post succeeds, so every
-        /// SetLeaderboardScore call registers again before posting.
+        /// Set once registration succeeds and cleared after the last score post succeeds or any
+        /// post fails, so every SetLeaderboardScore call registers again before posting.
         /// </summary>
         private bool _registeredForLeaderboard;
         
@@ -497,11 +497,14 @@ namespace Jalnodor.Squash.Game
             TournamentResponse tournamentResponse = TournamentResponse.SUCCESS;
             if (response.success)
             {
-                _registeredForLeaderboard = true;
                 // Re-entering SetLeaderboardScore with the flag set starts the posting. The
-                // callback check below then sees the stored callback, so it also fires here with
-                // SUCCESS before any score post completes, and is cleared.
-                SetLeaderboardScore(_currentScorePostId, _currentScoreSettingDictionary, leaderboardScoreUpdateCompleted);
+                // callback then fires from the post chain; with nothing to post it fires below.
+                if (_currentScoreSettingDictionary.Count > 0)
+                {
+                    _registeredForLeaderboard = true;
+                    SetLeaderboardScore(_currentScorePostId, _currentScoreSettingDictionary, leaderboardScoreUpdateCompleted);
+                    return;
+                }
             }
             else
             {
@@ -539,6 +542,7 @@ namespace Jalnodor.Squash.Game
             }
             else
             {
+                _registeredForLeaderboard = false;
                 if (GameServerService.GetTerminalErrorCodes().Contains(response.httpErrorCode))
                 {
                     tournamentResponse = TournamentResponse.TERMINAL_ERROR;
