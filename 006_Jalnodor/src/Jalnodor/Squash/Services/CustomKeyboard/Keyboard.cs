@@ -88,12 +88,12 @@ namespace Jalnodor.Squash.Services.CustomKeyboard
         private Key[] _keys;
 
         /// <summary>
-        /// Only keys under the main root are collected and wired; keys built under the alt root get
-        /// no press handlers here.
+        /// Keys under both the main and alt roots are collected and wired, including keys under an
+        /// inactive root.
         /// </summary>
         void Awake()
         {
-            _keys = this._mainRoot.GetComponentsInChildren<Key>();
+            _keys = this.GetComponentsInChildren<Key>(true);
             this.InitButtonEventHandlers();
         }
 
@@ -558,6 +558,7 @@ namespace Jalnodor.Squash.Services.CustomKeyboard
                     break;
 
                 case 1: //Alt
+                    this._altRoot.gameObject.SetActive(true);
                     (this._mainRoot.transform as RectTransform).anchoredPosition = disableLocation;
                     (this._altRoot.transform as RectTransform).anchoredPosition = Vector2.zero;
                     break;
