@@ -104,7 +104,7 @@ namespace Jalnodor.Squash.Services.GameServer
 						
 						if ( friends[i].userLevel == level )
 						{
-							lowerFriends++;
+							sameFriends++;
 						}
 					}
 					
