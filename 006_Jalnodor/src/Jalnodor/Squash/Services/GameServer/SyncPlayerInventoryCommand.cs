@@ -25,9 +25,11 @@ namespace Jalnodor.Squash.Services.GameServer
 
 		/// <summary>
 		/// Static, so it is shared by every instance. While an upload runs, another Execute with
-		/// pending changes sends nothing and never completes.
+		/// pending changes sends nothing and completes at once.
 		/// </summary>
 		private static bool _isSendingBankrollUpdates = false;
+
+		private bool _isUploading = false;
 
 		public override void Execute(object param)
 		{
@@ -43,7 +45,12 @@ namespace Jalnodor.Squash.Services.GameServer
 				if (!_isSendingBankrollUpdates)
 				{
 					_isSendingBankrollUpdates = true;
+					_isUploading = true;
 					GameServerService.AddToBank(AppHub.playerStorage.Inventory.GetBatchSlotToUpdate(), BankChangeCompleted);
+				}
+				else
+				{
+					Complete();
 				}
 			}
 			else
@@ -56,7 +63,7 @@ namespace Jalnodor.Squash.Services.GameServer
 		{
 			if (response.success)
 			{
-				if (_isSendingBankrollUpdates)
+				if (_isUploading)
 				{
 					AppHub.playerStorage.Inventory.BatchSlotUpdated();
 					foreach (KeyValuePair<string, long> item in response.items)
@@ -69,9 +76,10 @@ namespace Jalnodor.Squash.Services.GameServer
 						AppHub.playerStorage.Inventory.Updated();
 						AppHub.eventDispatcher.Dispatch(LoadingEvents.LOADING_PART_COMPLETED, this);
 						Complete();
-						// The flag is cleared only once the whole batch succeeds; a failed upload
-						// leaves it set, which blocks later uploads.
+						// The flag is cleared once the whole batch succeeds, or when an upload
+						// request fails.
 						_isSendingBankrollUpdates = false;
+						_isUploading = false;
 					}
 					else
 					{
@@ -103,6 +111,11 @@ namespace Jalnodor.Squash.Services.GameServer
 			}
 			else
 			{
+				if (_isUploading)
+				{
+					_isUploading = false;
+					_isSendingBankrollUpdates = false;
+				}
 				AppHub.eventDispatcher.Dispatch(PlayerStorageEvents.SYNC_INVENTORY_ERROR);
 				AppHub.eventDispatcher.Dispatch(GameServerEvents.ERROR, response);
 				Complete();
