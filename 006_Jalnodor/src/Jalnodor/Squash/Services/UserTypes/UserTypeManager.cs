@@ -323,6 +323,7 @@ namespace Jalnodor.Squash.Services.UserTypes
 				}
 				
 				bool more = false;
+				bool tooLow = false;
 				float delta = float.NaN;
 				List<int> indicesToRemove = new List<int>();
 				
@@ -333,8 +334,8 @@ namespace Jalnodor.Squash.Services.UserTypes
 					
 					if (delta < 0)
 					{
-						// A later class counts only if it beats some current runner-up; ties or
-						// lower shares are never added.
+						// A later class that beats a current runner-up is kept; a lower share is
+						// kept only while it stays within percentDelta of every runner-up.
 						if (!more)
 						{
 							more = true;
@@ -344,6 +345,10 @@ namespace Jalnodor.Squash.Services.UserTypes
 						{
 							indicesToRemove.Add(j);
 						}
+					}
+					else if (delta > percentDelta)
+					{
+						tooLow = true;
 					}
 				}
 				
@@ -360,7 +365,7 @@ namespace Jalnodor.Squash.Services.UserTypes
 				}
 				indicesToRemove.Clear();
 				
-				if (more)
+				if (more || !tooLow)
 				{
 					runnerUps.Add(new KeyValuePair<string, float>(points[i].Key, percentPoints));
 				}
@@ -421,8 +426,8 @@ namespace Jalnodor.Squash.Services.UserTypes
 			if (www == null || !String.IsNullOrEmpty (www.error)) {
 				if (OnUserTypeNetworkError != null) {
 					OnUserTypeNetworkError.Invoke ();
-					yield break;
 				}
+				yield break;
 			}			
 			
 			_categoryResponse = www.text;
