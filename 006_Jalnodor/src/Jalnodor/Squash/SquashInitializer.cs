@@ -28,6 +28,7 @@ namespace Jalnodor.Squash
 
         private CommandBinder _binder;
         private bool viewManagerIsSet = false;
+        private bool forceUpdateNeeded = false;
 
         [SerializeField]
         private Canvas _viewCanvas;
@@ -286,7 +287,10 @@ namespace Jalnodor.Squash
             // Loading starts only after every binding above is in place, because the chain raises
             // events handled by those bindings. The services set up below are created after
             // loading has already begun.
-            eventDispatcher.Dispatch(LoadingEvents.BEGIN_LOADING);
+            if (!forceUpdateNeeded)
+            {
+                eventDispatcher.Dispatch(LoadingEvents.BEGIN_LOADING);
+            }
 
             AppHub.SetUpsightWrapper(new UpsightWrapper());
             AppHub.upsightWrapper.Initialize();
@@ -368,6 +372,7 @@ namespace Jalnodor.Squash
 			}
 			
 			//prevent the app from loading if force update is shown
+			forceUpdateNeeded = true;
 			if (_binder != null && _binder.GetBinding(LoadingEvents.BEGIN_LOADING) != null)
 			{
 				// Cancels whatever BEGIN_LOADING commands are running or pending. The
