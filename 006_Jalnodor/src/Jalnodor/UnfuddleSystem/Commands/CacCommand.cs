@@ -172,8 +172,8 @@ namespace Jalnodor.UnfuddleSystem.Commands
 			string answer;
 
 			// in our CSVs' format, the first value is the word, the second is whether or not it's valid, and the third is the *reason* it's invalid.
-			// because of our human translators, words can naturally be or contain commas (as in the sentence we just wrote). Here, we check if a commas-delimited line has more than one comma and a non-empty second value.
-			if(linesOfWords.Length > 2 && linesOfWords[1].Length != 0)
+			// because of our human translators, words can naturally be or contain commas (as in the sentence we just wrote). Here, we check if a commas-delimited line has more than two commas and a non-empty second value.
+			if(linesOfWords.Length > 3 && linesOfWords[1].Length != 0)
 			{
 				// here, we'll simply need to reconstruct the word, putting it all back together, before parsing.
 				var sb = new StringBuilder();
