@@ -504,6 +504,9 @@ namespace Jalnodor.UnfuddleSystem
         /// </summary>
         private static void DefaultOutputVisualLog()
         {
+            if (_isUnityLoggingRegistered)
+                return;
+
             // Reads the message just added, because Log appends before calling this.
             LogInfo logInfo = _rawMessageBuffer[MessageBufferSize - 1];
 
