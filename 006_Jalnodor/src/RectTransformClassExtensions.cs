@@ -19,8 +19,8 @@ public static class RectTransformClassExtensions {
 	                                         Vector2? OffsetPositionMin = null, Vector2? OffsetPositionMax = null) {
 		rect.anchorMin = AnchorPositionMin;
 		rect.anchorMax = AnchorPositionsMax;
-		rect.offsetMin = OffsetPositionMin.Value;
-		rect.offsetMax = OffsetPositionMax.Value;
+		rect.offsetMin = OffsetPositionMin ?? rect.offsetMin;
+		rect.offsetMax = OffsetPositionMax ?? rect.offsetMax;
 	}
 	
 	public static void MakeFullSize (this RectTransform rect) {
