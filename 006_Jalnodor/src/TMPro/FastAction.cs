@@ -30,8 +30,9 @@ namespace TMPro
 
 		public void Call()
 		{
-			for (System.Collections.Generic.LinkedListNode<Action> linkedListNode = this.delegates.First; linkedListNode != null; linkedListNode = linkedListNode.Next)
+			for (System.Collections.Generic.LinkedListNode<Action> linkedListNode = this.delegates.First, next; linkedListNode != null; linkedListNode = next)
 			{
+				next = linkedListNode.Next;
 				linkedListNode.Value();
 			}
 		}
@@ -64,8 +65,9 @@ namespace TMPro
 
 		public void Call(A a)
 		{
-			for (System.Collections.Generic.LinkedListNode<Action<A>> linkedListNode = this.delegates.First; linkedListNode != null; linkedListNode = linkedListNode.Next)
+			for (System.Collections.Generic.LinkedListNode<Action<A>> linkedListNode = this.delegates.First, next; linkedListNode != null; linkedListNode = next)
 			{
+				next = linkedListNode.Next;
 				linkedListNode.Value(a);
 			}
 		}
@@ -98,8 +100,9 @@ namespace TMPro
 
 		public void Call(A a, B b)
 		{
-			for (System.Collections.Generic.LinkedListNode<Action<A, B>> linkedListNode = this.delegates.First; linkedListNode != null; linkedListNode = linkedListNode.Next)
+			for (System.Collections.Generic.LinkedListNode<Action<A, B>> linkedListNode = this.delegates.First, next; linkedListNode != null; linkedListNode = next)
 			{
+				next = linkedListNode.Next;
 				linkedListNode.Value(a, b);
 			}
 		}
@@ -132,8 +135,9 @@ namespace TMPro
 
 		public void Call(A a, B b, C c)
 		{
-			for (System.Collections.Generic.LinkedListNode<Action<A, B, C>> linkedListNode = this.delegates.First; linkedListNode != null; linkedListNode = linkedListNode.Next)
+			for (System.Collections.Generic.LinkedListNode<Action<A, B, C>> linkedListNode = this.delegates.First, next; linkedListNode != null; linkedListNode = next)
 			{
+				next = linkedListNode.Next;
 				linkedListNode.Value(a, b, c);
 			}
 		}
