@@ -228,8 +228,7 @@ namespace BELTEZA
 
 		internal static bool ChangePackageIfValid(string changeRequest)
 		{
-			var curSettings = settings;
-			var packages = curSettings.packages;
+			var packages = settings.packages;
 			for(int i = 0; i < packages.Count; i++)
 			{
 				if(packages[i].name.Equals(changeRequest))

@@ -116,7 +116,7 @@ namespace BELTEZA
 
 		/// <summary>
 		/// This is the prefix that we are going to use when attempting to load 
-		/// a bundle version from the player prefables.
+		/// a bundle version from PlayerPrefs.
 		/// </summary>
 		public const string BUNDLE_CACHED_VERSION_PREFIX_KEY = "BELTEZABundleLoader.CachedBundle.";
 

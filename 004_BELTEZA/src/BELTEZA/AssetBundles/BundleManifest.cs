@@ -201,8 +201,7 @@ namespace BELTEZA.AssetBundles
             {
                 // Uses the running platform, not the build target, so editor calls produce the
                 // editor's platform folder.
-                var theY = Application.platform;
-                string platform = Utility.PlatformUtils.GetPlatformName(theY);
+                string platform = Utility.PlatformUtils.GetPlatformName(Application.platform);
 
                 string url = string.Empty;
 

@@ -148,13 +148,13 @@ namespace BELTEZA.AssetBundles
 
         private Sprite[] LoadSpriteAndSubAssets(string assetName)
         {
-            var hash = "[]" + assetName;
-            if (!m_CachedAssets.ContainsKey(hash))
+            var cacheKey = "[]" + assetName;
+            if (!m_CachedAssets.ContainsKey(cacheKey))
             {
-                m_CachedAssets[hash] = m_AssetBundle.LoadAssetWithSubAssets<Sprite>(assetName + "_" + m_VarentOrPackageName);
+                m_CachedAssets[cacheKey] = m_AssetBundle.LoadAssetWithSubAssets<Sprite>(assetName + "_" + m_VarentOrPackageName);
             }
 
-            return (Sprite[])m_CachedAssets[hash];
+            return (Sprite[])m_CachedAssets[cacheKey];
         }
 
         internal void DownloadBundle(string rootURL, bool isDynamic)
@@ -230,11 +230,11 @@ namespace BELTEZA.AssetBundles
         private string ParseWWWForManifestHash(WWW www)
         {
             StringReader sr = new StringReader(www.text);
-            Parser er = new Parser(sr);
+            Parser parser = new Parser(sr);
             // Third argument set true so manifest keys the YAML classes do not declare are ignored
             // instead of failing the parse.
             Deserializer deserializer = new Deserializer(null, null, true);
-            m_YamlManifest = deserializer.Deserialize<YamlBundleManifest>(er);
+            m_YamlManifest = deserializer.Deserialize<YamlBundleManifest>(parser);
 
             return m_YamlManifest.assetHash;
         }

@@ -23,9 +23,9 @@ namespace BELTEZA.Catalogs
     }
 
     internal Sprite InternalGetResource(string assetName, SpriteSubstituter requester) {
-      // "NONE" matches SpriteSubstituter.LOAD_NO_ASSET, the value unassigned slots default to, and
-      // means "load nothing" rather than a failed lookup.
-      if(string.IsNullOrEmpty(assetName) || assetName.Equals("NONE", StringComparison.Ordinal))
+      // SpriteSubstituter.LOAD_NO_ASSET, the value unassigned slots default to, means "load
+      // nothing" rather than a failed lookup.
+      if(string.IsNullOrEmpty(assetName) || assetName.Equals(SpriteSubstituter.LOAD_NO_ASSET, StringComparison.Ordinal))
         return null;
 
       return GetResource(assetName, requester);
@@ -50,7 +50,7 @@ namespace BELTEZA.Catalogs
     }
 
     private CatalogElement ParseCatalogItem(string assetName) {
-      if(string.IsNullOrEmpty(assetName) || assetName.Equals("NONE", StringComparison.Ordinal))
+      if(string.IsNullOrEmpty(assetName) || assetName.Equals(SpriteSubstituter.LOAD_NO_ASSET, StringComparison.Ordinal))
         return null;
 
       CatalogElement catalogItem = null;
