@@ -123,9 +123,9 @@ namespace Jalnodor.Libraries.Magic.Analytics
 			TimeSpan previousSessionLength = TimeSpan.Zero;
 			// A stored session length means the last session ended without its end event being
 			// cleared, so it is reported now as that session's end.
-			if (PlayerPrefs.HasKey ("Jalnodor.Libraries.Magic.Analytics.SessionLength"))
+			if (PlayerPrefs.HasKey (EventProperties.PREFSKEY_SESSION_LENGTH))
 			{
-				previousSessionLength = TimeSpan.FromSeconds (PlayerPrefs.GetInt ("Jalnodor.Libraries.Magic.Analytics.SessionLength"));
+				previousSessionLength = TimeSpan.FromSeconds (PlayerPrefs.GetInt (EventProperties.PREFSKEY_SESSION_LENGTH));
 			}
 
 			// Properties are initialized before the first event is created below.
@@ -138,7 +138,7 @@ namespace Jalnodor.Libraries.Magic.Analytics
 
 			// The flag is written by SendFirstLaunchEvent, so the first launch event is queued at
 			// most once per install unless PlayerPrefs is wiped.
-			if (!PlayerPrefs.HasKey ("Jalnodor.Libraries.Magic.Analytics.FirstLaunch"))
+			if (!PlayerPrefs.HasKey (EventProperties.PREFSKEY_FIRSTLAUNCH))
 			{
 				SendFirstLaunchEvent ();
 			}
@@ -274,9 +274,9 @@ namespace Jalnodor.Libraries.Magic.Analytics
 			{
 				// On resume, a session length still stored from an earlier session is reported
 				// before the new session starts.
-				if (PlayerPrefs.HasKey ("Jalnodor.Libraries.Magic.Analytics.SessionLength"))
+				if (PlayerPrefs.HasKey (EventProperties.PREFSKEY_SESSION_LENGTH))
 				{
-					TimeSpan previousSessionLength = TimeSpan.FromSeconds (PlayerPrefs.GetInt ("Jalnodor.Libraries.Magic.Analytics.SessionLength"));
+					TimeSpan previousSessionLength = TimeSpan.FromSeconds (PlayerPrefs.GetInt (EventProperties.PREFSKEY_SESSION_LENGTH));
 					if (previousSessionLength != TimeSpan.Zero)
 					{
 						SendSessionEndEvent (previousSessionLength);
@@ -335,7 +335,7 @@ namespace Jalnodor.Libraries.Magic.Analytics
 		{
 			// The marker is saved before the event is queued, so a crash here does not cause a
 			// second first-launch event.
-			PlayerPrefs.SetString("Jalnodor.Libraries.Magic.Analytics.FirstLaunch", "firstlaunch");
+			PlayerPrefs.SetString(EventProperties.PREFSKEY_FIRSTLAUNCH, "firstlaunch");
 			PlayerPrefs.Save ();
 			EventProperties eventProps = EventProperties.CreateEvent("fl", null, null, null, null);
 			_eventManager.AddEvent(eventProps, EventFlags.CRITICAL);

@@ -163,7 +163,7 @@ namespace Jalnodor.Libraries.Magic.Analytics
 				if(verboseLogging)
 				{
 					Debug.LogWarning ("Magic.Analytics.EventManager:: Max event queue size reached, tossing event: " + eventToRemove.type + 
-					                  ((int)eventToRemove.type == (int)MagicEventType.ANALYTICS_EVENT ? " n: " + eventToRemove.eventProps.Name : "") +
+					                  (eventToRemove.type == MagicEventType.ANALYTICS_EVENT ? " n: " + eventToRemove.eventProps.Name : "") +
 					                  "\n" + eventToRemove.eventProps);
 				}
 
@@ -173,7 +173,7 @@ namespace Jalnodor.Libraries.Magic.Analytics
 			if (pendingEvents.Count < MAX_QUEUE_SIZE)
 			{
 				if(verboseLogging)
-					Debug.Log("Magic.Analytics.EventManager:: Adding event: " + e.type + ((int)e.type == (int)MagicEventType.ANALYTICS_EVENT ? " n: " + e.eventProps.Name : "") + "\n" + e.eventProps);
+					Debug.Log("Magic.Analytics.EventManager:: Adding event: " + e.type + (e.type == MagicEventType.ANALYTICS_EVENT ? " n: " + e.eventProps.Name : "") + "\n" + e.eventProps);
 				
 				// FINALLY!  ADD THAT EVENT!
 				pendingEvents.Add(e);
@@ -423,9 +423,7 @@ private IEnumerator FlushEventsRoutine ()
 				{
 					string responseText = www.text.Trim();
 					
-					bool handleResponseResult = handleResponse (eventsToSend, responseText);
-					
-					if (handleResponseResult)
+					if (handleResponse (eventsToSend, responseText))
 					{
 						if(verboseLogging)
 						{
@@ -634,18 +632,17 @@ private IEnumerator FlushEventsRoutine ()
 		/// <param name="newDiff">Difference to change to</param>
 		private void SetTimeDifference(TimeSpan newDiff)
 {
-		    // This value is the change between the new server offset and the stored one, not the
-		    // earlier offset.
-		    TimeSpan oldDiff = newDiff - EventProperties.getTimeDifference();
+		    // The change between the new server offset and the stored one.
+		    TimeSpan diffChange = newDiff - EventProperties.getTimeDifference();
 
-			if (oldDiff != TimeSpan.Zero)
+			if (diffChange != TimeSpan.Zero)
 			{
 				// Debuggin
-				AnalyticsAPI.Instance.SendAnalyticsEvent("_td", null, null, null, newDiff.TotalSeconds.ToString("0.00"), EventProperties.getTimeDifference().TotalSeconds.ToString("0.00"), oldDiff.TotalSeconds.ToString("0.00"));
+				AnalyticsAPI.Instance.SendAnalyticsEvent("_td", null, null, null, newDiff.TotalSeconds.ToString("0.00"), EventProperties.getTimeDifference().TotalSeconds.ToString("0.00"), diffChange.TotalSeconds.ToString("0.00"));
 
 				// Changes smaller than the minimum (900 s by default) leave timestamps and the
 				// stored offset unchanged.
-				if (Math.Abs(oldDiff.TotalSeconds) >= SERVER_TO_LOCAL_TIME_DIFFERENCE_MINIMUM)
+				if (Math.Abs(diffChange.TotalSeconds) >= SERVER_TO_LOCAL_TIME_DIFFERENCE_MINIMUM)
 				{
 				for (int i = pendingEvents.Count - 1; i >= 0; i--)
 				{
@@ -658,7 +655,7 @@ private IEnumerator FlushEventsRoutine ()
 						// Timestamps are Unix-second strings; shifting by the change keeps them in
 						// line with server time. For example a +1000 s change moves 1700000000 to
 						// 1700001000.
-						me.eventProps.Timestamp = (DateTimeEx.FromUTCUnixTimestamp(long.Parse(me.eventProps.Timestamp)) + oldDiff).ToUTCUnixTimestamp().ToString();
+						me.eventProps.Timestamp = (DateTimeEx.FromUTCUnixTimestamp(long.Parse(me.eventProps.Timestamp)) + diffChange).ToUTCUnixTimestamp().ToString();
 					}
 				}
 				    EventProperties.setTimeDifference(newDiff);

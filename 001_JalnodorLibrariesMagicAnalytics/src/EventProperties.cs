@@ -60,8 +60,7 @@ namespace Jalnodor.Libraries.Magic.Analytics
 		public override string ToString ()
 		{
 			StringBuilder sb = new StringBuilder("[EventProperties: ");
-			// The encoder option bits are passed as a raw number.
-			sb.Append(JSON.Dump(this, (EncoderOptions)60));
+			sb.Append(JSON.Dump(this, EncoderOptions.OmitNullMembers | EncoderOptions.OmitDynamicTypeInfo | EncoderOptions.EnumAsString | EncoderOptions.EnforceHierarchyOrder));
 			sb.Append("]");
 			return sb.ToString();
 		}

@@ -134,12 +134,12 @@ namespace Jalnodor.Libraries.Magic
 			get {
                 if(timeOfLastCheck.HasValue && lastServerTimestamp.HasValue) {
                     // Make sure server timestamp has been properly saved before computing the current.
-                    TimeSpan expiredTime = DateTime.UtcNow - timeOfLastCheck.Value;
+                    TimeSpan elapsedTime = DateTime.UtcNow - timeOfLastCheck.Value;
 
                     // Guards against a clock moved backwards or a stored time more than a year
                     // off; in those cases no server time is estimated.
-                    if(expiredTime.TotalSeconds >= 0 && DateTime.UtcNow.Year - timeOfLastCheck.Value.Year <= 1 && DateTime.UtcNow.Year - lastServerTimestamp.Value.Year <= 1)
-                        return lastServerTimestamp.Value.Add(expiredTime);
+                    if(elapsedTime.TotalSeconds >= 0 && DateTime.UtcNow.Year - timeOfLastCheck.Value.Year <= 1 && DateTime.UtcNow.Year - lastServerTimestamp.Value.Year <= 1)
+                        return lastServerTimestamp.Value.Add(elapsedTime);
 				}
 
 				return null;
@@ -152,22 +152,21 @@ namespace Jalnodor.Libraries.Magic
 			}
 
 			set {
-				// didChange is true when nothing changed: same reference, or equal length with
-				// equal items in the same order.
-				bool didChange = _userTypes == value;
+				// Unchanged: same reference, or equal length with equal items in the same order.
+				bool unchanged = _userTypes == value;
 
-				if(!didChange && _userTypes != null && value != null && _userTypes.Count == value.Count) {
-					didChange = true;
+				if(!unchanged && _userTypes != null && value != null && _userTypes.Count == value.Count) {
+					unchanged = true;
 
 					for(int i = 0; i < value.Count; i++) {
 						if(_userTypes[i] != value[i]) {
-							didChange = false;
+							unchanged = false;
 							break;
 						}
 					}
 				}
 
-				if(!didChange) {
+				if(!unchanged) {
 					// A value that is not a List<string> is copied into a new list; null clears the
 					// stored user types.
 					_userTypes = value as List<string> ?? (value == null ? null : new List<string>(value));
@@ -265,8 +264,7 @@ namespace Jalnodor.Libraries.Magic
 					}
 					else
 					{
-						Variant rawValue = _localManifest.GetValueForKeys(keys);
-						value = rawValue.Make<T>();
+						value = _localManifest.GetValueForKeys(keys).Make<T>();
 					}
 				}
 			}
