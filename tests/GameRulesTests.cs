@@ -142,28 +142,28 @@ namespace Jalnodor.Tests
             AppHub.SetFreemiumModel(new FreemiumModel());
             // The manifest's coins: refill below 100, one "coin_refill" grant (25 coins) a minute (server time is in seconds).
             AppHub.playerStorage.Inventory.SetItem(InventoryType.COINS, 0);
-            const long start = 1700000000L, hour = 60L;
+            const long start = 1700000000L, interval = 60L;
             GameServerService.SetServerTime(start);
 
             AppHub.freemiumModel.Initialize();
             long clockStart = AppHub.playerStorage.Profile.data.lastRefillTime;
             Assert.InRange(clockStart, start, start + 1000);
-            Assert.Equal(clockStart + hour, SquashManifest.Instance.tempStoreButtonConfig.endTime);
+            Assert.Equal(clockStart + interval, SquashManifest.Instance.tempStoreButtonConfig.endTime);
             // A third of the interval later, the countdown (the timer counts down its end less its start) shows the two thirds left.
-            GameServerService.SetServerTime(clockStart + hour / 3);
+            GameServerService.SetServerTime(clockStart + interval / 3);
             AppHub.eventDispatcher.Dispatch(BaseEvents.ON_RESUME_COMPLETE);
             TimerModel countdown = SquashManifest.Instance.tempStoreButtonConfig;
-            Assert.Equal(hour - hour / 3, countdown.endTime - countdown.startTime);
+            Assert.Equal(interval - interval / 3, countdown.endTime - countdown.startTime);
 
             // Two and a half intervals later: two grants, and the countdown runs to the end of the third.
-            GameServerService.SetServerTime(clockStart + hour * 5 / 2);
+            GameServerService.SetServerTime(clockStart + interval * 5 / 2);
             AppHub.eventDispatcher.Dispatch(BaseEvents.ON_RESUME_COMPLETE);
             Assert.Equal(50, AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
-            Assert.Equal(clockStart + hour * 3, SquashManifest.Instance.tempStoreButtonConfig.endTime);
+            Assert.Equal(clockStart + interval * 3, SquashManifest.Instance.tempStoreButtonConfig.endTime);
             Assert.True(AppHub.freemiumModel.IsRefillActive());
 
             // Three more intervals would pass the threshold: only the grants that reach it are made, and the refill ends.
-            GameServerService.SetServerTime(AppHub.playerStorage.Profile.data.lastRefillTime + hour * 3);
+            GameServerService.SetServerTime(AppHub.playerStorage.Profile.data.lastRefillTime + interval * 3);
             AppHub.eventDispatcher.Dispatch(BaseEvents.ON_RESUME_COMPLETE);
             Assert.Equal(100, AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
             Assert.False(AppHub.freemiumModel.IsRefillActive());

@@ -11,7 +11,7 @@ using StandIn.Servers;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
-using Tap = Jalnodor.Host.Player;
+using HostPlayer = Jalnodor.Host.Player;
 using static Jalnodor.Tests.TestDevice;
 
 namespace Jalnodor.Tests
@@ -31,8 +31,8 @@ namespace Jalnodor.Tests
             string alice = LogInWithFacebook(servers, "fbA", "Alice Smith", "fbB");
             Assert.Equal(new[] { bob }, AppHub.userInfoManager.friends);
             Jalnodor.Host.Player.Tap(MenuButton(m => m.buttonAction.actionName.EndsWith("ShowChallengeMenuActionCommand")).gameObject);
-            Assert.True(EngineLoop.RunUntil(() => Tap.Tap("Bob J."), 20f));
-            Assert.True(Tap.Tap("ChallengeFriendsScreen/BottomPanel/PlayButton"));
+            Assert.True(EngineLoop.RunUntil(() => HostPlayer.Tap("Bob J."), 20f));
+            Assert.True(HostPlayer.Tap("ChallengeFriendsScreen/BottomPanel/PlayButton"));
             string matchId = PlayMatch();
             Assert.True(Shown<ChallengeSentView>());
             JsonNode challenge = Messages(servers, bob).Single();
@@ -41,8 +41,8 @@ namespace Jalnodor.Tests
             // Bob sees it on the main menu and in the inbox, accepts it there and plays.
             LogInWithFacebook(servers, "fbB", "Bob Jones", "fbA");
             Assert.NotNull(MenuButton(m => m.buttonAction.body.TryGetValue(InboxView.ACTION_BODY_MESSAGE_ID, out object id) && (string)id == (string)challenge["id"]));
-            Assert.True(Tap.Tap("FreemiumBar/MessagesButton"));
-            Assert.True(EngineLoop.RunUntil(() => Tap.Tap(challenge["id"] + "/ActionButton"), 20f));
+            Assert.True(HostPlayer.Tap("FreemiumBar/MessagesButton"));
+            Assert.True(EngineLoop.RunUntil(() => HostPlayer.Tap(challenge["id"] + "/ActionButton"), 20f));
             Assert.Equal(matchId, PlayMatch());
             Assert.True(EngineLoop.RunUntil(() => Messages(servers, alice).Count == 1 && Messages(servers, bob).Count == 0, 30f));
             JsonNode bobsRecording = JsonNode.Parse(Http.GetStringAsync(servers.BaseUrl + "/custom/standin-key/match?id=" + matchId + "&opponentIds=" + bob).Result)["opponentRecordings"][0];
@@ -52,8 +52,8 @@ namespace Jalnodor.Tests
 
             // Alice views the finished challenge's results from her inbox, which deletes the message.
             LogInWithFacebook(servers, "fbA", "Alice Smith", "fbB");
-            Assert.True(Tap.Tap("FreemiumBar/MessagesButton"));
-            Assert.True(EngineLoop.RunUntil(() => Tap.Tap(complete["id"] + "/ActionButton"), 20f));
+            Assert.True(HostPlayer.Tap("FreemiumBar/MessagesButton"));
+            Assert.True(EngineLoop.RunUntil(() => HostPlayer.Tap(complete["id"] + "/ActionButton"), 20f));
             Assert.True(EngineLoop.RunUntil(() => Shown<ResultsView>() && MatchManager.Instance.isChallengeResults && Messages(servers, alice).Count == 0, 30f));
             GameModel results = MatchManager.Instance.currentGameModel;
             Assert.Equal(matchId, results.matchID);
@@ -77,7 +77,7 @@ namespace Jalnodor.Tests
             Jalnodor.Host.Player.Tap(MenuButton(m => m.buttonAction.actionName.EndsWith("FacebookButtonActionCommand")).gameObject);
 
             // The left account is the one Facebook is linked to; keeping it logs in as Alice.
-            Assert.True(EngineLoop.RunUntil(() => Shown<AccountConflictView>() && Tap.Tap("LeftPlayer/SelectButton"), 30f));
+            Assert.True(EngineLoop.RunUntil(() => Shown<AccountConflictView>() && HostPlayer.Tap("LeftPlayer/SelectButton"), 30f));
             Assert.True(EngineLoop.RunUntil(() => MainMenuShown() && UserDataModel.instance.userId == alice, 60f));
             Assert.NotEqual(guest, alice);
             Assert.Equal("fbA", UserDataModel.instance.facebookUserId);
@@ -92,15 +92,15 @@ namespace Jalnodor.Tests
             Jalnodor.UnfuddleSystem.Unfuddle.CommandHandler("send msg.2");
             Assert.True(EngineLoop.RunUntil(() => Messages(servers, me).Count == 2, 20f));
 
-            Assert.True(Tap.Tap("FreemiumBar/MessagesButton"));
-            Assert.True(EngineLoop.RunUntil(() => Tap.Tap("msg1/DeleteButton"), 20f));
+            Assert.True(HostPlayer.Tap("FreemiumBar/MessagesButton"));
+            Assert.True(EngineLoop.RunUntil(() => HostPlayer.Tap("msg1/DeleteButton"), 20f));
             Assert.True(EngineLoop.RunUntil(() => Messages(servers, me).Count == 1 && GameObject.Find("msg1") == null && GameObject.Find("msg2") != null, 20f));
 
             // A day past the manifest's number of days later, opening the inbox deletes what is left.
             int days = SquashManifest.Instance.messagingConfig.InboxAutoDeleteNumberOfDays;
             Jalnodor.GameServer.Services.GameServerService.SetServerTime(Jalnodor.GameServer.Services.GameServerService.GetServerTime() + (days + 1) * 86400L);
             AppHub.viewManager.AddView(View.MainMenu);
-            Assert.True(EngineLoop.RunUntil(() => MainMenuShown() && Tap.Tap("FreemiumBar/MessagesButton"), 30f));
+            Assert.True(EngineLoop.RunUntil(() => MainMenuShown() && HostPlayer.Tap("FreemiumBar/MessagesButton"), 30f));
             Assert.True(EngineLoop.RunUntil(() => Shown<InboxView>() && Messages(servers, me).Count == 0 && GameObject.Find("EmptyText").activeSelf, 20f));
         }
 
@@ -113,10 +113,10 @@ namespace Jalnodor.Tests
             Assert.True(EngineLoop.RunUntil(() => Messages(servers, me).Count == 1, 20f));
 
             long coins = AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS);
-            Assert.True(Tap.Tap("FreemiumBar/MessagesButton"));
+            Assert.True(HostPlayer.Tap("FreemiumBar/MessagesButton"));
             Assert.True(EngineLoop.RunUntil(() => GameObject.Find("msg1") != null, 20f));
             Assert.Contains("TEST WORD", GameObject.Find("msg1").transform.Find("Text").GetComponent<TMPro.TextMeshProUGUI>().text);
-            Assert.True(Tap.Tap("msg1/ActionButton"));
+            Assert.True(HostPlayer.Tap("msg1/ActionButton"));
             // Paid through the reward award and shown, and the message deleted on the server.
             Assert.True(EngineLoop.RunUntil(() => AppHub.viewManager.GetViewOnLayer(Layer.Main) == View.RewardView && Messages(servers, me).Count == 0, 30f));
             Assert.Equal(coins + SquashManifest.Instance.genericRewards.dispute_accepted_reward.items[0].amount, AppHub.playerStorage.Inventory.GetItemAmount(InventoryType.COINS));
@@ -159,7 +159,7 @@ namespace Jalnodor.Tests
         {
             StartDevice(servers);
             FB.StandInLogIn(facebookId, facebookId, name, friends);
-            Assert.True(Tap.Tap("LoginView/Content/FacebookButton"));
+            Assert.True(HostPlayer.Tap("LoginView/Content/FacebookButton"));
             Assert.True(EngineLoop.RunUntil(() => MainMenuShown() && MenuButton(m => true) != null, 60f));
             Assert.Equal(facebookId, UserDataModel.instance.facebookUserId);
             Assert.False(AppHub.playerStorage.Profile.data.isGuest);
@@ -169,16 +169,16 @@ namespace Jalnodor.Tests
         /// <summary>From the preview list: one answer in the first category, a word that fits none in the others (the results, or the challenge sent); the match's id.</summary>
         private static string PlayMatch()
         {
-            Assert.True(EngineLoop.RunUntil(() => Shown<PreviewListView>() && Tap.Tap("PreviewListScreen/PlayButton"), 30f));
+            Assert.True(EngineLoop.RunUntil(() => Shown<PreviewListView>() && HostPlayer.Tap("PreviewListScreen/PlayButton"), 30f));
             Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<QuestionsPanel>() is QuestionsPanel panel && panel.skipButton.interactable, 30f));
             GameModel game = MatchManager.Instance.currentGameModel;
-            Assert.True(Tap.Type(game.GetCurrentCategory().powerupAnswers[0]));
-            Assert.True(Tap.Tap("Key GO"));
+            Assert.True(HostPlayer.Type(game.GetCurrentCategory().powerupAnswers[0]));
+            Assert.True(HostPlayer.Tap("Key GO"));
             // The other categories and rounds: a word that fits none, until the match ends.
             Assert.True(EngineLoop.RunUntil(() =>
             {
                 if (Object.FindObjectOfType<QuestionsPanel>() is QuestionsPanel panel && panel.skipButton.interactable && Object.FindObjectOfType<AnswerField>().GetComponentInChildren<UnityEngine.UI.InputField>().text == ""
-                    && Tap.Type(game.GetEnabledLetters()[0] + "QQQ")) Tap.Tap("Key GO");
+                    && HostPlayer.Type(game.GetEnabledLetters()[0] + "QQQ")) HostPlayer.Tap("Key GO");
                 return Shown<ResultsView>() || Shown<ChallengeSentView>();
             }, 60f));
             return game.matchID;
