@@ -48,7 +48,7 @@ namespace Jalnodor.Squash.Game
             NUL = -1,
             JAN = 1,
             FEB,
-            BELTEZA,
+            MAR,
             APR,
             MAY,
             JUN,
@@ -64,7 +64,7 @@ namespace Jalnodor.Squash.Game
         {
             // The month enum starts at 1 (NUL is -1), so this loop creates the buttons 01 to 12 in
             // order.
-            for( MonthEnums i = MonthEnums.JAN; (int)i <= 12; i++ )
+            for( MonthEnums i = MonthEnums.JAN; i <= MonthEnums.DEC; i++ )
             {
                 // The loop variable is copied so each click handler keeps its own month.
                 MonthEnums index = i;
@@ -88,12 +88,12 @@ namespace Jalnodor.Squash.Game
             for( int i = 0; i < yearCount; i ++ )
             {
                 int year = DateTime.Today.Year - i;
-                GameObject newMonthButton = Instantiate( _buttonPrefab );
-                newMonthButton.GetComponentInChildren<TextMeshProUGUI>().text = year.ToString();
-                newMonthButton.GetComponent<Button>().onClick.AddListener( () => { YearChosen( year ); } );
-                newMonthButton.transform.SetParent( _yearContentTransform );
-                newMonthButton.transform.position = Vector3.one;
-                newMonthButton.transform.localScale = Vector3.one;
+                GameObject newYearButton = Instantiate( _buttonPrefab );
+                newYearButton.GetComponentInChildren<TextMeshProUGUI>().text = year.ToString();
+                newYearButton.GetComponent<Button>().onClick.AddListener( () => { YearChosen( year ); } );
+                newYearButton.transform.SetParent( _yearContentTransform );
+                newYearButton.transform.position = Vector3.one;
+                newYearButton.transform.localScale = Vector3.one;
             }
             buffButton = Instantiate( _buttonPrefab );
             buffButton.GetComponentInChildren<TextMeshProUGUI>().text = string.Empty;

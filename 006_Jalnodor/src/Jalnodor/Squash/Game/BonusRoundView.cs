@@ -87,7 +87,7 @@ namespace Jalnodor.Squash.Game
                         // Set before showing so the reward and dismiss callbacks reach this view.
                         MoreFunAdAPI.listener = this;
                         MoreFunAdAPI.ShowRewardedVideoAd(AdPlacementKeys.REWARD_VIDEO_ADS);
-                        AppHub.analyticsManager.StartWatchAd("incentivized", (View)AppHub.viewManager.GetViewOnLayer(1));
+                        AppHub.analyticsManager.StartWatchAd("incentivized", AppHub.viewManager.GetViewOnLayer(Layer.Main));
                     }
                 }
 

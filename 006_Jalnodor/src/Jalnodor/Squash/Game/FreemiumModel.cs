@@ -281,7 +281,7 @@ namespace Jalnodor.Squash.Game
         private void calculateTimesToRewardRefill(long timeSinceLastRefill, ref long timesToAward, ref bool hitThreshold)
         {
             // Ratio of duration since last refill over the time per award.
-            timesToAward = (long)(timeSinceLastRefill / coinsConfig.refillInterval);
+            timesToAward = timeSinceLastRefill / coinsConfig.refillInterval;
             // The count is at least 1, but the caller only calls this once a full interval has
             // passed.
             timesToAward = (long)UnityEngine.Mathf.Clamp(timesToAward, 1, int.MaxValue);
@@ -295,7 +295,7 @@ namespace Jalnodor.Squash.Game
                 // pass 100, so only 2 are made. The division rounds down.
                 if (_refillCoinCount > 0 && coinCount + timesToAward * _refillCoinCount >= coinsConfig.refillThreshold)
                 {
-                    timesToAward = (long)(((coinsConfig.refillThreshold) - coinCount) / _refillCoinCount);
+                    timesToAward = ((coinsConfig.refillThreshold) - coinCount) / _refillCoinCount;
                     hitThreshold = true;
                 }
             }

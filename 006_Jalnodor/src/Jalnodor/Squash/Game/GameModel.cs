@@ -296,8 +296,8 @@ namespace Jalnodor.Squash.Game
         public void SendRecordedAnswersToServer()
         {
             string userID = UserDataModel.instance.userId;
-            List<string> nullStringList = new List<string>();
-            FindMatchModel.UserInfo userInfo = new FindMatchModel.UserInfo(userID, nullStringList, "World", (int) AppHub.playerStorage.Experience.GetItemAmount(ExperienceType.LEVEL));
+            List<string> noRegions = new List<string>();
+            FindMatchModel.UserInfo userInfo = new FindMatchModel.UserInfo(userID, noRegions, "World", (int) AppHub.playerStorage.Experience.GetItemAmount(ExperienceType.LEVEL));
 
             //check to see if the user did indeed answer this round (not scrolled or never on round)
             bool didAnswer = _gameConfigurationData.opponentRecordings[GetLocalPlayerIndex()].roundRecordings[GetCurrentRound() - 1].answerData.Count > 0;
@@ -1032,7 +1032,7 @@ namespace Jalnodor.Squash.Game
         {
             // Enum values 3 and up need no per-category answer string. Lower values index
             // powerupAnswers directly.
-            if ((int)powerup >= 3)
+            if (powerup >= PowerUpEnum.TIME)
             {
                 return true;
             }
@@ -1325,9 +1325,9 @@ namespace Jalnodor.Squash.Game
                 {
                     // Need to find the pos in the 'currentRanks' list where playerID = rank.playerID
                     // because 'GetPlayerRanks' reorders results.
-                    PlayerRankData optionalRankData = ranks.Find(delegate (PlayerRankData randData)
+                    PlayerRankData optionalRankData = ranks.Find(delegate (PlayerRankData rankData)
                     {
-                        return randData.playerID == playerRankData[index].playerID;
+                        return rankData.playerID == playerRankData[index].playerID;
                     });
                     if (optionalRankData != null)
                     {

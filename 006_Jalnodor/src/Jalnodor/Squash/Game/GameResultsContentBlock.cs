@@ -28,16 +28,16 @@ namespace Jalnodor.Squash.Game
         /// starting with one of the enabled letters. Players with no entry in the answers are
         /// skipped.
         /// </summary>
-        List<int> GetCategoryWithoutAnswers(GetScoresModel scoreDictionary, List<RecordingDataModel.RecordingData> playerIDs, List<CategoryData> catList)
+        List<int> GetCategoryWithoutAnswers(GetScoresModel scoreDictionary, List<RecordingDataModel.RecordingData> playerRecordings, List<CategoryData> catList)
         {
             List<int> returnIndice = new List<int>();
 
             for (int i = 0; i < catList.Count; i++)
             {
                 bool answerThisLetter = false;
-                for (int j = 0; j < playerIDs.Count; j++)
+                for (int j = 0; j < playerRecordings.Count; j++)
                 {
-                    RecordingDataModel.RecordingData player = playerIDs[j];
+                    RecordingDataModel.RecordingData player = playerRecordings[j];
                     if (!scoreDictionary.answers.ContainsKey(player.userID))
                     {
                         continue;
@@ -71,7 +71,7 @@ namespace Jalnodor.Squash.Game
             GetScoresModel scoreDictionary = gameanswers.playerGameScores[currentRound];
 
             List<CategoryData> catData = gameModel._gameConfigurationData.matchDetails.rounds[currentRound].categories;
-            List<RecordingDataModel.RecordingData> playerIDs = gameModel._gameConfigurationData.opponentRecordings;
+            List<RecordingDataModel.RecordingData> playerRecordings = gameModel._gameConfigurationData.opponentRecordings;
 
             // Combine previous rounds' stuff with this one
             if (gameModel._gameConfigurationData.matchDetails.properties.numberOfRounds == gameModel.numberOfCompletedRounds - 1)
@@ -102,7 +102,7 @@ namespace Jalnodor.Squash.Game
                 }
             }
 
-            List<int> indicesToIgnore = GetCategoryWithoutAnswers(scoreDictionary, playerIDs, catData);
+            List<int> indicesToIgnore = GetCategoryWithoutAnswers(scoreDictionary, playerRecordings, catData);
 
             Dictionary<string, List<string>> categoryToLetters = new Dictionary<string, List<string>>();
 
@@ -160,10 +160,10 @@ namespace Jalnodor.Squash.Game
 
                 catElement.SetCategoryInformation(catData[catIndex].title, catData[catIndex].description, letters);
 
-                for (int playerIndex = 0; playerIndex < playerIDs.Count; ++playerIndex)
+                for (int playerIndex = 0; playerIndex < playerRecordings.Count; ++playerIndex)
                 {
                     bool shownAnswer = false;
-                    string playerID = playerIDs[playerIndex].userID;
+                    string playerID = playerRecordings[playerIndex].userID;
                     if (scoreDictionary.answers.ContainsKey(playerID))
                     {
                         foreach (GetScoresModel.ScoreInfo scorePerCategory in scoreDictionary.answers[playerID])
@@ -185,11 +185,9 @@ namespace Jalnodor.Squash.Game
                                 continue;
                             }
 
-                            // Despite its name, this is true when the validated text differs from
-                            // what was typed, meaning autocorrect changed it.
-                            bool scores_equal = !string.Equals(scorePerCategory.validatedAnswer, scorePerCategory.answer);
+                            bool wasAutocorrected = !string.Equals(scorePerCategory.validatedAnswer, scorePerCategory.answer);
                             bool autocorrect_enabled = MatchManager.Instance.currentGameConfiguration.gameTypeConfig.scoringMatrix.autoCorrect;
-                            bool can_dispute = scores_equal && autocorrect_enabled && scorePerCategory.validAnswer;
+                            bool can_dispute = wasAutocorrected && autocorrect_enabled && scorePerCategory.validAnswer;
 
                             // shownAnswer is false for a player's first answer in this category,
                             // so only that row shows the avatar. Further answers from the same

@@ -51,25 +51,25 @@ namespace Jalnodor.Squash.Game
             categories = new List<CategoryData>();
             if (jsonMatchData.ContainsKey("categories"))
             {
-                ProxyArray jsonPowerupAnswers = jsonMatchData["categories"] as ProxyArray;
+                ProxyArray jsonCategories = jsonMatchData["categories"] as ProxyArray;
 
-                foreach (ProxyObject powerupAnswerData in jsonPowerupAnswers)
+                foreach (ProxyObject categoryData in jsonCategories)
                 {
                     CategoryData newData = new CategoryData();
                     // Each category is deserialized straight into CategoryData, with field names
                     // following the JSON keys.
-                    JSON.MakeInto(powerupAnswerData, out newData);
+                    JSON.MakeInto(categoryData, out newData);
                     categories.Add(newData);
                 }
             }
             colourList = new List<GradientButtonVisualData>();
             if (jsonMatchData.ContainsKey("colourList"))
             {
-                ProxyArray jsonPowerupAnswers = jsonMatchData["colourList"] as ProxyArray;
+                ProxyArray jsonColours = jsonMatchData["colourList"] as ProxyArray;
 
-                foreach (ProxyObject powerupAnswerData in jsonPowerupAnswers)
+                foreach (ProxyObject colourData in jsonColours)
                 {
-                    GradientButtonVisualData newData = new GradientButtonVisualData(powerupAnswerData);
+                    GradientButtonVisualData newData = new GradientButtonVisualData(colourData);
                     colourList.Add(newData);
                 }
             }

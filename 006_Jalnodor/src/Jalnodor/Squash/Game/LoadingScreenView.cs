@@ -312,28 +312,28 @@ namespace Jalnodor.Squash.Game
             if (commandType == typeof(GetServerTimeCommand))
             {
                 _currentStep = LoadingProgressSteps.BASE_CLIENT_INIT;
-                _progressBarView.UpdateProgressBar(0);
+                _progressBarView.UpdateProgressBar((int)LoadingProgressSteps.BASE_CLIENT_INIT);
             }
 
             if (commandType == typeof(BELTEZABundleDownloadCommand))
             {
                 _currentStep = LoadingProgressSteps.BELTEZA_DOWNLOAD;
-                _progressBarView.UpdateProgressBar(1);
+                _progressBarView.UpdateProgressBar((int)LoadingProgressSteps.BELTEZA_DOWNLOAD);
             }
             else if (commandType == typeof(LoginCommand))
             {
                 _currentStep = LoadingProgressSteps.BASE_LOGIN;
-                _progressBarView.UpdateProgressBar(2);
+                _progressBarView.UpdateProgressBar((int)LoadingProgressSteps.BASE_LOGIN);
             }
             else if (commandType == typeof(SyncAllPlayerData))
             {
                 _currentStep = LoadingProgressSteps.SYNC_PLAYER_INFO;
-                _progressBarView.UpdateProgressBar(3);
+                _progressBarView.UpdateProgressBar((int)LoadingProgressSteps.SYNC_PLAYER_INFO);
             }
             else if (commandType ==  typeof(InitializeNewPlayerCommand))
             {
                 _currentStep = LoadingProgressSteps.SYNC_PLAYER_INFO;
-                _progressBarView.UpdateProgressBar(3);
+                _progressBarView.UpdateProgressBar((int)LoadingProgressSteps.SYNC_PLAYER_INFO);
             }
         }
         #endregion

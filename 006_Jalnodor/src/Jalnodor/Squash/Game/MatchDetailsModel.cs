@@ -27,15 +27,15 @@ namespace Jalnodor.Squash.Game
         /// opponentRecordings is always non-null here, even when the key is absent; the default
         /// constructor leaves it null.
         /// </summary>
-        public MatchDetailsModel( ProxyObject jsonDataArray )
+        public MatchDetailsModel( ProxyObject jsonDataObject )
         {
-            matchDetails = new MatchDetails( jsonDataArray );
+            matchDetails = new MatchDetails( jsonDataObject );
 
             opponentRecordings = new List< RecordingDataModel.RecordingData >();
 
-            if( jsonDataArray.ContainsKey( "opponentRecordings" ) )
+            if( jsonDataObject.ContainsKey( "opponentRecordings" ) )
 			{
-                ProxyArray opponentRecodings = jsonDataArray[ "opponentRecordings" ] as ProxyArray;
+                ProxyArray opponentRecodings = jsonDataObject[ "opponentRecordings" ] as ProxyArray;
 
                 // Each element is cast to ProxyObject in the foreach, so a non-object entry
                 // throws.

@@ -39,7 +39,7 @@ namespace Jalnodor.Squash.Game
             {
                 // Indices 0 to 2 cover every WeightType; adding an enum value means changing this
                 // bound and the loops in SaveWeights and LoadWeights.
-                for( int i = 0; i <= 2; ++i )
+                for( int i = 0; i <= (int)WeightType.CATEGORY_LIST; ++i )
                 {
                     _weightConfig.Add( (WeightType)i, new WeightTrackingData() );
                 }
@@ -96,7 +96,7 @@ namespace Jalnodor.Squash.Game
 
         public void SaveWeights( bool debug )
         {
-            for( int i = 0; i <= 2; ++i )
+            for( int i = 0; i <= (int)WeightType.CATEGORY_LIST; ++i )
             {
                 WeightType type = (WeightType)i;
                 string saveString = JSON.Dump( _weightDictionary[ type ] );
@@ -116,7 +116,7 @@ namespace Jalnodor.Squash.Game
 
         private void LoadWeights()
         {
-            for( int i = 0; i <= 2; ++i )
+            for( int i = 0; i <= (int)WeightType.CATEGORY_LIST; ++i )
             {
                 WeightType type = (WeightType)i;
 

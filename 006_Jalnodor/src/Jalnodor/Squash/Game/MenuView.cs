@@ -380,7 +380,7 @@ namespace Jalnodor.Squash.Game
 
                         // Get the menu ready for next time.
                         AppHub.eventDispatcher.Dispatch(SquashAdEvents.MAIN_MENU_RESET);
-                        AppHub.analyticsManager.StartWatchAd("interstitial", AppHub.viewManager.GetViewOnLayer(1));
+                        AppHub.analyticsManager.StartWatchAd("interstitial", AppHub.viewManager.GetViewOnLayer(Layer.Main));
                     }
                 }
                 else

@@ -233,7 +233,7 @@ namespace Jalnodor.Squash.Game
                 AppHub.soundManager.CreateSound(Sounds.ButtonClicked).Play();
 				// The view on layer 1 is cast to View and reported as the screen that started the
 				// ad.
-				AppHub.analyticsManager.StartWatchAd("incentivized", (View)AppHub.viewManager.GetViewOnLayer(1));
+				AppHub.analyticsManager.StartWatchAd("incentivized", AppHub.viewManager.GetViewOnLayer(Layer.Main));
 			}
 		}
 

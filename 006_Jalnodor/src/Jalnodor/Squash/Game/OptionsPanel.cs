@@ -28,23 +28,23 @@ namespace Jalnodor.Squash.Game{
 		{
 			// Analytics reports the new state after the flip, not the stored one.
 			string state = "enable";
-			int state1 = PlayerPrefs.GetInt(Sounds.PLAYER_PREF_MUSIC_MUTE,0);
-			if(state1== 1)
+			int musicMute = PlayerPrefs.GetInt(Sounds.PLAYER_PREF_MUSIC_MUTE,0);
+			if(musicMute== 1)
 			{
 				Sounds.musicController.SetMute(false);
 				_musicToggleAnimator.SetBool("IsOn", true);
-				state1 = 0;
+				musicMute = 0;
 			}
 			else
 			{
 				Sounds.musicController.SetMute(true);
 				_musicToggleAnimator.SetBool("IsOn", false);
-				state1 = 1;
+				musicMute = 1;
 				state = "disable";
 			}
 			// The pref is written after the controller so the saved value always matches what was
 			// just applied.
-			PlayerPrefs.SetInt(Sounds.PLAYER_PREF_MUSIC_MUTE,state1);
+			PlayerPrefs.SetInt(Sounds.PLAYER_PREF_MUSIC_MUTE,musicMute);
 			PlayerPrefs.Save();
 			AppHub.analyticsManager.MenuOptionInteraction("music", state);
 		}
@@ -55,21 +55,21 @@ namespace Jalnodor.Squash.Game{
 	   	public void GUI_OnSoundToggleClicked()
 		{
 			string state = "enable";
-			int state1 = PlayerPrefs.GetInt(Sounds.PLAYER_PREF_SOUNDEFFECT_MUTE,0);
-			if(state1== 1)
+			int soundMute = PlayerPrefs.GetInt(Sounds.PLAYER_PREF_SOUNDEFFECT_MUTE,0);
+			if(soundMute== 1)
 			{
 				AppHub.soundManager.MuteAllSounds(false);
 				_soundToggleAnimator.SetBool("IsOn", true);
-				state1 = 0;
+				soundMute = 0;
 			}
 			else
 			{
 				AppHub.soundManager.MuteAllSounds(true);
 				_soundToggleAnimator.SetBool("IsOn", false);
-				state1 = 1;
+				soundMute = 1;
 				state = "disable";
 			}
-			PlayerPrefs.SetInt(Sounds.PLAYER_PREF_SOUNDEFFECT_MUTE,state1);
+			PlayerPrefs.SetInt(Sounds.PLAYER_PREF_SOUNDEFFECT_MUTE,soundMute);
 			// Re-applies the saved music mute after muting all sounds, so that turning effects on
 			// or off leaves music at its own saved setting.
 			int musicMute = PlayerPrefs.GetInt(Sounds.PLAYER_PREF_MUSIC_MUTE,0);

@@ -42,7 +42,7 @@ namespace Jalnodor.Squash.Game
 
 				if (PlayerPrefs.HasKey(PlayerPrefKeys.RATE_ME_WINS_TALLY))
 				{
-					winsTally += (int)PlayerPrefs.GetInt(PlayerPrefKeys.RATE_ME_WINS_TALLY);
+					winsTally += PlayerPrefs.GetInt(PlayerPrefKeys.RATE_ME_WINS_TALLY);
 				}
 
 				PlayerPrefs.SetInt(PlayerPrefKeys.RATE_ME_WINS_TALLY, winsTally);

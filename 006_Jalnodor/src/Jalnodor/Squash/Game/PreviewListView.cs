@@ -97,7 +97,7 @@ namespace Jalnodor.Squash.Game
 
             for (int i = 0; i < round.categories.Count; i++)
             {
-                GameObject go = Instantiate(categoryListElementPrefab) as GameObject;
+                GameObject go = Instantiate(categoryListElementPrefab);
                 go.GetComponentInChildren<TextMeshProUGUI>().enableAutoSizing = true;
                 go.GetComponentInChildren<TextMeshProUGUI>().text =
                     "<size=36.8>" + (i + 1) + ".</size> " + round.categories[i].title;
@@ -207,7 +207,7 @@ namespace Jalnodor.Squash.Game
 			_isWatchingAnAd = true;
             MoreFunAdAPI.listener = this;
             MoreFunAdAPI.ShowRewardedVideoAd(AdPlacementKeys.REWARD_VIDEO_ADS);
-            AppHub.analyticsManager.StartWatchAd("incentivized", (Jalnodor.Squash.Services.ViewManager.View)AppHub.viewManager.GetViewOnLayer(1));
+            AppHub.analyticsManager.StartWatchAd("incentivized", AppHub.viewManager.GetViewOnLayer(Jalnodor.Squash.Services.ViewManager.Layer.Main));
             AppHub.eventDispatcher.Dispatch(SpinnerEvents.SHOW);
         }
 

@@ -79,8 +79,7 @@ namespace Jalnodor.Squash.Game
 			if (SquashManifest.Instance.rewardAssets["avatars"].ContainsKey(rewardKey))
 			{
 				string filenameKey = SquashManifest.Instance.rewardAssets["avatars"][rewardKey].image;
-				Sprite upatedSprite = BELTEZA.Catalogs.CatalogUtility.GetResourceByName(filenameKey);
-				_avatarImage.sprite = upatedSprite;
+				_avatarImage.sprite = BELTEZA.Catalogs.CatalogUtility.GetResourceByName(filenameKey);
 			}
 		}
 
@@ -233,7 +232,7 @@ namespace Jalnodor.Squash.Game
 				if (!SquashManifest.Instance.rewardAssets["frames"].ContainsKey(frame)) { continue; }
 
 				RewardAssetInfo rewardInfo = SquashManifest.Instance.rewardAssets["frames"][frame];
-				GameObject obj = (GameObject)Instantiate(_frameContainerPrefab);
+				GameObject obj = Instantiate(_frameContainerPrefab);
 				obj.name = _frameContainerPrefab.name;
 				FrameContainerView view = obj.GetComponent<FrameContainerView>();
 				view.SetItemSelectedDelegate(OnFrameSelected);
@@ -260,7 +259,7 @@ namespace Jalnodor.Squash.Game
 			// calls.
 			if (_profileData.FacebookPortraitIsAvailable())
 			{
-				GameObject obj = (GameObject)Instantiate(_avatarContainerPrefab);
+				GameObject obj = Instantiate(_avatarContainerPrefab);
 				obj.name = _avatarContainerPrefab.name;
 				AvatarContainerView view = obj.GetComponent<AvatarContainerView>();
 				view.SetItemSelectedDelegate(OnAvatarSelected);
@@ -284,7 +283,7 @@ namespace Jalnodor.Squash.Game
 			foreach (KeyValuePair<string, RewardAssetInfo> item in SquashManifest.Instance.rewardAssets["avatars"])
 			{
 				RewardAssetInfo rewardInfo = item.Value;
-				GameObject obj = (GameObject)Instantiate(_avatarContainerPrefab);
+				GameObject obj = Instantiate(_avatarContainerPrefab);
 				obj.name = _avatarContainerPrefab.name;
 				AvatarContainerView view = obj.GetComponent<AvatarContainerView>();
 				view.SetItemSelectedDelegate(OnAvatarSelected);

@@ -258,17 +258,16 @@ namespace Jalnodor.Squash.Game
 				seconds = (int)Mathf.Max(remainingTime, 0);
 			}
 
-			// Despite the name, this holds the two-digit seconds text.
-			string milliseconds = string.Empty + seconds;
+			string secondsText = string.Empty + seconds;
 			if (seconds < 10)
 			{
 				// Add zero before. ie 2:03
-				milliseconds = "0" + milliseconds;
+				secondsText = "0" + secondsText;
 			}
 
 			for (int index = 0; index < timerLabels.Count; index++)
 			{
-				timerLabels[index].text = string.Empty + minutes + ":" + milliseconds;
+				timerLabels[index].text = string.Empty + minutes + ":" + secondsText;
 			}
 		}
 

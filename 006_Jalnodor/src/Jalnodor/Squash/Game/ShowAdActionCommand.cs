@@ -58,7 +58,7 @@ namespace Jalnodor.Squash.Game
 				MoreFunAdAPI.ShowAd(AdPlacementKeys.INTERSTITIAL_ADS);
 				AppHub.eventDispatcher.Dispatch(SquashAdEvents.MAIN_MENU_RESET);
 			}
-			AppHub.analyticsManager.StartWatchAd(type, (View)AppHub.viewManager.GetViewOnLayer((int)Layer.Main));
+			AppHub.analyticsManager.StartWatchAd(type, AppHub.viewManager.GetViewOnLayer(Layer.Main));
 		}
 
 		#region Interstitial

@@ -117,12 +117,11 @@ namespace Jalnodor.Squash.Game
 		public void OnSlideComplete()
 		{
 			AnimatorStateInfo animInfo = _slideDurationAnimator.GetCurrentAnimatorStateInfo(0);
-			// This is elapsed seconds, not a normalized value: normalized clip time multiplied by
-			// the clip length.
-			float normalizedTime = animInfo.normalizedTime * _baseTotalDuration;
+			// Normalized clip time multiplied by the clip length.
+			float elapsedTime = animInfo.normalizedTime * _baseTotalDuration;
 
 			_currentSlideDuration = _slideDuration;
-			if( normalizedTime < _totalDuration )
+			if( elapsedTime < _totalDuration )
 			{
 				// Swap roles so the image that just landed becomes the static background.
 				RectTransform rectTemp = staticTrans;

@@ -269,8 +269,7 @@ namespace Jalnodor.Squash.Game
                     {
                         // Here productMessage is used whole as a single localization key, with no
                         // comma splitting.
-                        string str2 = LocalizationManager.GetStringForKey(ConvertEnum.ConvertStringToEnum(item.productMessage));
-                        _BaseQuantity.text = str2;
+                        _BaseQuantity.text = LocalizationManager.GetStringForKey(ConvertEnum.ConvertStringToEnum(item.productMessage));
                         _BaseQuantity.transform.gameObject.SetActive(true);
                     }
                     if (ownesProduct(productRef))

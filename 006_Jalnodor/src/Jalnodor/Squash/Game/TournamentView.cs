@@ -314,7 +314,7 @@ namespace Jalnodor.Squash.Game
 
                         AppHub.eventDispatcher.Dispatch(SquashAdEvents.MAIN_MENU_RESET);
 
-                        AppHub.analyticsManager.StartWatchAd("interstitial", (View)AppHub.viewManager.GetViewOnLayer(1));
+                        AppHub.analyticsManager.StartWatchAd("interstitial", AppHub.viewManager.GetViewOnLayer(Layer.Main));
                         adAnimating = true;
                     }
                 }

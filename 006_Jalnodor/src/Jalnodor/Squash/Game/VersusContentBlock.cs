@@ -414,11 +414,11 @@ namespace Jalnodor.Squash.Game
             //Add the VS image in only if two players
             if (numAvatars == 2)
             {
-                GameObject gameObject = Instantiate(_versusPrefab);
-                gameObject.name = _versusPrefab.name;
-                gameObject.transform.SetParent(_avatarsRootTrans, false);
+                GameObject versusObject = Instantiate(_versusPrefab);
+                versusObject.name = _versusPrefab.name;
+                versusObject.transform.SetParent(_avatarsRootTrans, false);
 
-                RectTransform vsTransform = gameObject.GetComponent<RectTransform>();
+                RectTransform vsTransform = versusObject.GetComponent<RectTransform>();
                 vsTransform.anchoredPosition = Vector2.zero;
                 vsTransform.anchorMin = new Vector2(0.5f, 0.5f);
                 vsTransform.anchorMax = new Vector2(0.5f, 0.5f);

@@ -140,7 +140,7 @@ namespace Jalnodor.Squash.Game
 
 		private RectTransform AddPrefabToRow( int playerIndex, GameObject prefab, RectTransform rowParent, bool active )
 		{
-			GameObject obj = (GameObject) GameObject.Instantiate(prefab);
+			GameObject obj = GameObject.Instantiate(prefab);
 			obj.name = prefab.name + "_" + playerIndex.ToString();
 			RectTransform trans = obj.GetComponent<RectTransform>();
 			
