@@ -117,8 +117,8 @@ using Jalnodor.Services.Localization;
             float percentChange = size / rectWidth;
             rectTransform.SetWidth(size);
             rectTransform.SetHeight(size);
-            float previousName = _playerTextName.fontSizeMin;
-            _playerTextName.fontSizeMin = (int)(previousName * percentChange);
+            float previousFontSizeMin = _playerTextName.fontSizeMin;
+            _playerTextName.fontSizeMin = (int)(previousFontSizeMin * percentChange);
 		}
 
 		public void SetScale(float scale) {
@@ -127,8 +127,8 @@ using Jalnodor.Services.Localization;
             float rectHeight = rectTransform.GetHeight();
             rectTransform.SetWidth(rectWidth * scale);
             rectTransform.SetHeight(rectHeight * scale);
-            float previousName = _playerTextName.fontSizeMin;
-            _playerTextName.fontSizeMin = (int)(previousName * scale);
+            float previousFontSizeMin = _playerTextName.fontSizeMin;
+            _playerTextName.fontSizeMin = (int)(previousFontSizeMin * scale);
 		}
 
         public void SetShowName(bool show)

@@ -8,9 +8,9 @@ public class GetScoreRequest : AbstractCustomSquashRequest
 	/// <summary>
 	/// Answers are grouped under string keys, each key holding a list of answers.
 	/// </summary>
-	public GetScoreRequest(FindMatchModel.UserInfo userID, Dictionary<string, List<GetScoresModel.Answer>> answers) : base("scores", RequestType.POST)
+	public GetScoreRequest(FindMatchModel.UserInfo userInfo, Dictionary<string, List<GetScoresModel.Answer>> answers) : base("scores", RequestType.POST)
 	{
-		postData.Add("userInfo", userID);
+		postData.Add("userInfo", userInfo);
 		postData.Add("answers", answers);
 	}
 }

@@ -85,7 +85,7 @@ public class MultiSelectFriendMenuView : Jalnodor.Squash.Game.MenuBaseView
 		if(actualNumFriends > numFriends)
 		{
 			int numFriendsThatHaveBeenSelected = 0;
-			int randomCounter = 0;
+			int randomIndex = 0;
 						
 			if(includeSelectedUsers && _selectedUserIDs != null)
 			{
@@ -99,10 +99,10 @@ public class MultiSelectFriendMenuView : Jalnodor.Squash.Game.MenuBaseView
 			// needs distinct friend IDs or it can loop forever.
 			while(numFriendsThatHaveBeenSelected < numFriends)
 			{
-				randomCounter = Random.Range(0, actualNumFriends);
-				if(!_visibleFriendIDs.Contains(AppHub.userInfoManager.friends[randomCounter]))
+				randomIndex = Random.Range(0, actualNumFriends);
+				if(!_visibleFriendIDs.Contains(AppHub.userInfoManager.friends[randomIndex]))
 				{
-					_visibleFriendIDs.Add (AppHub.userInfoManager.friends[randomCounter]);
+					_visibleFriendIDs.Add (AppHub.userInfoManager.friends[randomIndex]);
 					numFriendsThatHaveBeenSelected++;
 				}
 			}

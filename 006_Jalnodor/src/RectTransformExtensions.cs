@@ -50,16 +50,16 @@ public static class RectTransformExtensions
     /// </summary>
     public static Vector2 GetSize(this RectTransform rect)
     {
-        var sizes = new List<RectTransform>();
+        var hierarchy = new List<RectTransform>();
 
-        sizes.Add(rect);
+        hierarchy.Add(rect);
 
         // The walk stops at the first parent whose min and max anchors are the same, because that
         // parent's sizeDelta is already its real size.
         for (var parent = rect.parent; parent != null && parent.GetType() == typeof(RectTransform); parent = parent.parent)
         {
             var parentRectTransform = (RectTransform)parent;
-            sizes.Insert(0, parentRectTransform);
+            hierarchy.Insert(0, parentRectTransform);
 
             if (parentRectTransform.anchorMax == parentRectTransform.anchorMin)
             {
@@ -67,10 +67,10 @@ public static class RectTransformExtensions
             }
         }
 
-        var result = sizes[0].sizeDelta;
-        for (var i = 1; i < sizes.Count; i++)
+        var result = hierarchy[0].sizeDelta;
+        for (var i = 1; i < hierarchy.Count; i++)
         {
-            var currentRect = sizes[i];
+            var currentRect = hierarchy[i];
             // Example: a parent 200 wide, with an anchor span of 0.5 and a sizeDelta of 10, gives
             // 200 * 0.5 + 10 = 110.
             result.x *= (currentRect.anchorMax.x - currentRect.anchorMin.x);

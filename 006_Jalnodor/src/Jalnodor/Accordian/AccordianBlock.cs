@@ -157,10 +157,10 @@ namespace Jalnodor.Accordian
             }
 
             // create overlay if necessary
-            GameObject overlayPrefab = contentInterface.GetHeaderOverlay();
-            if (overlayPrefab != null)
+            GameObject overlay = contentInterface.GetHeaderOverlay();
+            if (overlay != null)
             {
-                RectTransform overlayTransform = overlayPrefab.GetComponent<RectTransform>();
+                RectTransform overlayTransform = overlay.GetComponent<RectTransform>();
                 overlayTransform.SetParent(_headerTrans, false);
                 overlayTransform.anchorMax = new Vector2(1, .5f);
                 overlayTransform.anchorMin = overlayTransform.anchorMax;
@@ -342,14 +342,13 @@ namespace Jalnodor.Accordian
             // the hidden amount. Both are within EPSILON.
             float bottom    = (this.GetUserContentHeight(true) - this.GetContentDisplayHeight());
             float grounded  = 0;
-            float capped    = bottom; 
             float current   = GetTopCoord( _userContentPaddedTrans );
 
             if (Math.Abs(current - grounded) < EPSILON)
             {
                 return ContentAnchor.TOP;
             }
-            else if (Math.Abs(current - capped) < EPSILON)
+            else if (Math.Abs(current - bottom) < EPSILON)
             {
                 return ContentAnchor.BOTTOM;
             }

@@ -10,7 +10,7 @@ namespace Jalnodor.Player
 		/// <summary>
 		/// Relative path one level above the file service's base folder.
 		/// </summary>
-		private const string userDataSaveString = "../user_data.json";
+		private const string userDataFilePath = "../user_data.json";
 
 		private static UserDataModel _instance;
 		/// <summary>
@@ -47,7 +47,7 @@ namespace Jalnodor.Player
 
 		public void SaveUserData()
 		{
-			FileSystemService.WriteJSONFile(userDataSaveString, this, true, true, false);
+			FileSystemService.WriteJSONFile(userDataFilePath, this, true, true, false);
 			if(Jalnodor.Libraries.Magic.Magic.analytics != null)
 			{
 				AnalyticsAPI.Instance.SetUserID(UserDataModel.instance.userId);
@@ -86,7 +86,7 @@ namespace Jalnodor.Player
 		private void LoadUserData()
 		{
 			ReadJSONResponse<UserDataModel> response = 
-				FileSystemService.ReadJSONFileAndMake<UserDataModel>(userDataSaveString);
+				FileSystemService.ReadJSONFileAndMake<UserDataModel>(userDataFilePath);
 
 			// Fields stay at their defaults when the file is missing or unreadable.
 			if (response.success && response.fileExists)

@@ -305,8 +305,7 @@ namespace Jalnodor.Squash
 			// The localization asset must exist under Resources. If it is missing, the cast yields
 			// null and reading text throws.
 			TextAsset localizationJson = Resources.Load("Localization/localization") as TextAsset;
-			string locDoc = localizationJson.text;
-			LocalizationManager.Initialize(locDoc);
+			LocalizationManager.Initialize(localizationJson.text);
 			LocalizationManager.SetLogDelegates((string s) => { }, (string s) => { });
 
 			AppHub.facebookService.SetLogDelegates ((string s, string b) => {}, (string s, string b) => {});
@@ -341,7 +340,7 @@ namespace Jalnodor.Squash
                         if(view == View.None || view == View.LoadingScreen || view == View.LoginView) {
                             AndroidJavaClass jc = new AndroidJavaClass ("com.jalnodor.android.squash.UnityPlayerActivity");
                             AndroidJavaObject activity = jc.GetStatic<AndroidJavaObject>("instance");
-                            bool ret = activity.Call<bool> ("moveTaskToBack", true);
+                            activity.Call<bool> ("moveTaskToBack", true);
                         }
                     }
                     previousFrameBackPressed = true;

@@ -118,7 +118,7 @@ namespace Jalnodor.ViewManagerSystem
 				return;
 			}
 
-			GameObject viewObject = Object.Instantiate(prefab) as GameObject;
+			GameObject viewObject = Object.Instantiate(prefab);
 			viewObject.name = prefab.name;
 			viewObject.transform.SetParent(_layers[registeredView.layer], false);
 

@@ -170,11 +170,11 @@ namespace Jalnodor.FileSystem.Services
 			
 			bool success = false;
 			
-			using(StreamWriter fileReader = new StreamWriter(path))
+			using(StreamWriter fileWriter = new StreamWriter(path))
 			{
 				try
 				{
-					fileReader.Write(data);
+					fileWriter.Write(data);
 					success = true;
 				}
 				catch{}

@@ -513,7 +513,7 @@ namespace Jalnodor.GameServer.Services
             _REQUEST_IN_PROGRESS = false;
             // A response code of -2 leaves the queue stopped. Nothing more is sent until another
             // SendRequest call restarts it.
-            if (response.httpErrorCode != -2)
+            if (response.httpErrorCode != GameServerError.CANCELLED)
             {
                 SendNextHttpRequest();
             }
@@ -536,9 +536,9 @@ namespace Jalnodor.GameServer.Services
         public static System.Collections.Generic.List<short> GetTerminalErrorCodes()
         {
             System.Collections.Generic.List<short> errors = new System.Collections.Generic.List<short>();
-            errors.Add(-1);
-            errors.Add(0);
-            errors.Add(401);
+            errors.Add(GameServerError.UNDEFINED);
+            errors.Add(GameServerError.TIMEOUT);
+            errors.Add(GameServerError.AUTHENTICATION_FAILED);
 
             return errors;
         }

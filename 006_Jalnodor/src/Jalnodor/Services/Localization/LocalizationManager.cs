@@ -161,8 +161,7 @@ namespace Jalnodor.Services.Localization
 				
 				// args fill the numbered placeholders in the translation. For example, "Level {0}"
 				// with 3 gives "Level 3".
-				string result = string.Format(_LANGUAGE_STRINGS[key], args);
-				return result;
+				return string.Format(_LANGUAGE_STRINGS[key], args);
 			} else {
 				LogError(string.Format("String key {0} is not present in language strings", key.ToString()));
 			}

@@ -81,12 +81,12 @@ namespace Jalnodor.UnfuddleSystem.Commands
 			{
 				allAnswers.Add(_userName, new List<Squash.Game.GetScoresModel.Answer> ());
 				var file = Resources.Load("DebugCategoryCSV/" + _category) as TextAsset;
-				var line = file.text.Split('\n');
+				var lines = file.text.Split('\n');
 				var count = 0;
 
-				for (var i = 0; i < line.Length; i++)
+				for (var i = 0; i < lines.Length; i++)
 				{
-					var answer = CheckAndBuildStringFromCSVLine(line[i]);
+					var answer = CheckAndBuildStringFromCSVLine(lines[i]);
 
 					if (ContainsSpecialCharacters(answer))
 					{
@@ -152,8 +152,8 @@ namespace Jalnodor.UnfuddleSystem.Commands
 
 			// Digits and punctuation count as special too, so answers like "7up" or "o'neil" are
 			// never sent.
-			int cond = answer.IndexOfAny(_specialASCIICharacters);
-			if (cond != -1)
+			int specialCharIndex = answer.IndexOfAny(_specialASCIICharacters);
+			if (specialCharIndex != -1)
 			{
 				badString = true;
 			}
@@ -167,23 +167,23 @@ namespace Jalnodor.UnfuddleSystem.Commands
 		/// </summary>
 		private string CheckAndBuildStringFromCSVLine(string line)
 		{
-			// Split our category CSV file's line into lines of words separated by the commas between them.
-			var linesOfWords = line.Split(',');
+			// Split our category CSV file's line into columns separated by the commas between them.
+			var columns = line.Split(',');
 			string answer;
 
 			// in our CSVs' format, the first value is the word, the second is whether or not it's valid, and the third is the *reason* it's invalid.
 			// because of our human translators, words can naturally be or contain commas (as in the sentence we just wrote). Here, we check if a commas-delimited line has more than two commas and a non-empty second value.
-			if(linesOfWords.Length > 3 && linesOfWords[1].Length != 0)
+			if(columns.Length > 3 && columns[1].Length != 0)
 			{
 				// here, we'll simply need to reconstruct the word, putting it all back together, before parsing.
 				var sb = new StringBuilder();
 
 				// append all but the last element to put into the string.
-				for(var i = 0; i < linesOfWords.Length - 1; i++)
+				for(var i = 0; i < columns.Length - 1; i++)
 				{
 					// Each piece gets its comma back, so "\"a,b\",1,x" becomes "\"a,b\",1," and
 					// then, after trimming, "a,b\",1".
-					sb.Append(linesOfWords[i] + ",");
+					sb.Append(columns[i] + ",");
 				}
 
 				// ...and remove the trailing ','.
@@ -197,7 +197,7 @@ namespace Jalnodor.UnfuddleSystem.Commands
 			else
 			{
 				// otherwise, the first "string" in the comma-delimited array is our word. This is the easy and common case.
-				answer = linesOfWords[0];
+				answer = columns[0];
 			}
 
 			return answer;
@@ -253,8 +253,8 @@ namespace Jalnodor.UnfuddleSystem.Commands
 				temp.Append (_badCharactersString [i] + '\n');
 			}
 
-			var title = temp.ToString ();  
-			var textBody = WWW.EscapeURL(title).Replace("+", "%20"); 
+			var body = temp.ToString ();  
+			var textBody = WWW.EscapeURL(body).Replace("+", "%20"); 
 
 			// Opens the device mail client with invalid answers first, then the special-character
 			// strings under the divider line.

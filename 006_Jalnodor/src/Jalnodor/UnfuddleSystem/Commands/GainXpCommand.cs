@@ -20,10 +20,10 @@ namespace Jalnodor.UnfuddleSystem.Commands
                 return;
             }
 
-            int i = 100;
+            int xpGained = 100;
             // TryParse writes 0 on failure, so the 100 set first is lost and bad text sends 0.
-            int.TryParse(args[0], out i);
-            AppHub.eventDispatcher.Dispatch(ANIMATE_GAINED_XP_EVENT, i);
+            int.TryParse(args[0], out xpGained);
+            AppHub.eventDispatcher.Dispatch(ANIMATE_GAINED_XP_EVENT, xpGained);
         }
 
         public override string HelpInfo()

@@ -56,9 +56,9 @@ namespace Jalnodor.UnfuddleSystem.Commands
 
         public void PrintComponents(GameObject gameObject)
         {
-            Component[] names = gameObject.GetComponents<Component>();
+            Component[] components = gameObject.GetComponents<Component>();
 
-            foreach (Component component in names)
+            foreach (Component component in components)
             {
                 PrintVariable("component", component.GetType().Name);
                 if(component.GetType() == typeof(AudioSource))
@@ -130,7 +130,7 @@ namespace Jalnodor.UnfuddleSystem.Commands
             if(doPrintDefault)
             {
                 PrintTransform(trans);
-                PrintRectTransform(go.transform as RectTransform);
+                PrintRectTransform(rectTrans);
                 PrintComponents(go);
             }
 

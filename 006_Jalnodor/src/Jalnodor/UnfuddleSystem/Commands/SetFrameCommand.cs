@@ -24,15 +24,15 @@ namespace Jalnodor.UnfuddleSystem.Commands
 
             if (!string.IsNullOrEmpty(args[0]))
             {
-                var grabInt = 0;
+                var frameIndex = 0;
                 // Text that does not parse becomes index 0, the first frame.
-                int.TryParse(args[0], out grabInt);
+                int.TryParse(args[0], out frameIndex);
 
                 var count = 0;
                 // An index past the last frame finds no match, so nothing is saved.
                 foreach (var pair in SquashManifest.Instance.rewardAssets["frames"])
                 {
-                    if (count == grabInt)
+                    if (count == frameIndex)
                     {
                         AppHub.playerStorage.Profile.data.UnlockAvatarFrame(pair.Value.image, true);
                         AppHub.playerStorage.Profile.SaveBulkStorage();

@@ -24,15 +24,15 @@ namespace Jalnodor.UnfuddleSystem.Commands
 
             if (!string.IsNullOrEmpty(args[0]))
             {
-                int grabInt = 0;
+                int avatarIndex = 0;
                 // Text that does not parse selects index 0.
-                int.TryParse(args[0], out grabInt);
+                int.TryParse(args[0], out avatarIndex);
 
                 int count = 0;
                 // An index out of range saves nothing.
                 foreach (var pair in SquashManifest.Instance.rewardAssets["avatars"])
                 {
-                    if(count == grabInt)
+                    if(count == avatarIndex)
                     {
                         AppHub.playerStorage.Profile.data.UnlockAvatarImage(pair.Value.image, true);
                         AppHub.playerStorage.Profile.SaveBulkStorage();

@@ -1,3 +1,5 @@
+using Jalnodor.Squash.Game;
+
 namespace Jalnodor.UnfuddleSystem.Commands
 {
     /// <summary>
@@ -14,7 +16,7 @@ namespace Jalnodor.UnfuddleSystem.Commands
 
         public override void Execute(string[] args)
         {
-            AppHub.playerStorage.Profile.data.avatarImageAsset = "FacebookPortrait";
+            AppHub.playerStorage.Profile.data.avatarImageAsset = PlayerProfile.FACEBOOK_PORTRAIT_KEY;
             AppHub.playerStorage.Profile.SaveBulkStorage();
         }
 

@@ -43,22 +43,22 @@ namespace Jalnodor.UnfuddleSystem.Commands
             
                // The score is posted only after registration succeeds, so a failed registration
                // posts nothing.
-               GameServerService.SendRequest<RegisterForTournamentResponse>(new RegisterForTournamentRequest(id), true, ResponseOne);
+               GameServerService.SendRequest<RegisterForTournamentResponse>(new RegisterForTournamentRequest(id), true, OnRegisteredForTournament);
            
         }
 
-        private void ResponseOne(RegisterForTournamentResponse response)
+        private void OnRegisteredForTournament(RegisterForTournamentResponse response)
         {
             if (response.success)
             {
-               GameServerService.SendRequest<PostTournamentScoreResponse>(new PostTournamentScoreRequest(id, key, score), true, ResponseTwo);
+               GameServerService.SendRequest<PostTournamentScoreResponse>(new PostTournamentScoreRequest(id, key, score), true, OnTournamentScorePosted);
             }
             else
             {
             }
         }
 
-        private void ResponseTwo(PostTournamentScoreResponse resp)
+        private void OnTournamentScorePosted(PostTournamentScoreResponse resp)
         {
             if (resp.success)
             {

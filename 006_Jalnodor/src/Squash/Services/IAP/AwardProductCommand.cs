@@ -14,9 +14,9 @@ namespace Squash.Services.IAP
 		public long multiple;
 		public string reason = string.Empty;
 		
-		public AwardRewardData(string ids, long mult, string reasonForAward)
+		public AwardRewardData(string productId, long mult, string reasonForAward)
 		{
-			productID = ids;
+			productID = productId;
 			multiple = mult;
 			reason = reasonForAward;
 		}
@@ -35,7 +35,6 @@ namespace Squash.Services.IAP
 		/// </summary>
 		public override void Execute(object obj)
 		{
-            bool hasTrophyElixir = false;
 			AwardRewardData data = obj as AwardRewardData;
             ProductData product = AppHub.storeFront.GetProductForId(data.productID);
             // An unknown product id grants nothing.

@@ -16,7 +16,7 @@ namespace Jalnodor.Squash.Services.CompositeView
 			SubViewDesc svdesc = new SubViewDesc();
 			GameObject prefab = Resources.Load(prefabPath) as GameObject;
 			// A wrong prefab path leaves prefab null, and Instantiate then throws.
-			svdesc.obj = UnityEngine.Object.Instantiate(prefab) as GameObject;
+			svdesc.obj = UnityEngine.Object.Instantiate(prefab);
 			AddView(svdesc.obj);
 			
 			subViews.Add(svdesc);

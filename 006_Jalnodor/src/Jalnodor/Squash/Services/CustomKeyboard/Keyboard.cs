@@ -427,14 +427,14 @@ namespace Jalnodor.Squash.Services.CustomKeyboard
             }
             // Fallback when no scaler or main camera exists; otherwise width = camera aspect ×
             // reference height, e.g. 1.5 × 640 = 960.
-            float oldWidth = 640f;
+            float nativeWidth = 640f;
 
             if (canvasScalar != null && Camera.main != null)
             {
                 var aspect = Camera.main.aspect;
                 var resolution = canvasScalar.referenceResolution;
 
-                oldWidth = aspect * resolution.y;
+                nativeWidth = aspect * resolution.y;
             }
             else
             {
@@ -450,7 +450,7 @@ namespace Jalnodor.Squash.Services.CustomKeyboard
             float keySpace = keySpacing * (max_num_keys - 1);
             // Example: width 960, 10 keys, spacing 4 gives 36 of gaps and (960-36)/10 = 92.4 per
             // key.
-            float keySizeNeeded = (oldWidth - keySpace) / max_num_keys;
+            float keySizeNeeded = (nativeWidth - keySpace) / max_num_keys;
 
             //We need to divide the spacing we need by the preferred with to determine ratio
             float ratio = keyPrefferedWidth / keySizeNeeded * keySpacing;
@@ -508,19 +508,19 @@ namespace Jalnodor.Squash.Services.CustomKeyboard
             for (int i = 0; i < this._keys.Length; i++)
             {
                 Key key = this._keys[i];
-                bool disable = false;
+                bool enable = false;
 
                 //Search through the enabledKeys to see if the keys are disabled or not
                 for (int j = 0; j < enabledKeys.Length; j++)
                 {
                     if (key.value == enabledKeys[j].ToString().ToUpper())
                     {
-                        disable = true;
+                        enable = true;
                         break;
                     }
                 }
 
-                if (disable)
+                if (enable)
                     key.interactable = true;
                 else
                     key.interactable = false;

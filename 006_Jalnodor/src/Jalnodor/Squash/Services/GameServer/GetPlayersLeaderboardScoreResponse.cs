@@ -26,8 +26,7 @@ namespace Jalnodor.Squash.Services.GameServer
                 responseModel = new ScoreModel();
                 // Here the score arrives as a string, so it is cast to string and then parsed; a
                 // non-numeric value makes ToInt64 throw, for example "1200" becomes 1200.
-                string scoreBlob = (string)jsonData["score"];
-                responseModel.score = System.Convert.ToInt64(scoreBlob); 
+                responseModel.score = System.Convert.ToInt64((string)jsonData["score"]); 
                 responseModel.user_id = (System.String)jsonData["user_id"];
                 // The server's subgame_id field fills tournament_id.
                 responseModel.tournament_id = (System.String)jsonData["subgame_id"];

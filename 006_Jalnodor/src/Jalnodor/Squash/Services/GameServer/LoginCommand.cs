@@ -2,6 +2,7 @@ using Jalnodor.GameServer.Enums;
 using Jalnodor.GameServer.Responses;
 using Jalnodor.GameServer.Services;
 using Jalnodor.Player;
+using Jalnodor.Squash.Config;
 using Jalnodor.Squash.Game;
 using Jalnodor.Squash.Util;
 
@@ -42,7 +43,7 @@ namespace Jalnodor.Squash.Services.GameServer
 				_loginWithFacebook = (bool)param;
 			}
 
-			CrittercismIOS.BeginTransaction("Login");
+			CrittercismIOS.BeginTransaction(CrittercismConfig.TRANSACTION_LOGIN);
 
             IdentifyWithServer();
 		}
@@ -108,7 +109,7 @@ namespace Jalnodor.Squash.Services.GameServer
 					AppHub.eventDispatcher.Dispatch(LoginEvents.LOGIN_FACEBOOK_ERROR);
 					Complete();
 				}
-			}, false, new string[] { "public_profile", "user_friends", "email" });
+			}, false, new string[] { Jalnodor.Facebook.LoginPermissions.PUBLIC_PROFILE, Jalnodor.Facebook.LoginPermissions.USER_FRIENDS, Jalnodor.Facebook.LoginPermissions.EMAIL });
         }
 
 		/// <summary>
@@ -182,7 +183,7 @@ namespace Jalnodor.Squash.Services.GameServer
 
 		private void GameServerLoginCompleted()
 		{
-			CrittercismIOS.EndTransaction("Login");
+			CrittercismIOS.EndTransaction(CrittercismConfig.TRANSACTION_LOGIN);
 
 			// Only have Crit login if they have passed the age gate
 			if(PlayerPrefs.GetInt(PlayerPrefKeys.AGE_CHECK_KEY, 0) == 1) {
@@ -210,8 +211,8 @@ namespace Jalnodor.Squash.Services.GameServer
 			AppHub.eventDispatcher.Dispatch(GameServerEvents.ERROR, response);
 			AppHub.eventDispatcher.Dispatch(LoginEvents.LOGIN_GAMESERVER_ERROR);
 			Complete();
-			CrittercismIOS.FailTransaction("Login");
-			CrittercismIOS.LeaveBreadcrumb("Login_failed");
+			CrittercismIOS.FailTransaction(CrittercismConfig.TRANSACTION_LOGIN);
+			CrittercismIOS.LeaveBreadcrumb(CrittercismConfig.BREADCRUMB_LOGIN_FAILED);
 		}
 	}
 }

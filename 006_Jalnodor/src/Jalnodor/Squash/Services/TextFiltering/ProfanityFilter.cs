@@ -23,14 +23,14 @@ namespace Jalnodor.Squash.Services.TextFiltering
             Replacements replacements = new Replacements();
 
             //load from files - whitelist (not flagged), blacklist (flagged), replacements (chars used to replace)
-            Variant labWhitelist = JSON.Load(LoadWordlist("ProfanityFilterData/whitelist"));
-            Variant labBlacklist = JSON.Load(LoadWordlist("ProfanityFilterData/blacklist"));
-            Variant labReplacements = JSON.Load(LoadWordlist("ProfanityFilterData/replacements"));
+            Variant whitelistJson = JSON.Load(LoadWordlist("ProfanityFilterData/whitelist"));
+            Variant blacklistJson = JSON.Load(LoadWordlist("ProfanityFilterData/blacklist"));
+            Variant replacementsJson = JSON.Load(LoadWordlist("ProfanityFilterData/replacements"));
 
             //put into object
-            JSON.MakeInto(labWhitelist, out whitelist);
-            JSON.MakeInto(labBlacklist, out blacklist);
-            JSON.MakeInto(labReplacements, out replacements);
+            JSON.MakeInto(whitelistJson, out whitelist);
+            JSON.MakeInto(blacklistJson, out blacklist);
+            JSON.MakeInto(replacementsJson, out replacements);
 
             _ReplacementCharacters = replacements.replacements;
             _ReplacementLength = _ReplacementCharacters.Length;
@@ -72,9 +72,7 @@ namespace Jalnodor.Squash.Services.TextFiltering
                 }
             }
 
-            string ret = output.ToString();
-
-            return ret;
+            return output.ToString();
         }
 
         public bool IsClean(string input) {

@@ -1,4 +1,5 @@
 using DG.Tweening;
+using Jalnodor.Squash.Flow;
 using UnityEngine;
 
 namespace Jalnodor.Squash.Services.ViewManager
@@ -10,12 +11,12 @@ namespace Jalnodor.Squash.Services.ViewManager
             // Starts one parent height below and slides up in 0.4 s; the same completion fires for
             // both in and out transitions.
             gameObject.transform.localPosition = new Vector3(0, -GetHeightOfLayer());
-            gameObject.transform.DOLocalMoveY(0f, 0.4f).OnComplete(OnTransitionComplete);
+            gameObject.transform.DOLocalMoveY(0f, AnimationTweens.TIME_PAGE_SLIDE).OnComplete(OnTransitionComplete);
         }
 
         protected override void BeginTransitionOut()
         {
-            gameObject.transform.DOLocalMoveY(-GetHeightOfLayer(), 0.4f).OnComplete(OnTransitionComplete);
+            gameObject.transform.DOLocalMoveY(-GetHeightOfLayer(), AnimationTweens.TIME_PAGE_SLIDE).OnComplete(OnTransitionComplete);
         }
 
         protected override void OnTransitionComplete()

@@ -60,7 +60,7 @@ namespace Jalnodor.Squash.Services.ViewManager
         public void TransitionIn(ViewTransitionComplete onInComplete)
         {
 			AppHub.viewManager.SendViewEnterAnalytic(_viewID);
-			CrittercismIOS.LeaveBreadcrumb (string.Format ("View_TransIn_{0}", ((View)viewID).ToString()));
+			CrittercismIOS.LeaveBreadcrumb (string.Format (CrittercismConfig.BREADCRUMB_VIEW_TRANSITION_IN, ((View)viewID).ToString()));
             _isTransitioning = true;
             // Buttons stay disabled until OnTransitionComplete, so a click cannot start a second
             // transition.
@@ -80,7 +80,7 @@ namespace Jalnodor.Squash.Services.ViewManager
         public void TransitionOut(ViewTransitionComplete onOutComplete)
         {
 			AppHub.viewManager.SendViewExitAnalytic(_viewID);
-			CrittercismIOS.LeaveBreadcrumb (string.Format ("View_TransOut_{0}", ((View)viewID).ToString()));
+			CrittercismIOS.LeaveBreadcrumb (string.Format (CrittercismConfig.BREADCRUMB_VIEW_TRANSITION_OUT, ((View)viewID).ToString()));
             _isTransitioning = true;
             Button[] buttons = gameObject.GetComponentsInChildren<Button>();
             for (int i = 0; i < buttons.Length; i++)
@@ -128,12 +128,12 @@ namespace Jalnodor.Squash.Services.ViewManager
 			AppHub.eventDispatcher.Dispatch (MenuEvents.FREEMIUM_BUTTON_ENABLED, true);
             _isTransitioning = false;
 
-			CrittercismIOS.LeaveBreadcrumb (string.Format ("View_TransComplete_{0}", ((View)viewID).ToString()));
+			CrittercismIOS.LeaveBreadcrumb (string.Format (CrittercismConfig.BREADCRUMB_VIEW_TRANSITION_COMPLETE, ((View)viewID).ToString()));
 
-            Button[] obArray = gameObject.GetComponentsInChildren<Button>();
-            for (int i = 0; i < obArray.Length; i++)
+            Button[] buttons = gameObject.GetComponentsInChildren<Button>();
+            for (int i = 0; i < buttons.Length; i++)
             {
-                obArray[i].enabled = true;
+                buttons[i].enabled = true;
             }
 
             // Cleared after invoking so each transition's callback runs only once.
