@@ -24,7 +24,6 @@ namespace Jalnodor.EventSystem
 		public delegate void ActionFailedDelegate( ActionData action );
 
 		private List< CommandExecuter >					_commandExecuters			=	new List< CommandExecuter >();
-		private HashSet< CommandExecuter >				_completedBeforeAdd			=	new HashSet< CommandExecuter >();
 
 		public ActionConstructor()
 		{
@@ -61,7 +60,7 @@ namespace Jalnodor.EventSystem
 			// reports completion before the Add, so such an executer is not added to the list.
 			CommandExecuter	executer	=	new CommandExecuter( actions, CommandExecuterComplete, action.body );
 
-			if ( !_completedBeforeAdd.Remove( executer ) )
+			if ( !executer.IsComplete() )
 			{
 				_commandExecuters.Add( executer );
 			}
@@ -102,10 +101,7 @@ namespace Jalnodor.EventSystem
 
 		private void CommandExecuterComplete( CommandExecuter commandExecuter )
 		{
-			if ( !_commandExecuters.Remove( commandExecuter ) )
-			{
-				_completedBeforeAdd.Add( commandExecuter );
-			}
+			_commandExecuters.Remove( commandExecuter );
 		}
 	}
 }

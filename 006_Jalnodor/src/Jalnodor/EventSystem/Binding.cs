@@ -15,7 +15,6 @@ namespace Jalnodor.EventSystem
 		private EventDispatcher								_eventDispatcher;
 		private List< List< Type > >						_commands					=	new List< List< Type > >();
 		private List< CommandExecuter >						_commandExecuters			=	new List< CommandExecuter >();
-		private HashSet< CommandExecuter >					_completedBeforeAdded		=	new HashSet< CommandExecuter >();
 
 		private List< object >								_eventsToFireOnComplete		=	new List< object >();
 
@@ -92,7 +91,7 @@ namespace Jalnodor.EventSystem
 			// Every Execute starts its own executer, so overlapping runs are allowed unless Once
 			// was set.
 			CommandExecuter	commandExecuter	=	new CommandExecuter( _commands, CommandExecuterComplete, param );
-			if ( !_completedBeforeAdded.Remove( commandExecuter ) )
+			if ( !commandExecuter.IsComplete() )
 			{
 				_commandExecuters.Add( commandExecuter );
 			}
@@ -100,10 +99,7 @@ namespace Jalnodor.EventSystem
 
 		private void CommandExecuterComplete( CommandExecuter commandExecuter )
 		{
-			if ( !_commandExecuters.Remove( commandExecuter ) )
-			{
-				_completedBeforeAdded.Add( commandExecuter );
-			}
+			_commandExecuters.Remove( commandExecuter );
 
 			// A cancelled executer has had its command list cleared, so it reaches here with zero
 			// commands and fires no completion events.

@@ -16,6 +16,7 @@ namespace Jalnodor.EventSystem
 
 		private int															_numberOfCommandsWaiting;
 		private int															_executionIndex;
+		private bool														_isComplete;
 		private List< List< Type > >										_commands							=	new List< List< Type > >();
 
 		public CommandExecuter( List< List< Type > > commands, CommandExecuterCompleteDelegate completed, object param )
@@ -39,6 +40,15 @@ namespace Jalnodor.EventSystem
 			return _commands.Count;
 		}
 
+		/// <summary>
+		/// True once completion has been reported, which for commands that finish synchronously
+		/// happens inside the constructor.
+		/// </summary>
+		public bool IsComplete()
+		{
+			return _isComplete;
+		}
+
 		private void ExecuteCommands()
 		{
 			// Past the last step, this reports completion. An empty command list completes
@@ -46,6 +56,7 @@ namespace Jalnodor.EventSystem
 			if ( _executionIndex >= _commands.Count )
 			{
 				_executionIndex	=	0;
+				_isComplete		=	true;
 
 				if ( _completeDelegate != null )
 				{
