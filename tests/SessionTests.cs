@@ -136,6 +136,48 @@ namespace Jalnodor.Tests
         }
 
         [Fact]
+        public void ASyncWhosePartFailsEndsThereSoTheNextSyncRunsEachPartOnce()
+        {
+            using StandInServers servers = TestDevice.StartToTheMainMenu();
+            // As InGameView does: the failure reaches no error view, whose retries would sync as well.
+            AppHub.commandBinder.Unbind(Jalnodor.Squash.Services.GameServer.GameServerEvents.ERROR);
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            string closedPort = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            bool dropped = false, failed = false, synced = false;
+            int inventorySyncs = 0;
+            // The network drops once the inventory part is done, so the experience part fails.
+            AppHub.eventDispatcher.AddListener(LoadingEvents.LOADING_PART_COMPLETED, o =>
+            {
+                if (!dropped && o is Jalnodor.Squash.Services.GameServer.SyncPlayerInventoryCommand) HostMap.Set("127.0.0.1", closedPort);
+                dropped |= o is Jalnodor.Squash.Services.GameServer.SyncPlayerInventoryCommand;
+            });
+            AppHub.eventDispatcher.AddListener(Jalnodor.Squash.Services.GameServer.GameServerEvents.ERROR, o => failed = true);
+            AppHub.eventDispatcher.AddListener(PlayerStorageEvents.SYNC_ALL_COMPLETE, o => synced = true);
+            AppHub.eventDispatcher.AddListener(PlayerStorageEvents.SYNC_INVENTORY, o => inventorySyncs++);
+
+            try
+            {
+                AppHub.eventDispatcher.Dispatch(PlayerStorageEvents.SYNC_ALL);
+                Assert.True(EngineLoop.RunUntil(() => failed, 30f));
+                Assert.False(synced);
+
+                // The next sync, with the network back, runs each part once.
+                HostMap.Set("127.0.0.1", servers.BaseUrl);
+                inventorySyncs = 0;
+                AppHub.eventDispatcher.Dispatch(PlayerStorageEvents.SYNC_ALL);
+                Assert.True(EngineLoop.RunUntil(() => synced, 30f));
+                Assert.Equal(1, inventorySyncs);
+            }
+            finally
+            {
+                // Later tests' servers are on other ports of this host.
+                ((System.Collections.Generic.Dictionary<string, string>)typeof(HostMap).GetField("s_Map", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null)).Remove("127.0.0.1");
+            }
+        }
+
+        [Fact]
         public void MinimizingSchedulesEachManifestNotificationMovedIntoItsWindowAndTheCoinNoteAtTheRefillsEndAndResumingClearsThem()
         {
             // A one-hour window that the time now is outside of: after noon it opens at 01:00, before noon at 13:00.

@@ -27,7 +27,19 @@ namespace Jalnodor.Squash.Services.GameServer
 			}
 
 			AppHub.eventDispatcher.AddListener(LoadingEvents.LOADING_PART_COMPLETED, SyncPartDone);
+			AppHub.eventDispatcher.AddListener(GameServerEvents.ERROR, SyncPartFailed);
 			AppHub.eventDispatcher.Dispatch(PlayerStorageEvents.SYNC_PROFILE);
+		}
+
+		/// <summary>
+		/// A part that fails sends ERROR instead of LOADING_PART_COMPLETED, so the sync ends there;
+		/// a retry starts a new one.
+		/// </summary>
+		private void SyncPartFailed(object obj)
+		{
+			AppHub.eventDispatcher.RemoveListener(LoadingEvents.LOADING_PART_COMPLETED, SyncPartDone);
+			AppHub.eventDispatcher.RemoveListener(GameServerEvents.ERROR, SyncPartFailed);
+			Complete();
 		}
 
 		private void SyncPartDone(object obj)
@@ -42,6 +54,7 @@ namespace Jalnodor.Squash.Services.GameServer
 				{
 					AppHub.eventDispatcher.Dispatch(LoginEvents.INITIALIZE_NEW_USER);
 					AppHub.eventDispatcher.RemoveListener(LoadingEvents.LOADING_PART_COMPLETED, SyncPartDone);
+					AppHub.eventDispatcher.RemoveListener(GameServerEvents.ERROR, SyncPartFailed);
 					Complete();
 				}
 				else
@@ -62,6 +75,7 @@ namespace Jalnodor.Squash.Services.GameServer
 				// The listener is removed before this command dispatches LOADING_PART_COMPLETED
 				// itself, so it does not receive its own event.
 				AppHub.eventDispatcher.RemoveListener(LoadingEvents.LOADING_PART_COMPLETED, SyncPartDone);
+				AppHub.eventDispatcher.RemoveListener(GameServerEvents.ERROR, SyncPartFailed);
 				AppHub.eventDispatcher.Dispatch(LoadingEvents.LOADING_PART_COMPLETED, this);
 				AppHub.eventDispatcher.Dispatch(PlayerStorageEvents.SYNC_ALL_COMPLETE);
 				Complete();

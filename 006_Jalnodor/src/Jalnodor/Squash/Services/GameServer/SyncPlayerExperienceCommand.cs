@@ -83,8 +83,7 @@ namespace Jalnodor.Squash.Services.GameServer
 			else
 			{
 				// On failure the command still completes, so the calling chain is not left
-				// waiting, but SyncAllPlayerData does not move on because no part-completed event
-				// is sent.
+				// waiting; no part-completed event is sent, and SyncAllPlayerData ends on the ERROR.
 				AppHub.eventDispatcher.Dispatch(GameServerEvents.ERROR, response);
 				Complete();
 			}
