@@ -97,6 +97,29 @@ namespace Jalnodor.Tests
         }
 
         [Fact]
+        public void ATournamentMatchWithNoAnswersIsFinishedOnceAfterItsScoreIsPosted()
+        {
+            TestDevice.NewStart();
+            TestDevice.ClearStatic(typeof(InboxModel), "_instance");
+            Jalnodor.Host.Program.SetUpScene();
+            TestDevice.ToTheMainMenu();
+            // The weekly tournament pays the places as the quick match does; each finished match dispatches its place's reward.
+            SquashManifest.Instance.regularMatchDictionary["weekly_tournament"].rewardsForPosition = SquashManifest.Instance.regularMatchDictionary["quick_match"].rewardsForPosition;
+            int rewards = 0;
+            AppHub.eventDispatcher.AddListener(System.Enum.Parse(typeof(AwardRewardItemsCommand).Assembly.GetType("Jalnodor.Squash.Game.GameEvents"), "AWARD_END_OF_GAME_REWARDS"), o => rewards++);
+
+            Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap("MainMenu/ScrollView/Content/TournamentMenuButton"), 60f));
+            Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap("BottomPanel/TournamentMenuButton(Clone)"), 20f));
+            Assert.True(EngineLoop.RunUntil(() => Jalnodor.Host.Player.Tap("PreviewListScreen/PlayButton"), 20f));
+            // No answer in any round: the rounds run out to the results, and the score is posted to the board.
+            Assert.True(EngineLoop.RunUntil(() => TestDevice.Shown<ResultsView>(), 120f));
+            string uid = UserDataModel.instance.userId;
+            Assert.True(EngineLoop.RunUntil(() => new System.Net.Http.HttpClient().GetStringAsync(_servers.BaseUrl + "/leaders/tournaments/weekly/scores/" + uid).Result.Contains(uid), 20f));
+            EngineLoop.RunUntil(() => rewards > 1, 5f);
+            Assert.Equal(1, rewards);
+        }
+
+        [Fact]
         public void AWinMovesTheStreakUpATierAndALossResetsIt()
         {
             NewPlayer();

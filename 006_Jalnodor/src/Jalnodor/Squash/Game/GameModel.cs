@@ -316,8 +316,7 @@ namespace Jalnodor.Squash.Game
                 {
                     SendTournamentScores();
                 }
-
-                if (_isChallengeMatch)
+                else if (_isChallengeMatch)
                 {
                     SendChallengeMessage(true, false, didAnswer);
                 }
