@@ -357,9 +357,8 @@ namespace Jalnodor.Squash.Game
 			if(_buttonsEnabled)
 			{
 				AppHub.soundManager.CreateSound(Sounds.ButtonClicked, true).Play();
-				// Index 0 is the left button, but the payload is marked as the right button; press
-				// data follows the list index.
-				TopBarButtonPressData data = new TopBarButtonPressData(_buttonList[0].state, true);
+				// Index 1 is the right button, as InitButtons adds them left first.
+				TopBarButtonPressData data = new TopBarButtonPressData(_buttonList[1].state, true);
 				AppHub.eventDispatcher.Dispatch(TopBarEvents.BUTTON_PRESSED, data);
 			}
 		}
@@ -369,7 +368,7 @@ namespace Jalnodor.Squash.Game
 			if(_buttonsEnabled)
 			{
 				AppHub.soundManager.CreateSound(Sounds.ButtonClicked, true).Play();
-				TopBarButtonPressData data = new TopBarButtonPressData(_buttonList[1].state, false);
+				TopBarButtonPressData data = new TopBarButtonPressData(_buttonList[0].state, false);
 				AppHub.eventDispatcher.Dispatch(TopBarEvents.BUTTON_PRESSED, data);
 			}
 		}
