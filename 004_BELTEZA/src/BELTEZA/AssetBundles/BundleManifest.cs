@@ -40,11 +40,13 @@ namespace BELTEZA.AssetBundles
         [SerializeField]
         private string m_S3URLRootProd;
 
+#if UNITY_EDITOR
         /// <summary>
-        /// Secret key.
+        /// Secret key, kept in the editor only, so it does not ship in a player build.
         /// </summary>
         [SerializeField]
         private string m_S3Secret;
+#endif
 
         /// <summary>
         /// Key.
