@@ -128,9 +128,9 @@ namespace Jalnodor.Squash.Services.CustomKeyboard
 					animation.Play(KEY_ENABLED_ANIMATION);
 				else
 					animation.Play(KEY_DISABLED_ANIMATION);
-				
-				cancelDisable = true;
 			}
+			
+			cancelDisable = true;
 		}
 		
 		/// <summary>
