@@ -21,17 +21,17 @@ public static class RectTransformExtensions
         trans.pivot = new Vector2(0.5f, 0.5f);
         if (mode == AnchorModes.Center)
         {
-            // The size is set before the anchors change, so the offsets are worked out from the
-            // old anchors.
-            trans.SetSize(new Vector2(100, 100));
+            // The size is set after the anchors change, so the offsets are worked out from the
+            // new anchors.
             trans.anchorMin = new Vector2(0.5f, 0.5f);
             trans.anchorMax = new Vector2(0.5f, 0.5f);
+            trans.SetSize(new Vector2(100, 100));
         }
         else
         {
-            trans.SetSize(Vector2.zero);
             trans.anchorMin = new Vector2(0, 0);
             trans.anchorMax = new Vector2(1, 1);
+            trans.sizeDelta = Vector2.zero;
         }
     }
 
