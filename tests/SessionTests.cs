@@ -145,30 +145,38 @@ namespace Jalnodor.Tests
             probe.Start();
             string closedPort = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            bool dropped = false, failed = false, synced = false;
+            bool dropAfterInventory = false, failed = false, synced = false;
             int inventorySyncs = 0;
-            // The network drops once the inventory part is done, so the experience part fails.
             AppHub.eventDispatcher.AddListener(LoadingEvents.LOADING_PART_COMPLETED, o =>
             {
-                if (!dropped && o is Jalnodor.Squash.Services.GameServer.SyncPlayerInventoryCommand) HostMap.Set("127.0.0.1", closedPort);
-                dropped |= o is Jalnodor.Squash.Services.GameServer.SyncPlayerInventoryCommand;
+                if (dropAfterInventory && o is Jalnodor.Squash.Services.GameServer.SyncPlayerInventoryCommand) HostMap.Set("127.0.0.1", closedPort);
             });
             AppHub.eventDispatcher.AddListener(Jalnodor.Squash.Services.GameServer.GameServerEvents.ERROR, o => failed = true);
             AppHub.eventDispatcher.AddListener(PlayerStorageEvents.SYNC_ALL_COMPLETE, o => synced = true);
             AppHub.eventDispatcher.AddListener(PlayerStorageEvents.SYNC_INVENTORY, o => inventorySyncs++);
-
-            try
+            // A sync that fails, then the next one with the network back, which runs each part once.
+            void SyncFailsThenSyncsOnce()
             {
+                failed = synced = false;
                 AppHub.eventDispatcher.Dispatch(PlayerStorageEvents.SYNC_ALL);
                 Assert.True(EngineLoop.RunUntil(() => failed, 30f));
                 Assert.False(synced);
-
-                // The next sync, with the network back, runs each part once.
                 HostMap.Set("127.0.0.1", servers.BaseUrl);
+                dropAfterInventory = false;
                 inventorySyncs = 0;
                 AppHub.eventDispatcher.Dispatch(PlayerStorageEvents.SYNC_ALL);
                 Assert.True(EngineLoop.RunUntil(() => synced, 30f));
                 Assert.Equal(1, inventorySyncs);
+            }
+
+            try
+            {
+                // The profile part fails: the network is down from the start.
+                HostMap.Set("127.0.0.1", closedPort);
+                SyncFailsThenSyncsOnce();
+                // The experience part fails: the network drops once the inventory part is done.
+                dropAfterInventory = true;
+                SyncFailsThenSyncsOnce();
             }
             finally
             {

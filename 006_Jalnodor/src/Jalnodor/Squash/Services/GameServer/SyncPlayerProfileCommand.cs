@@ -26,12 +26,25 @@ namespace Jalnodor.Squash.Services.GameServer
 		{
 			Delay();
 			AppHub.playerStorage.Profile.syncComplete += loadCompleted;
+			AppHub.eventDispatcher.AddListener(GameServerEvents.ERROR, loadFailed);
 			AppHub.playerStorage.Profile.LoadBulkStorage();
+		}
+
+		/// <summary>
+		/// A failed load sends ERROR instead of syncComplete, so the command ends there and a
+		/// later load does not report to it.
+		/// </summary>
+		private void loadFailed(object obj)
+		{
+			AppHub.playerStorage.Profile.syncComplete -= loadCompleted;
+			AppHub.eventDispatcher.RemoveListener(GameServerEvents.ERROR, loadFailed);
+			Complete();
 		}
 
 		private void loadCompleted()
 		{
 			AppHub.playerStorage.Profile.syncComplete -= loadCompleted;
+			AppHub.eventDispatcher.RemoveListener(GameServerEvents.ERROR, loadFailed);
 			// This event goes out before the no-ads flag below is applied, so listeners that react
 			// at once see the profile without it.
 			AppHub.eventDispatcher.Dispatch(LoadingEvents.LOADING_PART_COMPLETED, this);
